@@ -1,0 +1,91 @@
+using System;
+using System.Resources;
+ using UltraWave_Suite.Base_Classes;
+using UltraWave_Suite.Measurement;
+using UltraWave_Suite.Point;
+using UltraWave_Suite.Node;
+using UltraWave_Suite.Sensor;
+using UltraWave_Suite.Alarm;
+using UltraWave_Suite.Equipment;
+
+
+namespace UltraWave_Suite.Views.Measurement
+{
+	/// <summary>
+	/// Full measurement row; peak and crest values are display strings while device settings stay
+	/// nullable so a missing setting shows as blank.
+	/// </summary>
+	public class BasicFullMeasureView : BasicMeasureView
+	{
+		private string _MeasuredPeak;
+
+		private string _MeasuredRealPeak;
+
+		private string _CrestFactor;
+
+		/// <summary>
+		/// Null means the sensor setting was not recorded, not zero.
+		/// </summary>
+		private System.Nullable<double> _Sensitivity;
+
+		private System.Nullable<int> _ResonantFrequency;
+
+		private System.Nullable<int> _MixerFrequency;
+
+		private System.Nullable<int> _Recordtime;
+
+		private System.Nullable<int> _Samplerate;
+
+		public BasicFullMeasureView()
+		{
+		}
+
+		public string MeasuredPeak
+		{
+			get { return _MeasuredPeak; }
+			set { _MeasuredPeak = value; }
+		}
+
+		public string MeasuredRealPeak
+		{
+			get { return _MeasuredRealPeak; }
+			set { _MeasuredRealPeak = value; }
+		}
+
+		public string CrestFactor
+		{
+			get { return _CrestFactor; }
+			set { _CrestFactor = value; }
+		}
+
+		public System.Nullable<double> Sensitivity
+		{
+			get { return _Sensitivity; }
+			set { _Sensitivity = value; }
+		}
+
+		public System.Nullable<int> ResonantFrequency
+		{
+			get { return _ResonantFrequency; }
+			set { _ResonantFrequency = value; }
+		}
+
+		public System.Nullable<int> MixerFrequency
+		{
+			get { return _MixerFrequency; }
+			set { _MixerFrequency = value; }
+		}
+
+		public System.Nullable<int> Recordtime
+		{
+			get { return _Recordtime; }
+			set { _Recordtime = value; }
+		}
+
+		public System.Nullable<int> Samplerate
+		{
+			get { return _Samplerate; }
+			set { _Samplerate = value; }
+		}
+	}
+}
