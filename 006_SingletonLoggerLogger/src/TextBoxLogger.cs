@@ -120,11 +120,11 @@ namespace SingletonLogger.Logger
         }
         public static Color GetLogColor(LogLevel logLevel)
         {
-            if (logLevel == LogLevel.ERROR)       return Colors.ALT_RED;
-            if (logLevel == LogLevel.WARN)        return Colors.ORANGE;
-            if (logLevel == LogLevel.INFO)        return Colors.BLUE_MEDIUM;
+            if (logLevel == LogLevel.Error)       return Colors.ALT_RED;
+            if (logLevel == LogLevel.Warning)        return Colors.ORANGE;
+            if (logLevel == LogLevel.Info)        return Colors.BLUE_MEDIUM;
             if (logLevel == LogLevel.OTHER)       return Color.Black;
-            if (logLevel == LogLevel.SUCCESS)     return Color.Green;
+            if (logLevel == LogLevel.Success)     return Color.Green;
             if (logLevel == LogLevel.DATAFILE)    return Color.RoyalBlue;
             // Unlisted levels are black, the same as OTHER.
             return Color.Black;

@@ -49,7 +49,10 @@ namespace GARRALIA.SharedClasses.Enums
         CRY2624,
         CRY8124,
         CRY8125,
-        CRY2623M
+        CRY2623M,
+        LEAKCheckerDORDANOR,
+        TSONIC1DORDANOR,
+        AQUASCAT340
     }
 
     /// <summary>
@@ -159,7 +162,9 @@ namespace GARRALIA.SharedClasses.Enums
         RapsodyBox = 430,
         LEAKCheckerASML = 562,
         TSONIC1ASML = 563,
-        TLGU10 = 556
+        TLGU10 = 556,
+        LEAKCheckerDORDANOR = 564,
+        TSONIC1DORDANOR = 565
     }
 
     /// <summary>
@@ -292,6 +297,9 @@ namespace GARRALIA.SharedClasses.Enums
         SINUTEST,
         CONMONSense,
         LUBExpertOnGuard,
-        CRYSOUND
+        CRYSOUND,
+
+        NONE,
+        GARRALIA270MK1
     }
 }

@@ -7,6 +7,8 @@ namespace GARRALIA.SharedClasses.Enums
     {
         UNKNOWN = 0,
 
+        UAS = 1,
+
         UPDATER = 4,
 
         DATADUMP = 5,
@@ -104,7 +106,11 @@ namespace GARRALIA.SharedClasses.Enums
 
         Verbose,
 
-        Success
+        Success,
+
+        OTHER,
+
+        DATAFILE
     }
 
     /// <summary>
@@ -134,7 +140,9 @@ namespace GARRALIA.SharedClasses.Enums
 
         SDTUP,
 
-        UNKNOWN
+        UNKNOWN,
+
+        GARRALIA340Image
     }
 
     public enum SoftwareCode
@@ -239,6 +247,8 @@ namespace GARRALIA.SharedClasses.Enums
 
         TEST,
 
-        DEV
+        DEV,
+
+        dnd
     }
 }

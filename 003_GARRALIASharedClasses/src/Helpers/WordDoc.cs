@@ -432,6 +432,18 @@ namespace GARRALIA.SharedClasses.Helpers
             SetBookmarkText(_bookmarkName, _text, string.Empty);
         }
 
+        /// <summary>
+        /// Replaces the text at the bookmark; an empty _text writes _defaultText. Writing the text
+        /// removes the bookmark in Word, so it is added again around the new text.
+        /// </summary>
+        public void SetBookmarkText(object _bookmarkName, string _text, string _defaultText)
+        {
+            Range range = oDoc.Bookmarks.Item(ref _bookmarkName).Range;
+            range.Text = string.IsNullOrEmpty(_text) ? _defaultText : _text;
+            object oRange = range;
+            oDoc.Bookmarks.Add(_bookmarkName.ToString(), ref oRange);
+        }
+
         public void RemoveBookmarks()
         {
             foreach (Bookmark bookmark in oDoc.ActiveWindow.Document.Bookmarks)

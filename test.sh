@@ -1,0 +1,14 @@
+#!/usr/bin/env bash
+# Builds everything and runs the tests under mono.
+set -euo pipefail
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+dotnet build UltraWaveSuite.sln -c Debug -v q -nologo
+runner=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+mkdir -p tests/results
+run() { mono "$runner" tests/UltraWave.Tests/bin/Debug/UltraWave.Tests.dll -xml tests/results/results.xml -noappdomain -parallel none "$@"; }
+if [ -z "${DISPLAY:-}" ] && command -v xvfb-run >/dev/null; then
+  xvfb-run -a -s "-screen 0 1280x1024x24" bash -c "$(declare -f run); runner=$runner; run $*"
+else
+  run "$@"
+fi
