@@ -8,6 +8,7 @@ using System.Net.Mail;
 using WebserviceInterface.Helpers;
 using GARRALIA.SharedClasses;
 using GARRALIA.SharedClasses.Enums;
+using General = GARRALIA.SharedClasses.Helpers.General;
 
 namespace WebserviceInterface
 {
@@ -127,42 +128,42 @@ namespace WebserviceInterface
         public ExtranetProxy(string _userName, string _password, string _callingProjectName, bool _debugTracing)
         {
             // URL_BASE must be assigned first because every following line prefixes it.
-            URL_BASE = WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_BASE");
-            URL_CONTACT_LOOKUP = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_CONTACT_LOOKUP");
-            URL_PCB_LOOKUP = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_PCB_LOOKUP");
-            URL_PCB_CREATE = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_PCB_CREATE");
-            URL_DEVICE_LOOKUP = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_DEVICE_LOOKUP");
-            URL_DEVICE_CREATE = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_DEVICE_CREATE");
-            URL_THIRDPARTYDEVICE_LOOKUP = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_THIRDPARTYDEVICE_LOOKUP");
-            URL_THIRDPARTYDEVICE_CREATE = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_THIRDPARTYDEVICE_CREATE");
-            URL_SENSOR_LOOKUP = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_SENSOR_LOOKUP");
-            URL_SENSOR_CREATE = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_SENSOR_CREATE");
-            URL_ORDER_CONFIRM = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_ORDER_CONFIRM");
-            URL_KEY_CREATE = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_KEY_CREATE");
-            URL_KEY_DOWNLOAD = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_KEY_DOWNLOAD");
-            URL_SINUTEST_LOOKUP = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_SINUTEST_LOOKUP");
-            URL_MULTIMETER_LOOKUP = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_MULTIMETER_LOOKUP");
-            URL_MEASURING_DEVICE_LOOKUP = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_MEASURING_DEVICE_LOOKUP");
-            URL_PROBE_LOOKUP = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_PROBE_LOOKUP");
-            URL_SINUTESTCALIBRATION_SAVE = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_SINUTESTCALIBRATION_SAVE");
-            URL_DEVICECALIBRATION_SAVE = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_DEVICECALIBRATION_SAVE");
-            URL_DEVICECALIBRATIONVALUE_SAVE = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_DEVICECALIBRATIONVALUE_SAVE");
-            URL_DEVICECALIBRATIONVERIFICATION_SAVE = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_DEVICECALIBRATIONVERIFICATION_SAVE");
-            URL_DEVICECALIBRATIONFUNCTIONALTEST_SAVE = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_DEVICECALIBRATIONFUNCTIONALTEST_SAVE");
-            URL_CHECKERCALIBRATIONVERIFICATION_SAVE = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_CHECKERCALIBRATIONVERIFICATION_SAVE");
-            URL_TRANSMITTERCALIBRATIONVERIFICATION_SAVE = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_TRANSMITTERCALIBRATIONVERIFICATION_SAVE");
-            URL_TRANSMITTERCALIBRATIONFUNCTIONALTEST_SAVE = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_TRANSMITTERCALIBRATIONFUNCTIONALTEST_SAVE");
-            URL_TRANSMITTERCALIBRATIONSENSORTEST_SAVE = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_TRANSMITTERCALIBRATIONSENSORTEST_SAVE");
-            URL_RECEIVERCALIBRATIONVERIFICATION_SAVE = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_RECEIVERCALIBRATIONVERIFICATION_SAVE");
-            URL_RECEIVERCALIBRATIONFUNCTIONALTEST_SAVE = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_RECEIVERCALIBRATIONFUNCTIONALTEST_SAVE");
-            URL_SENSORCALIBRATION_SAVE = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_SENSORCALIBRATION_SAVE");
-            URL_SENSORCALIBRATIONVERIFICATION_SAVE = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_SENSORCALIBRATIONVERIFICATION_SAVE");
-            URL_THIRDPARTYDEVICECALIBRATION_SAVE = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_THIRDPARTYDEVICECALIBRATION_SAVE");
-            URL_DOCUMENT_SAVE = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_DOCUMENT_SAVE");
-            URL_MAIL_SEND = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_MAIL_SEND");
-            URL_UPDATEREQUEST_SAVE = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_UPDATEREQUEST_SAVE");
-            URL_LICENSE_LOOKUP = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_LICENSE_LOOKUP");
-            URL_LICENSE_SAVE = URL_BASE + WebserviceInterface.Helpers.General.GetAppSetting("Extranet.URL_LICENSE_SAVE");
+            URL_BASE = General.GetAppSetting("Extranet.URL_BASE");
+            URL_CONTACT_LOOKUP = URL_BASE + General.GetAppSetting("Extranet.URL_CONTACT_LOOKUP");
+            URL_PCB_LOOKUP = URL_BASE + General.GetAppSetting("Extranet.URL_PCB_LOOKUP");
+            URL_PCB_CREATE = URL_BASE + General.GetAppSetting("Extranet.URL_PCB_CREATE");
+            URL_DEVICE_LOOKUP = URL_BASE + General.GetAppSetting("Extranet.URL_DEVICE_LOOKUP");
+            URL_DEVICE_CREATE = URL_BASE + General.GetAppSetting("Extranet.URL_DEVICE_CREATE");
+            URL_THIRDPARTYDEVICE_LOOKUP = URL_BASE + General.GetAppSetting("Extranet.URL_THIRDPARTYDEVICE_LOOKUP");
+            URL_THIRDPARTYDEVICE_CREATE = URL_BASE + General.GetAppSetting("Extranet.URL_THIRDPARTYDEVICE_CREATE");
+            URL_SENSOR_LOOKUP = URL_BASE + General.GetAppSetting("Extranet.URL_SENSOR_LOOKUP");
+            URL_SENSOR_CREATE = URL_BASE + General.GetAppSetting("Extranet.URL_SENSOR_CREATE");
+            URL_ORDER_CONFIRM = URL_BASE + General.GetAppSetting("Extranet.URL_ORDER_CONFIRM");
+            URL_KEY_CREATE = URL_BASE + General.GetAppSetting("Extranet.URL_KEY_CREATE");
+            URL_KEY_DOWNLOAD = URL_BASE + General.GetAppSetting("Extranet.URL_KEY_DOWNLOAD");
+            URL_SINUTEST_LOOKUP = URL_BASE + General.GetAppSetting("Extranet.URL_SINUTEST_LOOKUP");
+            URL_MULTIMETER_LOOKUP = URL_BASE + General.GetAppSetting("Extranet.URL_MULTIMETER_LOOKUP");
+            URL_MEASURING_DEVICE_LOOKUP = URL_BASE + General.GetAppSetting("Extranet.URL_MEASURING_DEVICE_LOOKUP");
+            URL_PROBE_LOOKUP = URL_BASE + General.GetAppSetting("Extranet.URL_PROBE_LOOKUP");
+            URL_SINUTESTCALIBRATION_SAVE = URL_BASE + General.GetAppSetting("Extranet.URL_SINUTESTCALIBRATION_SAVE");
+            URL_DEVICECALIBRATION_SAVE = URL_BASE + General.GetAppSetting("Extranet.URL_DEVICECALIBRATION_SAVE");
+            URL_DEVICECALIBRATIONVALUE_SAVE = URL_BASE + General.GetAppSetting("Extranet.URL_DEVICECALIBRATIONVALUE_SAVE");
+            URL_DEVICECALIBRATIONVERIFICATION_SAVE = URL_BASE + General.GetAppSetting("Extranet.URL_DEVICECALIBRATIONVERIFICATION_SAVE");
+            URL_DEVICECALIBRATIONFUNCTIONALTEST_SAVE = URL_BASE + General.GetAppSetting("Extranet.URL_DEVICECALIBRATIONFUNCTIONALTEST_SAVE");
+            URL_CHECKERCALIBRATIONVERIFICATION_SAVE = URL_BASE + General.GetAppSetting("Extranet.URL_CHECKERCALIBRATIONVERIFICATION_SAVE");
+            URL_TRANSMITTERCALIBRATIONVERIFICATION_SAVE = URL_BASE + General.GetAppSetting("Extranet.URL_TRANSMITTERCALIBRATIONVERIFICATION_SAVE");
+            URL_TRANSMITTERCALIBRATIONFUNCTIONALTEST_SAVE = URL_BASE + General.GetAppSetting("Extranet.URL_TRANSMITTERCALIBRATIONFUNCTIONALTEST_SAVE");
+            URL_TRANSMITTERCALIBRATIONSENSORTEST_SAVE = URL_BASE + General.GetAppSetting("Extranet.URL_TRANSMITTERCALIBRATIONSENSORTEST_SAVE");
+            URL_RECEIVERCALIBRATIONVERIFICATION_SAVE = URL_BASE + General.GetAppSetting("Extranet.URL_RECEIVERCALIBRATIONVERIFICATION_SAVE");
+            URL_RECEIVERCALIBRATIONFUNCTIONALTEST_SAVE = URL_BASE + General.GetAppSetting("Extranet.URL_RECEIVERCALIBRATIONFUNCTIONALTEST_SAVE");
+            URL_SENSORCALIBRATION_SAVE = URL_BASE + General.GetAppSetting("Extranet.URL_SENSORCALIBRATION_SAVE");
+            URL_SENSORCALIBRATIONVERIFICATION_SAVE = URL_BASE + General.GetAppSetting("Extranet.URL_SENSORCALIBRATIONVERIFICATION_SAVE");
+            URL_THIRDPARTYDEVICECALIBRATION_SAVE = URL_BASE + General.GetAppSetting("Extranet.URL_THIRDPARTYDEVICECALIBRATION_SAVE");
+            URL_DOCUMENT_SAVE = URL_BASE + General.GetAppSetting("Extranet.URL_DOCUMENT_SAVE");
+            URL_MAIL_SEND = URL_BASE + General.GetAppSetting("Extranet.URL_MAIL_SEND");
+            URL_UPDATEREQUEST_SAVE = URL_BASE + General.GetAppSetting("Extranet.URL_UPDATEREQUEST_SAVE");
+            URL_LICENSE_LOOKUP = URL_BASE + General.GetAppSetting("Extranet.URL_LICENSE_LOOKUP");
+            URL_LICENSE_SAVE = URL_BASE + General.GetAppSetting("Extranet.URL_LICENSE_SAVE");
 
             // Replaces the default application name, so traces identify the caller.
             m_appName = _callingProjectName;
@@ -184,7 +185,7 @@ namespace WebserviceInterface
         {
             // Read fresh from settings instead of the static field, so it works even on an
             // instance built with the empty constructor.
-            return Helpers.General.GetAppSetting("Extranet.URL_BASE");
+            return General.GetAppSetting("Extranet.URL_BASE");
         }
         /// <summary>
         /// Get Extranet Device Detail URL
@@ -197,13 +198,13 @@ namespace WebserviceInterface
         {
             // Navigation URL for the extranet site, not an API endpoint. Built from settings on
             // each call, independent of the static fields.
-            string deviceUrl = Helpers.General.GetAppSetting("Extranet.URL_BASE") + Helpers.General.GetAppSetting("Extranet.URL_GOTO_DEVICES");
+            string deviceUrl = General.GetAppSetting("Extranet.URL_BASE") + General.GetAppSetting("Extranet.URL_GOTO_DEVICES");
 
             // A negative id returns the device list page; zero or above appends the detail path.
             // For example, id 42 gives base + devices path + detail path + "42".
             if (_deviceId >= 0)
             {
-                deviceUrl += Helpers.General.GetAppSetting("Extranet.URL_GOTO_DETAIL") + _deviceId.ToString();
+                deviceUrl += General.GetAppSetting("Extranet.URL_GOTO_DETAIL") + _deviceId.ToString();
             }
 
             return deviceUrl;
@@ -217,13 +218,13 @@ namespace WebserviceInterface
         /// </returns>
         public string GetThirdPartyDeviceUrl(int _thirdPartyDeviceId)
         {
-            string deviceUrl = Helpers.General.GetAppSetting("Extranet.URL_BASE") + Helpers.General.GetAppSetting("Extranet.URL_GOTO_THIRDPARTYDEVICES");
+            string deviceUrl = General.GetAppSetting("Extranet.URL_BASE") + General.GetAppSetting("Extranet.URL_GOTO_THIRDPARTYDEVICES");
 
             // Same rule as the device URL: negative means list page, zero or more means the detail
             // page of that id.
             if (_thirdPartyDeviceId >= 0)
             {
-                deviceUrl += Helpers.General.GetAppSetting("Extranet.URL_GOTO_DETAIL") + _thirdPartyDeviceId.ToString();
+                deviceUrl += General.GetAppSetting("Extranet.URL_GOTO_DETAIL") + _thirdPartyDeviceId.ToString();
             }
 
             return deviceUrl;
@@ -237,12 +238,12 @@ namespace WebserviceInterface
         /// </returns>
         public string GetSensorUrl(int _sensorId)
         {
-            string sensorUrl = Helpers.General.GetAppSetting("Extranet.URL_BASE") + Helpers.General.GetAppSetting("Extranet.URL_GOTO_SENSORS");
+            string sensorUrl = General.GetAppSetting("Extranet.URL_BASE") + General.GetAppSetting("Extranet.URL_GOTO_SENSORS");
 
             // Negative id gives the sensor list page; otherwise the detail page of that id.
             if (_sensorId >= 0)
             {
-                sensorUrl += Helpers.General.GetAppSetting("Extranet.URL_GOTO_DETAIL") + _sensorId.ToString();
+                sensorUrl += General.GetAppSetting("Extranet.URL_GOTO_DETAIL") + _sensorId.ToString();
             }
 
             return sensorUrl;
@@ -256,12 +257,12 @@ namespace WebserviceInterface
         /// </returns>
         public string GetCompanyUrl(int _companyId)
         {
-            string companyUrl = Helpers.General.GetAppSetting("Extranet.URL_BASE") + Helpers.General.GetAppSetting("Extranet.URL_GOTO_COMPANIES");
+            string companyUrl = General.GetAppSetting("Extranet.URL_BASE") + General.GetAppSetting("Extranet.URL_GOTO_COMPANIES");
 
             // Negative id gives the company list page; otherwise the detail page of that id.
             if (_companyId >= 0)
             {
-                companyUrl += Helpers.General.GetAppSetting("Extranet.URL_GOTO_DETAIL") + _companyId.ToString();
+                companyUrl += General.GetAppSetting("Extranet.URL_GOTO_DETAIL") + _companyId.ToString();
             }
 
             return companyUrl;
@@ -275,12 +276,12 @@ namespace WebserviceInterface
         /// </returns>
         public string GetContactUrl(int _contactId)
         {
-            string contactUrl = Helpers.General.GetAppSetting("Extranet.URL_BASE") + Helpers.General.GetAppSetting("Extranet.URL_GOTO_CONTACTS");
+            string contactUrl = General.GetAppSetting("Extranet.URL_BASE") + General.GetAppSetting("Extranet.URL_GOTO_CONTACTS");
 
             // Negative id gives the contact list page; otherwise the detail page of that id.
             if (_contactId >= 0)
             {
-                contactUrl += Helpers.General.GetAppSetting("Extranet.URL_GOTO_DETAIL") + _contactId.ToString();
+                contactUrl += General.GetAppSetting("Extranet.URL_GOTO_DETAIL") + _contactId.ToString();
             }
 
             return contactUrl;
@@ -580,7 +581,7 @@ namespace WebserviceInterface
         /// <param name="_deviceInfo">device to create on the Extranet</param>
         /// <param name="_deviceType">Device Type</param>
         /// <returns> extranet response</returns>
-        public ExtranetResponse CreateDevice(GARRALIADeviceInfo _deviceInfo, GARRALIA.SharedClasses.Enums.DeviceType _deviceType = GARRALIA.SharedClasses.Enums.DeviceType.GARRALIAUnknown)
+        public ExtranetResponse CreateDevice(GARRALIADeviceInfo _deviceInfo, GARRALIA.SharedClasses.Enums.DeviceType _deviceType = GARRALIA.SharedClasses.Enums.DeviceType.Undefined)
         {
             ExtranetResponse extranetResponse = new ExtranetResponse();
             List<PostDataParam> data = new List<PostDataParam>();
@@ -694,7 +695,7 @@ namespace WebserviceInterface
 
                 // Unknown type leaves device_type_id out, so the service keeps or defaults the
                 // type.
-                if (_deviceType != GARRALIA.SharedClasses.Enums.DeviceType.GARRALIAUnknown)
+                if (_deviceType != GARRALIA.SharedClasses.Enums.DeviceType.Undefined)
                 {
                     int deviceTypeToExtranet = (int)_deviceType;
                     data.Add(new PostDataParam("data[Device][device_type_id]", deviceTypeToExtranet));
@@ -750,7 +751,7 @@ namespace WebserviceInterface
         /// <param name="_thirdPartyDeviceInfo">third party device to create on the Extranet</param>
         /// <param name="_deviceType">Device Type</param>
         /// <returns> extranet response</returns>
-        public ExtranetResponse CreateThirdPartyDevice(ThirdPartyDeviceInfo _thirdPartyDeviceInfo, GARRALIA.SharedClasses.Enums.DeviceType _deviceType = GARRALIA.SharedClasses.Enums.DeviceType.GARRALIAUnknown)
+        public ExtranetResponse CreateThirdPartyDevice(ThirdPartyDeviceInfo _thirdPartyDeviceInfo, GARRALIA.SharedClasses.Enums.DeviceType _deviceType = GARRALIA.SharedClasses.Enums.DeviceType.Undefined)
         {
             ExtranetResponse extranetResponse = new ExtranetResponse();
             List<PostDataParam> data = new List<PostDataParam>();
@@ -851,7 +852,7 @@ namespace WebserviceInterface
                 {
                     data.Add(new PostDataParam("data[ThirdPartyDevice][demo]", 0));
                 }
-                if (_deviceType != GARRALIA.SharedClasses.Enums.DeviceType.GARRALIAUnknown)
+                if (_deviceType != GARRALIA.SharedClasses.Enums.DeviceType.Undefined)
                 {
                     int deviceTypeToExtranet = (int)_deviceType;
                     data.Add(new PostDataParam("data[ThirdPartyDevice][device_type_id]", deviceTypeToExtranet));
@@ -2740,7 +2741,7 @@ namespace WebserviceInterface
                 }
 
                 // Only recognised image types reach the caller.
-                if (updateImage.imageType != UpdateImageType.Unknown)
+                if (updateImage.imageType != UpdateImageType.UNKNOWN)
                 {
                     _requestResponse.updateImages.Add(updateImage);
                 }
