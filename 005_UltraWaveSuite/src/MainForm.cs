@@ -23,18 +23,15 @@ using Infragistics.Win.UltraWinTabbedMdi;
 
 // Measurement Views declaration
 using UltraWave_Suite.Views.TreeView;
-using UltraWave_Suite.Views.GridView;
 
 // Device Communication Devices
 using UltraWave_Suite.Device;
 
 // Report Data
-using UltraWave_Suite.ReportData;
 
 // Report Generation Engine
-using UltraWave_Suite.Report;
 
-using Log = UltraWave_Suite.Utilities.Log;
+using Log = UltraWave_Suite.Log;
 
 #endregion
 

@@ -16,9 +16,6 @@ using UltraWave_Suite.Login;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Base_Classes.XML;
 using UltraWave_Suite.Database;
-using UltraWave_Suite.Engine;
-using UltraWave_Suite.User;
-using UltraWave_Suite.Base_Forms.Modulate;
 
 #endregion using directives
 
@@ -40,7 +37,7 @@ namespace UltraWave_Suite
         {
             Exception e = (Exception)args.ExceptionObject;
 
-            StreamWriter x = new StreamWriter(new FileStream(BLShared.GetAllUsersPublicFolder() + "\\Documents\\Contoso\\UASlite\\Log" + "\\generalErrorLog.txt", FileMode.Append));
+            StreamWriter x = new StreamWriter(new FileStream(BLShared.GetUASFolder() + "\\Log" + "\\generalErrorLog.txt", FileMode.Append));
             StringBuilder sb = new StringBuilder();
             // Follows InnerException until null, so each nested cause gets its own block,
             // separated by a blank line.

@@ -19,7 +19,7 @@ namespace UltraWave_Suite.Logger
 
         public void LogMsg(string logMessage, Log.Level level)
         {
-            if(level == Log.Level.Splash)
+            if(level == Log.Level.SplashMessage)
             {
                 splash.DisplayText(logMessage);
                 splash.Update();

@@ -1,6 +1,5 @@
 using System.Xml;
 using UltraWave_Suite.Base_Classes;
-using Log;
 
 
 
@@ -10,7 +9,6 @@ namespace UltraWave_Suite.Base_Classes.XML
     using System.Collections;
     using System.Collections.Generic;
     using System.IO;
-    using Log;
 
 
     /// <summary>

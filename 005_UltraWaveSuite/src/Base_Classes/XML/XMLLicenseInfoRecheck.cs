@@ -4,7 +4,6 @@ namespace UltraWave_Suite.Base_Classes.XML
     using System.IO;
     using System.Xml;
     using UltraWave_Suite.Base_Classes.License;
-    using Log;
 
     /// <summary>
     /// Keeps licence fields as child elements of LicenseParameters and of UASLiteLicenseParameters

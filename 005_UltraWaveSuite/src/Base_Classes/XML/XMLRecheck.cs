@@ -3,7 +3,6 @@ namespace UltraWave_Suite.Base_Classes.XML
     using System;
     using System.IO;
     using System.Xml;
-    using Log;
     
     /// <summary>
     /// Reads and writes one XML settings file. Every write method saves the whole document to
