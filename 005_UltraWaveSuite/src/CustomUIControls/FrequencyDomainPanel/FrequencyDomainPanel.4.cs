@@ -10,7 +10,7 @@ using GARRALIA.SharedClasses;
 using System.Resources;
 using GARRALIA.SharedClasses.Sensor;
 using UltraWave_Suite.Sensor;
-using Gigasoft.ProEssentials.Api;
+using static Gigasoft.ProEssentials.Api;
 using Gigasoft.ProEssentials.Enums;
 using Infragistics.Win.UltraWinTree;
 using Npgsql;

@@ -189,7 +189,7 @@ namespace UltraWave_Suite.Reports.Lube.ConsumptionComparison
 		#endregion
 	}
 
-	[ToolboxBitmap(typeof(ExportOptions), "report.bmp")]
+	[ToolboxBitmap(typeof(CrystalDecisions.Shared.ExportOptions), "report.bmp")]
 	public class CachedrepLubeConsumptionComparison_Letter : Component, ICachedReport
 	{
 		public CachedrepLubeConsumptionComparison_Letter()
