@@ -4,55 +4,21 @@ using System.Windows.Forms;
 
 using Infragistics.Win.UltraWinTree;
 
-using UltraWave.CallibrationParameter;
 using UltraWave_Suite.Base_Classes;
-using DataBase_Connection;
-using UltraWave_Suite.Calibration;
-using UltraWave_Suite.CuckooLubeAccelero;
-using UltraWave_Suite.CuckoolubeBattery;
-using UltraWave_Suite.CuckooLubeHumidity;
-using UltraWave_Suite.CuckooLubeRpm;
-using UltraWave_Suite.CuckooLubeTemperature;
-using UltraWave_Suite.CuckooLube;
-using UltraWave_Suite.CuckooLubeMagneticFlux;
-using UltraWave_Suite.Extension_Utilities;
-using UltraWave_Suite.GroupingPanel;
 using UltraWave_Suite.MeasurementParameter;
-using UltraWave_Suite.MotorElectricalSignature;
 using UltraWave_Suite.Reports;
-using UltraWave_Suite.TaskException;
 
-using UltraWave_Suite.Interfaces;
 using UltraWave_Suite.Measurement;
-using UltraWave_Suite.Menu;
-using UltraWave_Suite.SignalStudio_DesignStudio_DataPort;
-using UltraWave_Suite.TrendingForEvents;
 
-using UltraWave_Suite.MainModules;
-using UltraWave_Suite.NodeAttributes;
 
-using UltraWave_Suite.View_TaskDetails;
-using UltraWave_Suite.SideShaft;
-using SC3010Ins;
 
-using UltraWave_Suite.ImplementedClasses;
 
 using Infragistics.Win.UltraWinExplorerBar;
-using Infragistics.Win.ValueList;
+using ValueList = Infragistics.Win.ValueList;
 using Infragistics.Win.UltraWinListView;
-using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
-using UltraWave_Suite.DatabaseMiscellaneous;
-using UltraWave_Suite.DatabaseConfiguration;
-using UltraWave_Suite.Extension_Cl;
-using UltraWave_Suite.BearingStudio;
 using System.Linq;
-using UltraWave_Suite.RVA;
-using UltraWave.SPC_Chart;
-using UltraWave_Suite.SPC;
-using UltraWave_Suite.Drive;
-using UltraWave_Suite.XMLCSVConverter;
 namespace UltraWave_Suite
 {
     public partial class MainForm : Form

@@ -8,36 +8,14 @@ using System.Collections.Generic;
 
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.UltraWinToolbars;
 
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.ShapeFile;
 using UltraWave_Suite.BackupRestore;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Login;
-using UltraWave_Suite.Category;
-using UltraWave_Suite.Messenger;
-using UltraWave_Suite.SearchEngine;
-using UltraWave_Suite.DataExport;
-using UltraWave_Suite.Matrix.Result;
-using UltraWave_Suite.SearchEngine.Lucene;
-using UltraWave_Suite.MarkSpecSettings;
-using UltraWave_Suite.Matrix;
-using UltraWave_Suite.DataImport.Dongle;
 using UltraWave_Suite.Alarm;
-using UltraWave_Suite.Alarm.Counter;
-using UltraWave_Suite.Statistics_and_Alarm;
-using UltraWave_Suite.Common;
-using UltraWave_Suite.TranslationLanguage;
-using UltraWave_Suite.ServModel;
 using UltraWave_Suite.LiveTileView;
-using UltraWave_Suite.Matrix.Handlers;
-using UltraWave_Suite.NodeView;
-using UltraWave_Suite.Login.CompanyMgt;
-using UltraWave_Suite.AuditTrails;
-using UltraWave_Suite.DataImport.ConfigurationFiles;
-using UltraWave_Suite.DataImport.Chl;
 
 namespace UltraWave_Suite
 {

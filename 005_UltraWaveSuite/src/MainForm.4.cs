@@ -1,7 +1,6 @@
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabbedMdi;
-using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 using System;
 using System.Collections.Generic;

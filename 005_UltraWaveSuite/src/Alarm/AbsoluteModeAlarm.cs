@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UltraWave_Suite.SystemImage;
-using UltraWave_Suite.Setting;
 
 namespace UltraWave_Suite.Alarm
 {

@@ -1,5 +1,4 @@
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.Setting;
 using UltraWave_Suite.SystemImage;
 
 namespace UltraWave_Suite.Alarm

@@ -3,7 +3,7 @@ using System.Resources;
 
 namespace UltraWave_Suite.Alarm
 {
-    public class AlarmBusinessLogic
+    public partial class AlarmBusinessLogic
     {
         /// <summary>
         /// Preferencing

@@ -1,6 +1,5 @@
 using System.Drawing;
 using UltraWave_Suite.SystemImage;
-using UltraWave_Suite.Setting;
 
 namespace UltraWave_Suite.Alarm
 {

@@ -1,4 +1,4 @@
-using UltraWave_Suite.AlarmBusinessLogic;
+using static UltraWave_Suite.Alarm.AlarmBusinessLogic;
 
 namespace UltraWave_Suite.Alarm {
     public class RelativeLevel {

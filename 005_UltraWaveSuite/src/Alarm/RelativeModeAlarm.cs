@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using UltraWave_Suite.AlarmBusinessLogic;
+using static UltraWave_Suite.Alarm.AlarmBusinessLogic;
 
 namespace UltraWave_Suite.Alarm {
     public class RelativeModeAlarm {

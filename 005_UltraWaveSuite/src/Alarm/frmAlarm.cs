@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
-using UltraWave_Suite.SystemManagement;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Base_Classes.License;
 using UltraWave_Suite.Views.Alarm;

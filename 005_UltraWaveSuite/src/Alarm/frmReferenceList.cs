@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
-using UltraWave_Suite.Base_Classes.BLShared;
+using static UltraWave_Suite.Base_Classes.BLShared;
 using UltraWave_Suite.Views.Alarm;
 
 namespace UltraWave_Suite.Alarm {

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.SystemImage;
-using UltraWave_Suite.Setting;
 
 namespace UltraWave_Suite.Asset
 {

@@ -1,5 +1,4 @@
 using UltraWave_Suite.SystemImage;
-using UltraWave_Suite.Setting;
 
 namespace UltraWave_Suite.Asset
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using UltraWave_Suite.Database;
-using UltraWave_Suite.Setting;
 
 namespace UltraWave_Suite.AssetReadable
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UltraWave_Suite.Base_Classes;
-using GARRALIA.SharedClasses.GARRALIA;
 
 namespace UltraWave_Suite.BackupRestore
 {

@@ -10,7 +10,6 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Node;
-using UltraWave_Suite.Node.Classes;
 using System.Linq;
 using UltraWave_Suite.Views.Node;
 

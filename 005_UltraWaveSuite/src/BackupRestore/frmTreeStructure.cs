@@ -5,7 +5,6 @@ using System.Reflection;
 
 using Infragistics.Win.UltraWinEditors;
 
-using Fenbevex.NET.Error;
 
 namespace UltraWave_Suite.BackupRestore
 {

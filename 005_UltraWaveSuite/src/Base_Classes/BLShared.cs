@@ -16,7 +16,6 @@ using UltraWave_Suite.Database;
 using UltraWave_Suite.DatabaseSetup;
 using UltraWave_Suite.SystemConfig;
 using UltraWave_Suite.SystemReference;
-using UltraWave_Suite.WarningAlarm;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.Measurement;

@@ -60,7 +60,7 @@ namespace UltraWave_Suite.Base_Classes
             // Convert.ToInt32 throws if the serial number is not numeric text.
             aRequest.requestingSoftwareInfo.serialNo = Convert.ToInt32(aLicense.p_SerialNr);
             aRequest.environment = _environment;
-            aRequest.requestingSoftwareInfo.softwareCode = GARRALIA.SharedClasses.Enums.SoftwareCode.UltranalysisSuiteLite;
+            aRequest.requestingSoftwareInfo.softwareCode = GARRALIA.SharedClasses.Enums.SoftwareCode.UASLITE;
             aRequest.requestingSoftwareInfo.versionNo = SoftVer;
 
             // The Lite license number is loaded into the same aLicense only after the serial
@@ -104,13 +104,13 @@ namespace UltraWave_Suite.Base_Classes
 
             aRequest.environment = _environment;
             aRequest.forceUpdate = _forceUpdate;
-            aRequest.requestingSoftwareInfo.softwareCode = GARRALIA.SharedClasses.Enums.SoftwareCode.UltranalysisSuiteLite;
+            aRequest.requestingSoftwareInfo.softwareCode = GARRALIA.SharedClasses.Enums.SoftwareCode.UASLITE;
             // Uses the same dot-stripped version number as the software request, so the same
             // overflow rule applies.
             aRequest.requestingSoftwareInfo.versionNo = SoftVer;
             aRequest.requestingSoftwareInfo.serialNo = LicenseLogic.p_Serial;
             aRequest.requestingSoftwareInfo.licenseNo = Convert.ToInt64(LicenseLogic.p_UASLiteLicenseNumber);
-            aRequest.updatingSoftwareInfo.softwareCode = GARRALIA.SharedClasses.Enums.SoftwareCode.UltranalysisSuiteLite;
+            aRequest.updatingSoftwareInfo.softwareCode = GARRALIA.SharedClasses.Enums.SoftwareCode.UASLITE;
             aRequest.updatingSoftwareInfo.versionNo = 5;
  
 

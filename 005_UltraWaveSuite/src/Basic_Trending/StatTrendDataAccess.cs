@@ -10,7 +10,6 @@ using UltraWave_Suite.GreaseGun;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.MeasurementParameter;
 using UltraWave_Suite.Event;
-using UltraWave_Suite.Machine;
 
 namespace UltraWave_Suite.Basic_Trending
 {
@@ -201,7 +200,7 @@ namespace UltraWave_Suite.Basic_Trending
                     // Acceleration is passed through the unit conversion before it is rounded to
                     // two decimals; crest factor further down is rounded without conversion, since
                     // it is a ratio.
-                    NewRow[StatTrendBusinessLogic.LayerDataColumns.VibAccRMS.ToString()] = Math.Round((double)(MeasurementBusinessLogic.ConvertAccelerationValue((double)_MeasurmentList[i].MeasuredPrimeValue)), 2);
+                    NewRow[StatTrendBusinessLogic.LayerDataColumns.VibAccRMS.ToString()] = Math.Round((double)(MeasurementBusinessLogic.ConvertAccelerationValue((double)_MeasurmentList[i].MeasuredPrimeValue, false)), 2);
 
                 }
                 if (_MeasurmentList[i].RealPeakValue.HasValue)
@@ -210,7 +209,7 @@ namespace UltraWave_Suite.Basic_Trending
                     {
                         LayerData.Columns.Add(StatTrendBusinessLogic.LayerDataColumns.VibAccPeak.ToString(), typeof(double));
                     }
-                    NewRow[StatTrendBusinessLogic.LayerDataColumns.VibAccPeak.ToString()] = Math.Round((double)(MeasurementBusinessLogic.ConvertAccelerationValue((double)_MeasurmentList[i].RealPeakValue)), 2);
+                    NewRow[StatTrendBusinessLogic.LayerDataColumns.VibAccPeak.ToString()] = Math.Round((double)(MeasurementBusinessLogic.ConvertAccelerationValue((double)_MeasurmentList[i].RealPeakValue, false)), 2);
 
                 }
                 if (_MeasurmentList[i].CrestFactor.HasValue)
@@ -229,7 +228,7 @@ namespace UltraWave_Suite.Basic_Trending
                     {
                         LayerData.Columns.Add(StatTrendBusinessLogic.LayerDataColumns.VibVeloRMS.ToString(), typeof(double));
                     }
-                    NewRow[StatTrendBusinessLogic.LayerDataColumns.VibVeloRMS.ToString()] = Math.Round((double)(MeasurementBusinessLogic.ConvertVelocityValue((double)_MeasurmentList[i].Speed)), 2);
+                    NewRow[StatTrendBusinessLogic.LayerDataColumns.VibVeloRMS.ToString()] = Math.Round((double)(MeasurementBusinessLogic.ConvertVelocityValue((double)_MeasurmentList[i].Speed, false)), 2);
                 }
                 LayerData.Rows.Add(NewRow);
             }
@@ -298,7 +297,7 @@ namespace UltraWave_Suite.Basic_Trending
                     }
                     // Dry temperature goes through the same temperature conversion as the
                     // temperature sensor; relative humidity is stored without conversion.
-                    NewRow[StatTrendBusinessLogic.LayerDataColumns.HumidityDryTemp.ToString()] = Math.Round((double)(MeasurementBusinessLogic.ConvertTemperatureValue((double)_MeasurmentList[i].MeasuredPrimeValue)), 2);
+                    NewRow[StatTrendBusinessLogic.LayerDataColumns.HumidityDryTemp.ToString()] = Math.Round((double)(MeasurementBusinessLogic.ConvertTemperatureValue((double)_MeasurmentList[i].MeasuredPrimeValue, false)), 2);
 
                 }
                 if (_MeasurmentList[i].MeasuredRelativeHumidityValue.HasValue)
@@ -331,7 +330,7 @@ namespace UltraWave_Suite.Basic_Trending
                     {
                         LayerData.Columns.Add(StatTrendBusinessLogic.LayerDataColumns.TemperatureValue.ToString(), typeof(double));
                     }
-                    NewRow[StatTrendBusinessLogic.LayerDataColumns.TemperatureValue.ToString()] = Math.Round((double)(MeasurementBusinessLogic.ConvertTemperatureValue((double)_MeasurmentList[i].MeasuredPrimeValue)), 2);
+                    NewRow[StatTrendBusinessLogic.LayerDataColumns.TemperatureValue.ToString()] = Math.Round((double)(MeasurementBusinessLogic.ConvertTemperatureValue((double)_MeasurmentList[i].MeasuredPrimeValue, false)), 2);
                 }
                 LayerData.Rows.Add(NewRow);
             }

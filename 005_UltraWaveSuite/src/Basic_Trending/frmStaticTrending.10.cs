@@ -7,23 +7,14 @@ using System.Resources;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinTabbedMdi;
-using Infragistics.Win.UltraWinToolbars;
 using MySql.Data.MySqlClient;
-using UltraWave_Suite.Advance_Trending;
 using UltraWave_Suite.Alarm;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Email;
 using UltraWave_Suite.Event;
 using UltraWave_Suite.Graph;
 using UltraWave_Suite.Node;
-using UltraWave_Suite.Query;
-using UltraWave_Suite.ReportsManager;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.SystemConfig;
-using UltraWave_Suite.User;
-using UltraWave_Suite.UserManagement;
-using UltraWave_Suite.Utility;
-using UltraWave_Suite.Waveform;
 using ZedGraph;
 
 namespace UltraWave_Suite.Basic_Trending

@@ -7,14 +7,9 @@ using Infragistics.Win.UltraWinStatusBar;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Graph;
 using ZedGraph;
-using UltraWave_Suite.Controls;
-using UltraWave_Suite.Collector;
-using UltraWave_Suite.Datasource;
 using UltraWave_Suite.SystemConfig;
 using Infragistics.Win.UltraWinToolTip;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.Equipment;
-using UltraWave_Suite.UserManagement;
 
 namespace UltraWave_Suite.Basic_Trending
 {

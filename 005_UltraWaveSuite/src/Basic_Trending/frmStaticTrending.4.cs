@@ -10,19 +10,11 @@ using ZedGraph;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.Sensor_Group;
-using UltraWave_Suite.Sensor_Group_Measurement_GroupChannelConfig;
 using Infragistics.Win.UltraWinTree;
-using UltraWave_Suite.Measurement_Group;
-using UltraWave_Suite.Reading;
 using GARRALIA;
-using UltraWave_Suite.Category;
 using UltraWave_Suite.SystemConfig;
 using UltraWave_Suite.Alarm;
-using UltraWave_Suite.Trigger;
 using UltraWave_Suite.Graph;
-using UltraWave_Suite.MeasurementGroup_Channel;
-using UltraWave_Suite.Measurement_Group_GroupChannelConfig;
 using UltraWave_Suite.Event;
 
 namespace UltraWave_Suite.Basic_Trending

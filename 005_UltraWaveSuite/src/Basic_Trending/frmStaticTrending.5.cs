@@ -6,9 +6,7 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using UltraWave_Suite.Common;
 using UltraWave_Suite.SystemConfig;
-using UltraWave_Suite.ExportExcel;
 using System.Collections.Generic;
 using UltraWave_Suite.Graph;
 using UltraWave_Suite.Alarm;
@@ -17,7 +15,6 @@ using UltraWave_Suite.Basic_Trending;
 using UltraWave_Suite.Event;
 using UltraWave_Suite.Sensor;
 using System.Resources;
-using UltraWave_Suite.Resources.Resources;
 
 namespace UltraWave_Suite.Basic_Trending
 {

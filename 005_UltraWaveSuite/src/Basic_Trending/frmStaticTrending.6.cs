@@ -6,27 +6,14 @@ using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.CategoryMeasurement;
-using UltraWave_Suite.Category;
 using UltraWave_Suite.SystemConfig;
-using UltraWave_Suite.SettingsSensorAlarm;
-using UltraWave_Suite.About;
 using UltraWave_Suite.Alarm;
 using UltraWave_Suite.Event;
 using System.Drawing.Drawing2D;
 using ZedGraph;
 using UltraWave_Suite.Graph;
 using UltraWave_Suite.Database;
-using UltraWave_Suite.Dialog_Boxes;
-using UltraWave_Suite.Help;
-using UltraWave_Suite.TTV;
 using WebserviceInterface;
-using UltraWave_Suite.MainPage;
-using Plotter.Classes;
-using UltraWave_Suite.Model;
-using UltraWave_Suite.Service;
-using UltraWave_Suite.ExternalAPIIntegration;
-using UltraWave_Suite.Precalculation;
 
 namespace UltraWave_Suite.Basic_Trending
 {

@@ -8,11 +8,8 @@ using UltraWave_Suite.Node;
 using UltraWave_Suite.SystemConfig;
 using UltraWave_Suite.Sensor;
 using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTabbedMdi;
 using Infragistics.Win.UltraWinTabControl;
-using GARRALIAReportEngine.DataClasses;
-using GARRALIASharedClasses.ReportsAndQueries;
 using Gigasoft.ProEssentials.Enums;
 
 namespace UltraWave_Suite.Basic_Trending

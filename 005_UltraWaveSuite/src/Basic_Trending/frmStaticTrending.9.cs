@@ -9,17 +9,13 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTabbedMdi;
-using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinDock;
 using ZedGraph;
 using UltraWave_Suite.Alarm;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Document;
-using UltraWave_Suite.Filter;
 using UltraWave_Suite.Graph;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.SystemConfig;
-using UltraWave_Suite.Theme;
 
 namespace UltraWave_Suite.Basic_Trending
 {

@@ -79,6 +79,21 @@ namespace UltraWave_Suite.Database
         }
 
         /// <summary>
+        /// Sets the query parameter
+        /// </summary>
+        /// <param name="Command">Command object</param>
+        /// <param name="DbType">DbType of the parameter</param>
+        /// <param name="ParameterName">Name of the parameter</param>
+        /// <param name="ParameterValue">Value of the parameter</param>
+        /// <returns>index of the newly inserted parameter</returns>
+        public int SetParameter(IDbCommand Command, DbType DbType, string ParameterName, object ParameterValue)
+        {
+            MySqlParameter Parameter = new MySqlParameter(ParameterName, ParameterValue);
+            Parameter.DbType = DbType;
+            return Command.Parameters.Add(Parameter);
+        }
+
+        /// <summary>
         /// Extension method which adds the specific prefix to the parameter
         /// </summary>
         /// <param name="ParameterName">given parameter</param>

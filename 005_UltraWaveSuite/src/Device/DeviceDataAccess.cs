@@ -11,7 +11,6 @@ using System.Resources;
 using UltraWave_Suite.Measurement;
 using System.Collections;
 using UltraWave_Suite.Persistency.DAL;
-using UltraWave_Suite.ErrorHandling;
 using System.IO;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Base_Classes.License;
@@ -19,9 +18,7 @@ using UltraWave_Suite.Device.Synchronisation;
 using UltraWave_Suite.Persistency.Model;
 using FSM.DotNetSSH;
 using System.Threading;
-using controls = UltraWave_Suite.UI;
 using StarksoftUltraGrid = Infragistics.Win.UltraWinGrid;
-using UltraWave_Suite.SoundBlaster.Base_Classes;
 
 namespace UltraWave_Suite.Device
 {
@@ -446,7 +443,7 @@ namespace UltraWave_Suite.Device
                 // A database written by UAS Lite itself is accepted at once. One written by UAS is
                 // accepted only when its tree has the empty UAS Lite shape checked below. Any
                 // other software id is rejected.
-                if (BLShared.PcInformationFromDeviceDB.SoftwareID == GARRALIA.SharedClasses.Enums.SoftwareId.UAS_Lite)               //Indication of new Database
+                if (BLShared.PcInformationFromDeviceDB.SoftwareID == GARRALIA.SharedClasses.Enums.SoftwareId.UASLITE)               //Indication of new Database
                 {
                     return true;
                 }
@@ -1480,7 +1477,7 @@ namespace UltraWave_Suite.Device
 
                 // Only files written by UAS Lite or by UAS are importable. A UAS file must also
                 // have the single-location, single-asset layout checked by IsGARRALIA340UASLite.
-                if (BLShared.PcInformationFromDeviceDB.SoftwareID != GARRALIA.SharedClasses.Enums.SoftwareId.UAS_Lite &&
+                if (BLShared.PcInformationFromDeviceDB.SoftwareID != GARRALIA.SharedClasses.Enums.SoftwareId.UASLITE &&
                     BLShared.PcInformationFromDeviceDB.SoftwareID != GARRALIA.SharedClasses.Enums.SoftwareId.UAS)    //Indication of Existing GARRALIA340 Database
                 {
                     throw new GARRALIAException(_ResManager.GetString("String23",
@@ -2666,7 +2663,7 @@ namespace UltraWave_Suite.Device
                         else
                         {
                             // The oldest schema records no software id, so UAS Lite is assumed.
-                            PcInfo.SoftwareID = GARRALIA.SharedClasses.Enums.SoftwareId.UAS_Lite;
+                            PcInfo.SoftwareID = GARRALIA.SharedClasses.Enums.SoftwareId.UASLITE;
                         }
 
                         PcInfo.MajorVersion = Convert.ToInt32(rd["pc_software_major"].ToString());
@@ -2722,7 +2719,7 @@ namespace UltraWave_Suite.Device
                 PcInformation PcInfo = new PcInformation();
                 // An upload always marks the device file as written by UAS Lite, the id that
                 // IsNewGARRALIA340UASLite accepts on the next import.
-                PcInfo.SoftwareID = GARRALIA.SharedClasses.Enums.SoftwareId.UAS_Lite;                
+                PcInfo.SoftwareID = GARRALIA.SharedClasses.Enums.SoftwareId.UASLITE;                
                 // The major and minor versions are those of the executing assembly.
                 PcInfo.MajorVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Major;
                 PcInfo.MinorVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Minor;

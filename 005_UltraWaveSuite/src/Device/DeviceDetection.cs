@@ -21,7 +21,6 @@ using FSM.DotNetSSH.jsch;
 using ZalnoVio.Classes;
 using ZalnoVio.Enums;
 
-using UltraWave_Suite.AppCode;
 
 
 
@@ -590,7 +589,7 @@ namespace UltraWave_Suite.Device
 
                 ExtranetProxyClient extServer = new ExtranetProxyClient(string.Empty, string.Empty);
                 GARRALIADeviceInfo _deviceInfo = GetDeviceInfo(DeviceDetection.LastDeviceInfo);
-                DeviceUpdateResponse response = extServer.CreateDeviceUpdateRequest(_deviceInfo, GARRALIA.SharedClasses.Enums.Environment.Production, false);
+                UpdateRequestResponse response = extServer.CreateDeviceUpdateRequest(_deviceInfo, GARRALIA.SharedClasses.Enums.Environment.PROD, false);
                 List<UpdateImage> listUpdate = response.updateImages;
                 _LastDeviceUpdateAvailable = ExistUpdateFiles(listUpdate, _deviceInfo);
 

@@ -1,5 +1,6 @@
 using System;
 using GARRALIA.SharedClasses;
+using Enums = GARRALIA.SharedClasses.Enums;
 
 namespace UltraWave_Suite.Device
 {

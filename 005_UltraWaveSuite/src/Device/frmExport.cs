@@ -544,11 +544,11 @@ namespace UltraWave_Suite.Device
 			this.progressBar2.Value = 1;
 			try
 			{
-				Update.DeviceConnection.WaitCallback = new Update.DeviceConnection.DeviceWaitCallback(this.WaitForDeviceCallback);
-				Update.DeviceConnection.WaitMainCallback = new Update.DeviceConnection.DeviceMainWaitCallback(this.WaitForDeviceMainCallback);
+				Device.Update.DeviceConnection.WaitCallback = new Device.Update.DeviceConnection.DeviceWaitCallback(this.WaitForDeviceCallback);
+				Device.Update.DeviceConnection.WaitMainCallback = new Device.Update.DeviceConnection.DeviceMainWaitCallback(this.WaitForDeviceMainCallback);
 				// A short pause that still processes window messages before polling starts.
 				this.WaitFor(500);
-				if (!Update.DeviceConnection.WaitForDevice(this._DeviceWaitTimeout, this.txt_ImportIP.Text, "sdtrnd"))
+				if (!Device.Update.DeviceConnection.WaitForDevice(this._DeviceWaitTimeout, this.txt_ImportIP.Text, "sdtrnd"))
 				{
 					return false;
 				}
@@ -557,8 +557,8 @@ namespace UltraWave_Suite.Device
 			{
 				// The static callbacks are cleared even on exception, so later waits never call
 				// into this form.
-				Update.DeviceConnection.WaitCallback = null;
-				Update.DeviceConnection.WaitMainCallback = null;
+				Device.Update.DeviceConnection.WaitCallback = null;
+				Device.Update.DeviceConnection.WaitMainCallback = null;
 			}
 			return true;
 		}

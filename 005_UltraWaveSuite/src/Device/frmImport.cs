@@ -19,15 +19,11 @@ using ZalnoVio;
 using UltraWave_Suite;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Base_Classes.XML;
-using UltraWave_Suite.Base_Classes.Converter;
 using UltraWave_Suite.Device.Synchronisation;
-using UltraWave_Suite.Network;
 using UltraWave_Suite.Exceptions;
-using UltraWave_Suite.UI.Matrices.XML;
 
 using FSM.DotNetSSH;
 
-using AspenCore16Host;
 
 namespace UltraWave_Suite.Device
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using UltraWave_Suite.Exceptions;
 using UltraWave_Suite.FFT;
-using Infragistics.Win.UltraWinChart;
 using System.Windows.Forms;
 using Infragistics.Win;
 using System.Drawing;

@@ -16,8 +16,6 @@ using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.SystemConfig;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.Ultrasound;
-using UltraWave_Suite.VibrationDiagnostics;
 
 namespace UltraWave_Suite.DomainGraphs
 {

@@ -15,7 +15,6 @@ using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Properties;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.Temperature;
 using ZedGraph;
 
 namespace UltraWave_Suite.DomainGraphs

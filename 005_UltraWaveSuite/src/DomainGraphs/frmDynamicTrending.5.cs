@@ -16,11 +16,8 @@ using UltraWave_Suite.Login;
 using UltraWave_Suite.SystemConfig;
 using UltraWave_Suite.FFT;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.ToolBoxDevice;
-using UltraWave_Suite.Report;
 using UltraWave_Suite.Base_Classes.License;
 using UltraWave_Suite.Measurement;
-using UltraWave_Suite.Utilities;
 using System.Linq;
 
 namespace UltraWave_Suite.DomainGraphs

@@ -12,11 +12,7 @@ using System.Text;
 using System.Windows.Forms;
 using GARRALIA.SharedClasses;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Common;
-using UltraWave_Suite.Controls;
 using UltraWave_Suite.Measurement;
-using UltraWave_Suite.UtilityGrid;
-using UltraWave_Suite.WaveFileWork;
 using ZedGraph;
 using ZedGraphAxis = ZedGraph.Axis;
 

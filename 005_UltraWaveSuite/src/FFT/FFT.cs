@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using UltraWave_Suite.Configuration;
-using UltraWave_Suite.EntityLayer;
-using UltraWave_Suite.DataAccessLayer;
 using System.Drawing;
 using UltraWave_Suite.Listings;
 using UltraWave_Suite.Base_Classes;

@@ -276,7 +276,7 @@ namespace UltraWave_Suite.GARRALIA170
 			byte[] buffer = new byte[15];
 			System.Threading.Thread.Sleep(100);
 			this.m_rs485.ReceiveUnsizedPacket(ref buffer);
-			GARRALIA170I2CBusReply rPacket = new GARRALIA170I2CBusReply(buffer);
+			GARRALIA170LogicValueReply rPacket = new GARRALIA170LogicValueReply(buffer);
 			if (!rPacket.p_ack)
 			{
 				Log.Instance.LogMsg(String.Format("Error: could not change amplification from device."), Log.Level.Error);

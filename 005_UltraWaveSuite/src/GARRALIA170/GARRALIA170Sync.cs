@@ -11,7 +11,6 @@ using System.Transactions;
 using Infragistics.Win.UltraWinTree;
 
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.DataManager;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.GARRALIA170.DLFrames;

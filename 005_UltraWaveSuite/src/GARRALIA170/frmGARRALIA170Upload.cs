@@ -76,7 +76,7 @@ namespace UltraWave_Suite.GARRALIA170
             try
             {
                 _SurveyManager = new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA170);
-                List<SurveyList.SurveyList> lstSurveys;
+                List<SurveyList> lstSurveys;
                 lstSurveys = _SurveyManager.RetriveEntireSurveyList();
 
                 utAvailable.Nodes.Clear();
@@ -220,7 +220,7 @@ namespace UltraWave_Suite.GARRALIA170
                 // Tags hold the list ID strings set in LoadSurveys.
                 IDs.Add(utSelected.Nodes[i].Tag.ToString());
             }
-            List<SurveyList.SurveyList> upSurveyList;
+            List<SurveyList> upSurveyList;
             upSurveyList = _SurveyManager.RetrieveSurveyLists(IDs.ToArray());
             // Items are loaded per list because RetrieveSurveyLists returns the list headers, and
             // the file and duplicate check need the items.
@@ -347,7 +347,7 @@ namespace UltraWave_Suite.GARRALIA170
             {
                 // Retrieve records from log database
                 GARRALIA170LogBusinessLogic logObj = new GARRALIA170LogBusinessLogic();
-                List<SurveyList.SurveyList> upSurveyList = logObj.RetrieveUploadedSurveys(SerialNumber);
+                List<SurveyList> upSurveyList = logObj.RetrieveUploadedSurveys(SerialNumber);
 
                 frmSurveys frm = new frmSurveys(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA170);
                 frm.ShowReport(upSurveyList, frmSurveys.ReportMode.FormattedReport, SerialNumber);

@@ -1,15 +1,9 @@
 using System.Collections.Generic;
-using UltraWave_Suite.EntityLayer;
-using UltraWave_Suite.DataAccessLayer;
 using UltraWave_Suite.Base_Classes;
 using CrystalDecisions.Windows.Forms;
 using UltraWave_Suite.Listings;
 using CrystalDecisions.Shared;
-using UltraWave_Suite.Monitoring.Testing;
 using CrystalDecisions.CrystalReports.Engine;
-using UltraWave_Suite.Monitoring;
-using UltraWave_Suite.Job;
-using UltraWave_Suite.Main;
 using Infragistics.Win.UltraWinTree;
 
 

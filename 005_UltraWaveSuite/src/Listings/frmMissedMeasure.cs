@@ -15,7 +15,7 @@ using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Reports;
 using System.Resources;
 using System.Data.SqlClient;
-using Infragistics.Win.UltraWinDockManager;
+using Infragistics.Win.UltraWinDock;
 namespace UltraWave_Suite.Listings
 {
     /// <summary>

@@ -407,7 +407,7 @@ namespace UltraWave_Suite.Login
             return _DataAccess.RetrieveLoginUser("garralia", "garralia");
         }
 
-        private List<LoginUser> RetrieveAllLoginUsers(bool WithSystemUser)
+        public List<LoginUser> RetrieveAllLoginUsers(bool WithSystemUser = false)
         {
             return _DataAccess.RetrieveAllLoginUsers(WithSystemUser);
         }

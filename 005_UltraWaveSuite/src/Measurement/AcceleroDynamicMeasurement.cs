@@ -1,5 +1,4 @@
 using System;
-using UltraWave_Suite.Resources;
 using System.Resources;
 
 namespace UltraWave_Suite.Measurement

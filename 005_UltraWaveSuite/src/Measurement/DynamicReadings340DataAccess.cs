@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Data;
-using UltraWave_Suite.Resources;
 using System.Resources;
 using UltraWave_Suite.Base_Classes;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using UltraWave_Suite.Resources;
 using System.Resources;
 using System.IO;
 using System.Runtime.InteropServices;

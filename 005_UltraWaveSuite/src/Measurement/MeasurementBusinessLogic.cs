@@ -12,7 +12,6 @@ using UltraWave_Suite.Node;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Alarm;
 using UltraWave_Suite.SystemConfig;
-using UltraWave_Suite.CalibTestCertificate;
 using UltraWave_Suite.Views.Measurement;
 using UltraWave_Suite.Views.TreeView;
 using UltraWave_Suite.MeasurementParameter;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SQLite;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Database;
-using UltraWave_Suite.Alarms;
 using UltraWave_Suite.Base_Forms;
 using UltraWave_Suite.Sensor;
 

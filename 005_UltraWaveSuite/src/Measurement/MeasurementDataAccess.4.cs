@@ -10,7 +10,6 @@ using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.Device;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.Templates;
 using UltraWave_Suite.Operator;
 
 

@@ -1,9 +1,6 @@
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.Operator;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Category;
-using UltraWave_Suite.Survey;
-using UltraWave_Suite.Data_Collection;
 using UltraWave_Suite.Database;
 using System;
 using System.Data;

@@ -4,12 +4,9 @@ using UltraWave_Suite.Database;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.Operator;
 using UltraWave_Suite.Alarm;
-using UltraWave_Suite.Route;
-using UltraWave_Suite.Division;
 using Npgsql;
 using System.Data;
 using System.Data.Common;
-using UltraWave_Suite.WaveFile;
 using UltraWave_Suite.Base_Classes;
 
 namespace UltraWave_Suite.Measurement

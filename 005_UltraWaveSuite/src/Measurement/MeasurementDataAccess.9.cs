@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using UltraWave_Suite.Database;
-using UltraWave_Suite.Measurement.Floorplan;
 using System.Text;
 
 namespace UltraWave_Suite.Measurement
@@ -11,7 +10,7 @@ namespace UltraWave_Suite.Measurement
     /// <summary>
     /// Reads measurement data through the inherited _Database connection helper.
     /// </summary>
-    public class MeasurementDataAccess : DataAccess
+    public partial class MeasurementDataAccess : DataAccess
     {
         /// <summary>
         /// Returns the accelerometer readings of every node with node_key 2 in the subtree rooted
@@ -107,11 +106,6 @@ namespace UltraWave_Suite.Measurement
             }
 
         }
-        #region "Privates"
-        private String _sSQL = String.Empty;
-
-        #endregion
-
         #region Classwide Waveand FFT Cache
 
         /// <summary>

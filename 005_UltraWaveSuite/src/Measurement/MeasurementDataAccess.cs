@@ -2,22 +2,18 @@ using System;
 using System.Data;
 using Npgsql;
 using System.Data.SqlClient;
-using UltraWave_Suite.Customer;
 
 namespace UltraWave_Suite.Measurement
 {
     /// <summary>
     /// this helper class for route data opertions.
     /// </summary>
-    public class MeasurementDataAccess : UltraWave_Suite.Database.DataAccess
+    public partial class MeasurementDataAccess : UltraWave_Suite.Database.DataAccess
     {
         /// <summary>
         /// Holds the full script last built by CreateDatabaseObjects; each call overwrites it.
         /// </summary>
         private string _sSQL;       // All route related SQL statements is going to set here
-
-        // Join as wavefile cache is acive or not, will set from reading the file
-        static bool waveFileCacheIsActive = false;
 
         ~MeasurementDataAccess()
         {

@@ -7,12 +7,10 @@ using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Facility;
 using UltraWave_Suite.Operator;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Filters;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.ApplicationSettings;
 using UltraWave_Suite.Grease;
 using UltraWave_Suite.GreaseGun;
 

@@ -7,8 +7,6 @@ using UltraWave_Suite.Database;
 using System.Windows.Forms;
 using UltraWave_Suite.Persistency.DAL;
 using UltraWave_Suite.SystemImage;
-using UltraWave_Suite.Ultrasound;
-using UltraWave_Suite.Acoustic;
 using UltraWave_Suite.Operator;
 using UltraWave_Suite.SystemConfig;
 using UltraWave_Suite.Grease;

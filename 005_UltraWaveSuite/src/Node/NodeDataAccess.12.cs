@@ -17,7 +17,6 @@ using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.Operator;
 using UltraWave_Suite.Persistency.DAL;
-using UltraWave_Suite.UserCredential;
 using UltraWave_Suite.SystemImage;
 
 
@@ -283,7 +282,7 @@ namespace UltraWave_Suite.Node
                                             // When the local parent already has tree-node
                                             // children, the new measurement is placed under the
                                             // rescue branch instead of beside them.
-                                            if (GetChildNodeType(Convert.ToInt32(TempNewCategoryID)) == NodeBusinessLogic.TreeNodeTypes.TreeNode)
+                                            if (GetChildNodeType(Convert.ToInt32(TempNewCategoryID)) == NodeBusinessLogic.ChildNodeTypes.TreeNode)
                                             {
                                                 NodeBusinessLogic TBL = new NodeBusinessLogic();
                                                 int? RescueNodeID = TBL.RetrieveRescueNodeID();

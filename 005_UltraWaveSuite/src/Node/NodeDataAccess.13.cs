@@ -7,7 +7,6 @@ using System.Data;
 
 using UltraWave_Suite.Database;
 using UltraWave_Suite.Persistency.DAL;
-using GARRALIA.Common.Serialization;
 
 namespace UltraWave_Suite.Node
 {
@@ -348,7 +347,7 @@ namespace UltraWave_Suite.Node
         /// <param name="CurrentCategory">the current category instance</param>
         /// <param name="Trans">the actual transaction</param>
         /// <returns>the value of success</returns>
-        public bool UpdateCategory(MeasurementNode CurrentCategory, IDbTransaction Trans)
+        public bool UpdateCategory(MeasurementNode CurrentCategory, IDbTransaction Trans = null)
         {
             if (_Database.DbType == DAShared.DbTypes.SQLite)
             {
@@ -367,7 +366,7 @@ namespace UltraWave_Suite.Node
                     pCommand.ExecuteNonQuery();
                     // This overload always writes the category detail. The three-argument overload
                     // writes it only when WithDetail is set.
-                    UpdateCategoryDetail(CurrentCategory.CategoryDetail, Trans);
+                    UpdateCategoryDetail(CurrentCategory, Trans);
 
                     ModifyCategory(CurrentCategory);
                     return true;
@@ -383,7 +382,7 @@ namespace UltraWave_Suite.Node
                 try
                 {
                     PersistenceFacade.GetInstance.Set(CurrentCategory);
-                    UpdateCategoryDetail(CurrentCategory.CategoryDetail, _Database.CurrentTransaction);
+                    UpdateCategoryDetail(CurrentCategory, _Database.CurrentTransaction);
                     ModifyCategory(CurrentCategory);
                     return true;                    
                 }
@@ -420,7 +419,7 @@ namespace UltraWave_Suite.Node
                     pCommand.ExecuteNonQuery();
                     if (WithDetail)
                     {
-                        UpdateCategoryDetail(CurrentCategory.CategoryDetail, Trans);
+                        UpdateCategoryDetail(CurrentCategory, Trans);
                     }
 
                     Log.Instance.LogMsg("measurement node updated to DB " + _Database.DbType.ToString() + " info " + CurrentCategory.ToString(), Log.Level.Verbose);
@@ -441,7 +440,7 @@ namespace UltraWave_Suite.Node
                     PersistenceFacade.GetInstance.Set(CurrentCategory);
                     if (WithDetail)
                     {
-                        UpdateCategoryDetail(CurrentCategory.CategoryDetail, _Database.CurrentTransaction);
+                        UpdateCategoryDetail(CurrentCategory, _Database.CurrentTransaction);
                     }
                     ModifyCategory(CurrentCategory);
                     return true;                    

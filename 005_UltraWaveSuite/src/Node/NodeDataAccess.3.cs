@@ -9,11 +9,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using UltraWave_Suite.SystemImage;
-using UltraWave_Suite.Database.DAShared;
 
 using UltraWave_Suite.Persistency.DAL;
-using UltraWave_Suite.SystemFile;
-using UltraWave_Suite.SpectraProperty;
 
 
 namespace UltraWave_Suite.Node

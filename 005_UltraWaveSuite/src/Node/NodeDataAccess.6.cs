@@ -4,9 +4,9 @@ using System.Collections.Generic;
 using System.Linq;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.Sensor;
-using starksoft.aspen;
 using UltraWave_Suite.SystemImage;
 using System.Text;
+using CategoryNode = UltraWave_Suite.Node.MeasurementNode;
 
 namespace UltraWave_Suite.Node
 {
@@ -161,7 +161,7 @@ namespace UltraWave_Suite.Node
                 {
                     case NodeBusinessLogic.TreeNodeTypes.Database:
                         DatabaseNode _databaseNode = (ParentNode as DatabaseNode);
-                        _databaseNode.ChildNodes = GetTreeNodes340();
+                        _databaseNode.ChildNodes = GetTreeNodes340(null);
                         for (int i = 0; i < _databaseNode.ChildNodes.Count; i++)
                         {
                             FillNodeFrom340(_databaseNode.ChildNodes[i]);

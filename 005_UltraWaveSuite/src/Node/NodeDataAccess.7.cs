@@ -8,15 +8,9 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
 using UltraWave_Suite.Database;
-using UltraWave_Suite.ErrorManagement;
-using UltraWave_Suite.Survey;
 using UltraWave_Suite.Event;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.SystemImage;
-using UltraWave_Suite.SyncServices.SDCard;
-using UltraWave_Suite.UltraSound.Ultrasonic;
-using UltraWave_Suite.UltraSound.Vibration;
-using UltraWave_Suite.UltraSound.S340;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Persistency.DAL;
 using UltraWave_Suite.Persistency.Model;
@@ -24,7 +18,7 @@ using UltraWave_Suite.Persistency.Model.Filters;
 
 namespace UltraWave_Suite.Node
 {
-    using Database.DAShared;
+    using static Database.DAShared;
 
     public partial class NodeDataAccess : DataAccess
     {

@@ -8,22 +8,8 @@ namespace UltraWave_Suite.Node
     /// <summary>
     /// This class inherites from DataAccess base class and use all the database connections in there
     /// </summary>
-    public class NodeDataAccess : Database.DataAccess
+    public partial class NodeDataAccess : Database.DataAccess
     {
-        #region Variables
-        /// <summary>
-        /// Every query method overwrites this field, so it holds only the statement built most
-        /// recently.
-        /// </summary>
-        private string _sSQL;
-        private SystemImage.ImageBusinessLogic _ImageManager;
-
-        /// <summary>
-        /// Counter for holding the tvTreeView nodes for indexing
-        /// </summary>
-        public int NodeCounter { get; set; }
-        #endregion
-
         #region Tree Operations
         /// <summary>
         /// Returns the tree-node children of Parent_ID with their icons, ordered by node_order. On
@@ -849,7 +835,7 @@ namespace UltraWave_Suite.Node
             NodeBase TargetNode = GetNode(TargetNodeID, false, false, false, false);
             if (TargetNode.TreeNodeType != NodeBusinessLogic.TreeNodeTypes.Category)
             {
-                if (TargetNode.ChildNodeType != NodeBusinessLogic.TreeNodeTypes.TreeNode)
+                if (TargetNode.ChildNodeType != NodeBusinessLogic.ChildNodeTypes.TreeNode)
                 {
                     MeasurementNode Category = GetCategory(SourceNodeID, false);
                     // NodeNameExsits checks against the category's ParentID, so pointing it at the

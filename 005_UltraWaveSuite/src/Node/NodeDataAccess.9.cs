@@ -4,14 +4,12 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
-using UltraWave_Suite.Controls.Node;
-using UltraWave_Suite.DataObjects.Sensors;
 using BLShared = UltraWave_Suite.Base_Classes.BLShared;
 using UltraWave_Suite.Database;
-using UltraWave_Suite.Site;
 using UltraWave_Suite.Views.Node;
 using UltraWave_Suite.Views.Sensor;
 using UltraWave_Suite.Views.TreeView;
+using DatabaseView = UltraWave_Suite.Views.Node.DatabaseView;
 using UltraWave_Suite.Node;
 
 namespace UltraWave_Suite.Node

@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win;
-using UltraWave_Suite.StarksoftHelper;
 using UltraWave_Suite.SystemImage;
-using UltraWave_Suite.Users;
 using System.Windows.Forms;
-using UltraWave_Suite.ApplicationLog;
 namespace UltraWave_Suite.Node 
 {
     public class TreeNode : NodeBase

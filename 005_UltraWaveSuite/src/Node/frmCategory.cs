@@ -6,7 +6,6 @@ using System.Reflection;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Base_Classes.DB;
 using UltraWave_Suite.Base_Classes.License;
 using UltraWave_Suite.Filters;
 using UltraWave_Suite.Grease;

@@ -5,9 +5,9 @@ using System.Windows.Forms;
 using System.Resources;
 using System.Reflection;
 
-using UltraWave_Suite.Base_Classes.BLShared;
+using static UltraWave_Suite.Base_Classes.BLShared;
 using UltraWave_Suite.Base_Classes.License;
-using UltraWave_Suite.Database.DAShared;
+using static UltraWave_Suite.Database.DAShared;
 using UltraWave_Suite.DatabaseSetup;
 using UltraWave_Suite.SystemConfig;
 using UltraWave_Suite.SystemImage;

@@ -16,6 +16,7 @@ using UltraWave_Suite.Sensor;
 using UltraWave_Suite.SystemConfig;
 using UltraWave_Suite.Views.Node;
 using UltraWave_Suite.Views.TreeView;
+using DatabaseView = UltraWave_Suite.Views.Node.DatabaseView;
 
 namespace UltraWave_Suite.Node
 {
@@ -1401,23 +1402,42 @@ namespace UltraWave_Suite.Node
                 Intervel, IntervelCategory, null, null, null, null, null, null, null, null));
 		}
 
+		/// <summary>
+		/// Puts the lubrication settings that frmCategory passes (grease, amounts, delay, grease
+		/// gun) on the category's detail.
+		/// </summary>
+		private MeasurementNode WithGrease(MeasurementNode category, int? GreaseId, int? MaxGreaseQty, int? MaxGreaseShot,
+			bool DelayActivated, int? GreaseQtyBeforeStart, int? NbShotBeforeStart, int? GreaseGunId)
+		{
+			category.CategoryDetail.GreaseId = GreaseId;
+			category.CategoryDetail.MaxGreaseQty = MaxGreaseQty;
+			category.CategoryDetail.MaxGreaseShot = MaxGreaseShot;
+			category.CategoryDetail.DelayActivated = DelayActivated;
+			category.CategoryDetail.GreaseQtyBeforeStart = GreaseQtyBeforeStart;
+			category.CategoryDetail.NbShotBeforeStart = NbShotBeforeStart;
+			category.CategoryDetail.GreaseGunId = GreaseGunId;
+			return category;
+		}
+
 		public MeasurementNode SaveAndRetrieveCategory(string CategoryName, int ParentID,
 								string SoftID, int? samplerate, 
 								int? filter_mk1, int? filter_mk2, int? mixer,
-								double? emissivity, int? recordTime, int? sensivity, int? volume)
+								double? emissivity, int? recordTime, int? sensivity, int? volume,
+								int? GreaseId = null, int? MaxGreaseQty = null, int? MaxGreaseShot = null, bool DelayActivated = false, int? GreaseQtyBeforeStart = null, int? NbShotBeforeStart = null, int? GreaseGunId = null)
 		{
 			_CurrentMode = BLShared.UIModes.NewEntry;
-			return this.SaveAndRetrieveCategory(CreateCategory(Guid.Empty, null, CategoryName, 
-				ParentID, SoftID, samplerate, filter_mk1, filter_mk2, mixer, null, emissivity, recordTime, sensivity, volume));
+			return this.SaveAndRetrieveCategory(WithGrease(CreateCategory(Guid.Empty, null, CategoryName, 
+				ParentID, SoftID, samplerate, filter_mk1, filter_mk2, mixer, null, emissivity, recordTime, sensivity, volume), GreaseId, MaxGreaseQty, MaxGreaseShot, DelayActivated, GreaseQtyBeforeStart, NbShotBeforeStart, GreaseGunId));
 		}
 
 		public MeasurementNode SaveAndRetrieveCategory(string CategoryName, int ParentID,
 				string SoftID, int Intervel, CategoryIntervels IntervelCategory, int? samplerate, 
-				int? filter_mk1, int? filter_mk2, double? emissivity, int? recordTime, int? sensivity, int? volume)
+				int? filter_mk1, int? filter_mk2, double? emissivity, int? recordTime, int? sensivity, int? volume,
+				int? GreaseId = null, int? MaxGreaseQty = null, int? MaxGreaseShot = null, bool DelayActivated = false, int? GreaseQtyBeforeStart = null, int? NbShotBeforeStart = null, int? GreaseGunId = null)
 		{
 			_CurrentMode = BLShared.UIModes.NewEntry;
-			return this.SaveAndRetrieveCategory(CreateCategory(Guid.Empty, null, CategoryName, ParentID, SoftID, Intervel,
-				IntervelCategory, samplerate, filter_mk1, filter_mk2, null, emissivity, recordTime, sensivity, volume));
+			return this.SaveAndRetrieveCategory(WithGrease(CreateCategory(Guid.Empty, null, CategoryName, ParentID, SoftID, Intervel,
+				IntervelCategory, samplerate, filter_mk1, filter_mk2, null, emissivity, recordTime, sensivity, volume), GreaseId, MaxGreaseQty, MaxGreaseShot, DelayActivated, GreaseQtyBeforeStart, NbShotBeforeStart, GreaseGunId));
 		}
 
 		private bool UpdateCategory(MeasurementNode CurrentCategory)
@@ -1457,23 +1477,25 @@ namespace UltraWave_Suite.Node
 		public bool UpdateCategory(Guid uid, int CategoryID, string CategoryName, int ParentID,
 													string SoftID, int CategoryOrder, 
                                                     int? samplerate, int? filter_mk1, int? filter_mk2, int? mixer, 
-													double? emissivity, int? recordTime, int? sensivity, int? volume)
+													double? emissivity, int? recordTime, int? sensivity, int? volume,
+													int? GreaseId = null, int? MaxGreaseQty = null, int? MaxGreaseShot = null, bool DelayActivated = false, int? GreaseQtyBeforeStart = null, int? NbShotBeforeStart = null, int? GreaseGunId = null)
 		{
 			this._CurrentMode = BLShared.UIModes.EditEntry;
-			return this.UpdateCategory(CreateCategory(uid, CategoryID, CategoryName, 
+			return this.UpdateCategory(WithGrease(CreateCategory(uid, CategoryID, CategoryName, 
                 ParentID, SoftID, samplerate, filter_mk1, filter_mk2, mixer, 
-                CategoryOrder, emissivity, recordTime, sensivity, volume));
+                CategoryOrder, emissivity, recordTime, sensivity, volume), GreaseId, MaxGreaseQty, MaxGreaseShot, DelayActivated, GreaseQtyBeforeStart, NbShotBeforeStart, GreaseGunId));
 		}
 
 		public bool UpdateCategory(Guid uid, int CategoryID, string CategoryName, int ParentID,
 								string SoftID, int Intervel, CategoryIntervels IntervelCategory,
 								int CategoryOrder, int? samplerate, int? filter_mk1, int? filter_mk2, 
-								double? emissivity, int? recordTime, int? sensivity, int? volume)
+								double? emissivity, int? recordTime, int? sensivity, int? volume,
+								int? GreaseId = null, int? MaxGreaseQty = null, int? MaxGreaseShot = null, bool DelayActivated = false, int? GreaseQtyBeforeStart = null, int? NbShotBeforeStart = null, int? GreaseGunId = null)
 		{
 			_CurrentMode = BLShared.UIModes.EditEntry;
-			return this.UpdateCategory(CreateCategory(uid, CategoryID, CategoryName, ParentID, SoftID,
+			return this.UpdateCategory(WithGrease(CreateCategory(uid, CategoryID, CategoryName, ParentID, SoftID,
 								Intervel, IntervelCategory, samplerate, filter_mk1, filter_mk2,
-                                CategoryOrder, emissivity, recordTime, sensivity, volume));
+                                CategoryOrder, emissivity, recordTime, sensivity, volume), GreaseId, MaxGreaseQty, MaxGreaseShot, DelayActivated, GreaseQtyBeforeStart, NbShotBeforeStart, GreaseGunId));
 		}
 		#endregion
 		#region Retrieval and deletion functions

@@ -3,9 +3,8 @@ using System.Linq;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Asset;
-using UltraWave_Suite.Base_Classes.Miscellaneous;
 using System.Data.SqlClient;
-using UltraWave_Suite.Sensor.SensorBusinessLogic;
+using static UltraWave_Suite.Sensor.SensorBusinessLogic;
 
 namespace UltraWave_Suite.PointOfMeasureDynamic
 {
@@ -48,7 +47,7 @@ namespace UltraWave_Suite.PointOfMeasureDynamic
                 strSQL = string.Format(strSQL, pointOfMeasure.ToString(), technique, Convert.ToInt32(measurementNode.CategoryDetail.CategorySensor.HardID, 16).ToString(), Convert.ToInt32(measurementNode.NodeOrder).ToString());
                 // The id query runs in the same command, so the reader's first row holds the id of
                 // this insert.
-                strSQL += _Database.LastInsertID();
+                strSQL += _Database.LastInsertID("");
 
                 System.Data.IDbCommand command = _Database.GetCommand();
                 command.CommandText = strSQL;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using UltraWave_Suite.Reports.Lube.ConsumptionByPeriod;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.UserAdmin;
 using Infragistics.Win.UltraWinTree;
 using System.IO;
 using System.Xml.Serialization;

@@ -238,7 +238,7 @@ namespace UltraWave_Suite.Reports
         private System.Windows.Forms.SaveFileDialog saveFileDialog1;
         private Infragistics.Win.UltraWinEditors.UltraDateTimeEditor dtpFromDate;
         private Infragistics.Win.UltraWinEditors.UltraDateTimeEditor dtpToDate;
-        private UltraWave_Suite.Reports.Lube.ConsumptionComparison.LubeConsumptionComparisonBusinessLogic _LubeConsumptionComparisonManager = new UltraWave_Suite.Reports.Lube.ConsumptionComparison.LubeConsumptionComparisonBusinessLogic();
+        private UltraWave_Suite.Reports.Lube.ConsumptionComparison.LubeConsumptionComparisonDataAccess _LubeConsumptionComparisonManager = new UltraWave_Suite.Reports.Lube.ConsumptionComparison.LubeConsumptionComparisonDataAccess();
         public System.Collections.Generic.List<Lube.ConsumptionComparison.LubeConsumptionComparison> _LubeConsumptionComparisonList = new System.Collections.Generic.List<Lube.ConsumptionComparison.LubeConsumptionComparison>();
         private Infragistics.Win.Misc.UltraButton btn_selectAll;
         private Infragistics.Win.Misc.UltraButton btn_diselectAll;

@@ -4,7 +4,7 @@ namespace UltraWave_Suite.Sensor
 
     using System;
     using DataReaderExtensions;
-    using SensorBusinessLogic;
+    using static SensorBusinessLogic;
 
     #endregion NameSpaces
 

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Category;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win;
 using System.Resources;

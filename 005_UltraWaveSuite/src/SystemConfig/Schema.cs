@@ -1,7 +1,5 @@
 using System;
 using Npgsql;
-using GARRALIA.DataModule;
-using HaiDrive.EncryptionDecryption;
 using UltraWave_Suite.Base_Classes.License;
 
 namespace UltraWave_Suite.SystemConfig

@@ -9,7 +9,7 @@ using System.IO;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.SystemImage;
 using UltraWave_Suite.Alarm;
-using UltraWave_Suite.Database.DAShared;
+using static UltraWave_Suite.Database.DAShared;
 
 using Npgsql;
 using System.Threading.Tasks;

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using UltraWave_Suite.SystemClasses;
-using SharedMapDB.SharedClasses;
 using Infragistics.Win;
 using NpgsqlTypes;
 using Npgsql;

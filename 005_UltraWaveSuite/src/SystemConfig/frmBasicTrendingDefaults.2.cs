@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 using System.Resources;
 using System.Windows.Forms;
-using UltraWave_Suite.Base_Classes.BLShared;
+using static UltraWave_Suite.Base_Classes.BLShared;
 using Infragistics.Win.UltraWinTree;
 using UltraWave_Suite.SystemConfig;
 using Infragistics.Win;
-using Infragistics.Win.UltraWinChart;
 using Infragistics.Win.UltraWinGrid;
 using UltraWave_Suite.Node;
 namespace UltraWave_Suite.SystemConfig

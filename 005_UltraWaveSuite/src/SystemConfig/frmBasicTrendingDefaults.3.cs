@@ -1,7 +1,7 @@
 #region UsingDirectives
 
 using System;
-using SysConfigBusinessLogic;
+using static UltraWave_Suite.SystemConfig.SysConfigBusinessLogic;
 using System.Windows.Forms;
 
 

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using SysConfigBusinessLogic;
 using Infragistics.UltraChart.Shared.Styles;
 using UltraWave_Suite.SystemConfig;
 

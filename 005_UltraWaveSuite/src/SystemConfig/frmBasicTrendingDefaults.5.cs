@@ -4,11 +4,7 @@ using System.Windows;
 using System.Windows.Forms;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.Win.UltraWinGrid;
-using UltraWave_Suite._GenConfig;
-using UltraWave_Suite._GeneralComponents;
-using UltraWave_Suite._GeneralComponents.GlobalValues;
-using UltraWave_Suite._GeneralComponents.LanguageManagement;
-using UltraWave_Suite.SysConfigBusinessLogic;
+using static UltraWave_Suite.SystemConfig.SysConfigBusinessLogic;
 
 namespace UltraWave_Suite.SystemConfig
 {

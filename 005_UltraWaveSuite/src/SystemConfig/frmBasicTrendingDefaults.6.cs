@@ -9,10 +9,8 @@ using System.Drawing.Printing;
 using Infragistics.Win;
 
 using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.UltraWinToolbars;
 using System.Transactions;
 using ZalnoVio;
-using connBroker = UltraWave_Suite.ConnectionBroker;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 

@@ -2,10 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using FSM_Messages;
-using SysConfigBusinessLogic;
-using GARRALIAGridDBFramework;
-using GARRALIAAppDBFramework.Provider_Classes;
+using static UltraWave_Suite.SystemConfig.SysConfigBusinessLogic;
 #endregion
 
 namespace UltraWave_Suite.SystemConfig

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
-using SysConfigBusinessLogic;
+using static UltraWave_Suite.SystemConfig.SysConfigBusinessLogic;
 
 namespace UltraWave_Suite.SystemConfig
 {
@@ -69,7 +69,7 @@ namespace UltraWave_Suite.SystemConfig
 
         private void LoadMainSettings()
         {
-            SysConfigBusinessLogic.SysConfigBusinessLogic objSharedLibConfigBusinessLogic = new SysConfigBusinessLogic.SysConfigBusinessLogic();
+            SysConfigBusinessLogic objSharedLibConfigBusinessLogic = new SysConfigBusinessLogic();
             string strVal = string.Empty;
 
             strVal = objSharedLibConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.ShowVibAccRMSAxis);
@@ -203,7 +203,7 @@ namespace UltraWave_Suite.SystemConfig
 
         private void LoadOverlaySettings()
         {
-            SysConfigBusinessLogic.SysConfigBusinessLogic objSharedLibConfigBusinessLogic = new SysConfigBusinessLogic.SysConfigBusinessLogic();
+            SysConfigBusinessLogic objSharedLibConfigBusinessLogic = new SysConfigBusinessLogic();
             string strVal = string.Empty;
 
             strVal = objSharedLibConfigBusinessLogic.RetrieveGraphOverlaySetting(this._CurrentConfigType, StaticTrendingOverlaySettings.ShowVibAccRMSAxis);

@@ -6,8 +6,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using UltraWave_Suite.Classes_DB;
-using static UltraWave_Suite.SysConfigBusinessLogic;
+using static UltraWave_Suite.SystemConfig.SysConfigBusinessLogic;
 
 namespace UltraWave_Suite.SystemConfig
 {

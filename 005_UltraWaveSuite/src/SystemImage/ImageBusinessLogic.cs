@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using UltraWave_Suite.Base_Classes;
 using System.Data;
-using UltraWave_Suite.SystemTemplate;
 using System.Reflection;
 
 using System.Windows.Forms;

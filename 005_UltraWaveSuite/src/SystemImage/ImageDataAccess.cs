@@ -5,7 +5,6 @@ using System.Data;
 using UltraWave_Suite.Database;
 using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Core;
 using System.Drawing;
 
 namespace UltraWave_Suite.SystemImage

@@ -6,8 +6,6 @@ using System.Collections;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.SystemConfig;
 using UltraWave_Suite.Node;
-using UltraWave_Suite.License;
-using UltraWave_Suite.Base;
 
 namespace UltraWave_Suite.SystemReference
 {
@@ -393,7 +391,7 @@ namespace UltraWave_Suite.SystemReference
                   Log.Instance.LogMsg("Schema " + NewName + " is a valid schema with database objects.", Log.Level.Verbose);
 
                   NodeDataAccess NodeDataAccObj = new NodeDataAccess();
-                  ArrayList arrLstNodeDatabases = NodeDataAccObj.GetDatabases(false);
+                  List<DatabaseNode> arrLstNodeDatabases = NodeDataAccObj.GetDatabases(false);
                   // Despite its name, bOldSchemaDBObjectExists is set here when the NewName schema
                   // has configuration objects and at least one node database. That case always
                   // keeps NewName.
@@ -427,7 +425,7 @@ namespace UltraWave_Suite.SystemReference
                   {
                      Log.Instance.LogMsg("Schema " + NewName + " is a valid schema with database objects.", Log.Level.Verbose);
                      NodeDataAccess NodeDataAccObj = new NodeDataAccess();
-                     ArrayList arrLstNodeDatabases = NodeDataAccObj.GetDatabases(false);
+                     List<DatabaseNode> arrLstNodeDatabases = NodeDataAccObj.GetDatabases(false);
                      if (arrLstNodeDatabases.Count > 0)
                      {
                         Log.Instance.LogMsg("Schema " + NewName + " has data.", Log.Level.Verbose);

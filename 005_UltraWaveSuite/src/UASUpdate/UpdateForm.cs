@@ -163,7 +163,7 @@ namespace UltraWave_Suite.UASUpdate
 				Log.Instance.LogMsg(lbl_UpdateStatus.Text, Log.Level.Verbose);
 				lbl_UpdateStatus.Invalidate();
 				long Databasesize = await SysConfigBusinessLogic.DatabaseSize();
-				GARRALIA.SharedClasses.Enums.Environment environment = GARRALIA.SharedClasses.Enums.Environment.Production;
+				GARRALIA.SharedClasses.Enums.Environment environment = GARRALIA.SharedClasses.Enums.Environment.PROD;
 				ExtranetProxyClient extranetProxyClient = new ExtranetProxyClient("", "");
 				UpdateRequestResponse updateRequestResponse = extranetProxyClient.CreateSoftwareUpdateRequest(environment, Databasesize);
 				if (updateRequestResponse.updateImages.Count == 0)

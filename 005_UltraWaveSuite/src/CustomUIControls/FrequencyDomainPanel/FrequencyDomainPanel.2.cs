@@ -4,10 +4,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using SharedClasses;
-using UltraWave_Suite.BaseLine;
-using UltraWave_Suite.WaveForm;
-using UltraWave_Suite.DatabasesManagement;
 
 using Infragistics.Shared;
 using Infragistics.Win;

@@ -1,7 +1,6 @@
 using Gigasoft.ProEssentials;
 using Gigasoft.ProEssentials.Enums;
 using Gigasoft.ProEssentials.EventArg;
-using NAWS;
 using System;
 using System.Collections.Generic;
 using System.Data;

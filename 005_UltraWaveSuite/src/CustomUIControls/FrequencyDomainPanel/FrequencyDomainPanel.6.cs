@@ -5,11 +5,9 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.CustomUIControls.UnitStripBar;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
-using UltraWave_Suite.Printing;
-using UltraWave_Suite.Sensor.SensorBusinessLogic;
+using static UltraWave_Suite.Sensor.SensorBusinessLogic;
 
 namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 {

@@ -8,13 +8,10 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinTabbedMdi;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinExplorerBar;
-using Infragistics.Win.UltraWinToolbars;
-using UltraWave_Suite.Messages;
 using System.Data;
 using Infragistics.Win.UltraWinEditors;
-using UltraWave_Suite.Configuration;
 using Infragistics.Win.UltraWinGrid;
-using UltraWave_Suite.Sensor.SensorBusinessLogic;
+using static UltraWave_Suite.Sensor.SensorBusinessLogic;
 using System.Collections.Generic;
 using System.Resources;
 using System.Drawing;
@@ -29,7 +26,6 @@ using Infragistics.Win;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
-using UltraWave_Suite.Configuration.SystemConfigurations;
 using UltraWave_Suite.SystemConfig;
 
 

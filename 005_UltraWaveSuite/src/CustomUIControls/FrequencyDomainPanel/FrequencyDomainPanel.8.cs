@@ -42,7 +42,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 
                             // An empty setting skips Convert.ToInt32. Any unit other than
                             // InchesPerSecond keeps the coefficient at 1.
-                            if (unit != string.Empty && Convert.ToInt32(unit) == (int)SensorBusinessLogic.VelocityUnits.InchesPerSecond)
+                            if (unit != string.Empty && Convert.ToInt32(unit) == (int)SensorBusinessLogic.VelocityUnits.InchPerSecond)
                             {
                                 accelOrVeloCoef = BLShared.InchesPerSec;
                             }
@@ -73,7 +73,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                     int tempRate = 1;
                     // The empty check guards Convert.ToInt32; a non-numeric value throws and is
                     // rethrown below as GARRALIAException.
-                    if (m_FrequencyUnitType!= string.Empty && Convert.ToInt32(m_FrequencyUnitType) == (int)SensorBusinessLogic.FrequencyUnit.Hz)
+                    if (m_FrequencyUnitType!= string.Empty && Convert.ToInt32(m_FrequencyUnitType) == (int)SensorBusinessLogic.FrequencyUnits.Hertz)
                     {
                         tempRate = 60;
                     }

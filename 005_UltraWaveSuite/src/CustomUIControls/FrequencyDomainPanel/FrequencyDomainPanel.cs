@@ -29,6 +29,9 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
         public double length;
         public double avgbytes;
         public double secs;
+        /// <summary>
+        /// X step used to turn a cursor position into a sample index.
+        /// </summary>
         public double pointsec;
         private ResourceManager _ResManager = new ResourceManager(
             "UltraWave_Suite.customUIControls.FrequencyDomainPanel.FrequencyDomainPanelStrings",
@@ -69,6 +72,9 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 
         private List<PointF> m_markersCoord = new List<PointF>();
 
+        /// <summary>
+        /// Entry 0 is D1 and entry 1 is D2. Each entry is the cursor's X with the Y at that X.
+        /// </summary>
         private List<PointF> m_deltaCursorsCoord = new List<PointF>();
 
         private List<PointF> m_periodicCursorsCoord = new List<PointF>();
@@ -104,6 +110,9 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 
         private bool m_periodicCursorShowed;
 
+        /// <summary>
+        /// Spacing between consecutive periodic cursors, in the chart's X units.
+        /// </summary>
         private float m_periodicGap;
 
         private float m_deltaGap;

@@ -3,12 +3,7 @@ using Gigasoft.ProEssentials.Enums;
 using System;
 using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.CustomUIControls.SignalMeasurePanel;
-using UltraWave_Suite.DataBase;
-using UltraWave_Suite.ExtendedMeasure;
 using UltraWave_Suite.Measurement;
-using UltraWave_Suite.Route;
-using static UltraWave_Suite.CustomUIControls.FileManagement;
 
 namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 {

@@ -6,9 +6,6 @@ using Infragistics.Win.UltraWinTree;
 using NAudio.Wave;
 using NAudio.Wave.SampleProviders;
 using System.Security.Cryptography;
-using UltraWavePlot;
-using UltraWave_Suite.CustomUIControls.OverlaySamplesPanel;
-using UltraWave_Suite.Utilities;
 using UltraWave_Suite.Sensor;
 using Wav2Flac;
 using System;
@@ -22,9 +19,6 @@ using System.Numerics;
 using System.Data.Common;
 using Npgsql;
 using NpgsqlTypes;
-using static UltraWave_Suite.Alarm.ISO10816_3;
-using static UltraWave_Suite.Sensor.Device;
-using static UltraWave_Suite.Machine.MachineType;
 
 namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
 {

@@ -10,7 +10,6 @@ using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Exceptions;
 using Gigasoft.ProEssentials;
 using Gigasoft.ProEssentials.Enums;
-using UltraWave_Suite.CustomUIControls.LogPanel;
 using UltraWave_Suite.CustomUIControls.TimeDomainPanel;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.LiveTileView;

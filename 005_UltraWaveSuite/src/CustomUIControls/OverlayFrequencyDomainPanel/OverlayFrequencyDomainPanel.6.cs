@@ -3,9 +3,8 @@ using Gigasoft.ProEssentials.Enums;
 using System;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Node;
-using UltraWave_Suite.Report;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.Service_Layer;
+using static UltraWave_Suite.Sensor.SensorBusinessLogic;
 using UltraWave_Suite.SystemConfig;
 
 using System.Collections.Generic;
@@ -298,7 +297,7 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
                 if (_SpecialFFTFunction == FrequencyDomainPanel.FrequencyDomainPanel.SpecialFFTFunction.VibrationVelocity)
                 {
                     // Velocity Unit Conversion
-                    if (_VelocityUnitType != string.Empty && Convert.ToInt32(_VelocityUnitType) == (int)VelocityUnits.InchPerSec)
+                    if (_VelocityUnitType != string.Empty && Convert.ToInt32(_VelocityUnitType) == (int)VelocityUnits.InchPerSecond)
                     {
                         sensorGroupCoef = BLShared.InchesPerSec;
                     }
@@ -515,7 +514,7 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
             {
                 if (m_FrequencyUnitType != string.Empty)
                 {
-                    if (Convert.ToInt32(m_FrequencyUnitType) == (int)FrequencyUnits.Hz)
+                    if (Convert.ToInt32(m_FrequencyUnitType) == (int)FrequencyUnits.Hertz)
                     {
                         pesgo1.PeGrid.Configure.ManualMaxX = 13800;
                     }
@@ -529,7 +528,7 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
             {
                 if (m_FrequencyUnitType != string.Empty)
                 {
-                    if (Convert.ToInt32(m_FrequencyUnitType) == (int)FrequencyUnits.Hz)
+                    if (Convert.ToInt32(m_FrequencyUnitType) == (int)FrequencyUnits.Hertz)
                     {
                         pesgo1.PeGrid.Configure.ManualMaxX = 60000;
                     }
@@ -543,7 +542,7 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
             {
                 if (m_FrequencyUnitType != string.Empty)
                 {
-                    if (Convert.ToInt32(m_FrequencyUnitType) == (int)FrequencyUnits.Hz)
+                    if (Convert.ToInt32(m_FrequencyUnitType) == (int)FrequencyUnits.Hertz)
                     {
                         pesgo1.PeGrid.Configure.ManualMaxX = 600000;
                     }

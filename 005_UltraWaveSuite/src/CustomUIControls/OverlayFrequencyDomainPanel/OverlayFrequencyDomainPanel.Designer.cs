@@ -5,24 +5,6 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
     /// </summary>
     public partial class OverlayFrequencyDomainPanel : System.Windows.Forms.UserControl
     {
-        #region Компоненты
-
-        /// <summary>
-        /// Обязательная переменная конструктора.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
-
-        #endregion
-
-        #region Переменные класса
-
-        public double length;
-
-        double dMaxAct;
-        int n, nu;
-
-        #endregion
-
         #region Методы класса
 
         public double[] FFTDb(ref double[] x, int length)

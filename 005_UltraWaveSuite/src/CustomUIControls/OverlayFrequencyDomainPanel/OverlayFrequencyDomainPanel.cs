@@ -15,25 +15,17 @@ using UltraWave_Suite.CustomUIControls.FrequencyDomainPanel;
 using static UltraWave_Suite.CustomUIControls.FrequencyDomainPanel.FrequencyDomainPanel;
 
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Configuration;
-using UltraWave_Suite.Database_Classes;
 
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
-using UltraWave_Suite.ExportReport;
 using UltraWave_Suite.SystemConfig;
 
 
 using UltraWave_Suite.FFT;
-using UltraWave_Suite.HardwareDriver;
 using UltraWave_Suite.LiveTileView;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.CustomControls;
 
 using System.Windows.Forms;
-using UltraWave_Suite.Database_Classes.MySQLDatabase;
-using Zendetra.Ultranalysis.Suite.Lite;
-using static Zendetra.Ultranalysis.Suite.Lite.LibUS;
 using System.IO;
 
 using Infragistics.Win.Misc;

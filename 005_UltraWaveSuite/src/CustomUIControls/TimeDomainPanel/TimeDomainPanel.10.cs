@@ -12,18 +12,12 @@ using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.CustomUIControls.BaseConfigurationPanel;
 using UltraWave_Suite.DomainGraphs;
 using UltraWave_Suite.FFT;
-using UltraWave_Suite.File_Manager;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Properties;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.Session;
-using UltraWave_Suite.SetupMeasurement;
-using UltraWave_Suite.UIEngine;
-using UltraWave_Suite.OutDoor_Classes;
 
 #endregion
 

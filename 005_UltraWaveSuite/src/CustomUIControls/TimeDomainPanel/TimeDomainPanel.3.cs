@@ -9,9 +9,7 @@ using Gigasoft.ProEssentials;
 using Gigasoft.ProEssentials.Enums;
 using Gigasoft.ProEssentials.EventArg;
 
-using Starksoft.Aspen.PostgreSQL;
 
-using ProgressProgBar;
 
 using UltraWave_Suite.Properties;
 using UltraWave_Suite.Measurement;
@@ -20,7 +18,6 @@ using NAudio.Wave;
 
 using GARRALIA.SharedClasses;
 
-using Wav2Flacs;
 
 namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 {

@@ -12,14 +12,6 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTree;
 
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Computations.Texts;
-using UltraWave_Suite.Configuration;
-using UltraWave_Suite.CustomUIControls.LifeTile;
-using UltraWave_Suite.CustomUIControls.Miscellaneous;
-using UltraWave_Suite.Equipment;
-using UltraWave_Suite.Export.Images;
-using UltraWave_Suite.LifeTile;
-using UltraWave_Suite.LifeTile.Node;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Sensor;
 

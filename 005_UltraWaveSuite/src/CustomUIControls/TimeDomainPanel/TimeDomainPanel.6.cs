@@ -7,22 +7,14 @@ using System.Drawing;
 using System.Resources;
 
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.CustomUIControls.SignalProcessingTool;
-using MFPC.Net2.Common;
-using SMSConfigStructs;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win;
-using static UltraWave_Suite.Base_Classes.BLAssets;
 using static UltraWave_Suite.Base_Classes.BLShared;
-using static UltraWave_Suite.CustomUIControls.SignalProcessingTool.frm_TransferFunctionEstimatesSupport;
-using static UltraWave_Suite.CustomUIControls.TimeDomainPanel.CVS_22XX_Math;
-using static UltraWave_Suite.CustomUIControls.SignalProcessingTool.frm_SpectrumAnalysisSupport;
 using System.Reflection;
 
 using Gigasoft.ProEssentials;
 using Gigasoft.ProEssentials.Enums;
 using static Gigasoft.ProEssentials.Api;
-using Telnefen.Net2.CdPlayerService;
 
 #endregion
 

@@ -1,6 +1,4 @@
-using CSShared.Components;
 using Gigasoft.ProEssentials.Enums;
-using SLCommon;
 using System;
 using System.Drawing;
 using System.IO;
@@ -11,7 +9,6 @@ using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Logger;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
-using UltraWave_Suite.WaveViewer;
 
 namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 {

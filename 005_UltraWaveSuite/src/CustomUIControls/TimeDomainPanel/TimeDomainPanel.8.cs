@@ -7,8 +7,6 @@ using NAudio.CoreAudioApi;
 using NAudio.Wave;
 using NAudio.Wave.SampleProviders;
 using Npgsql;
-using GARRALIA.Microlink.FilterBase;
-using starksoft.aspen.flac;
 using System;
 using System.Data;
 using System.Drawing;

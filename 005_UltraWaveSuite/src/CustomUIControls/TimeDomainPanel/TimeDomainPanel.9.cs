@@ -11,7 +11,6 @@ using UltraWave_Suite.Login;
 using Gigasoft.ProEssentials.Enums;
 using Gigasoft.ProEssentials;
 using UltraWave_Suite.Measurement;
-using Starksoft.Aspen.Flac;
 using NAudio.Wave;
 
 namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel

@@ -5,8 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Gigasoft.ProEssentials;
 using Gigasoft.ProEssentials.Enums;
-using starksoft.Aspen.Flac;
-using UltraWave_Suite.CustomUIControls.BackgroundWorkingPanel;
 using UltraWave_Suite.LiveTileView;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
@@ -17,19 +15,15 @@ using System.Threading;
 using System.Resources;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.DomainGraphs;
-using UltraWave_Suite.DAL;
-using UltraWave_Suite.FrequencyDomainPanel;
 using UltraWave_Suite.SystemConfig;
 using UltraWave_Suite.Utils;
 using Color = System.Drawing.Color;
 using Label = System.Windows.Forms.Label;
 using PointF = System.Drawing.PointF;
 using RectangleF = System.Drawing.RectangleF;
-using ResLang = UltraWave_Suite.Definitions.ResLang;
 using UltraWave_Suite.Filters;
 using NAudio.Wave;
 using NAudio.Dsp;
-using SWA_AppCode;
 
 namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 {

@@ -1,5 +1,4 @@
 using System;
-using UltraWave2006.persistency.model;
 
 namespace UltraWave_Suite.Persistency.Model
 {

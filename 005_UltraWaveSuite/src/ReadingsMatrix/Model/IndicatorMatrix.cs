@@ -7,7 +7,7 @@
 using System;
 using UltraWave_Suite.Base_Classes;
 using System.Data;
-using UltraWave_Suite.Alarm.AlarmBusinessLogic;
+using static UltraWave_Suite.Alarm.AlarmBusinessLogic;
 
 #endregion Using
 

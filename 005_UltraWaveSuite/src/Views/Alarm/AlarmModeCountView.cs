@@ -1,7 +1,6 @@
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Alarm;
 using UltraWave_Suite.Measurement;
-using UltraWave_Suite.SetsChart;
 
 namespace UltraWave_Suite.Views.Alarm
 {

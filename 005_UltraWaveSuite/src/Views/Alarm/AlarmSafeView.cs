@@ -1,6 +1,5 @@
 using System;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Category;
 using System.Resources;
 
 namespace UltraWave_Suite.Views.Alarm

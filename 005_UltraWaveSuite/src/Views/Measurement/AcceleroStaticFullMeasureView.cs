@@ -2,11 +2,9 @@ using System;
 using System.Resources;
  using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Measurement;
-using UltraWave_Suite.Point;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.Alarm;
-using UltraWave_Suite.Equipment;
 
 
 namespace UltraWave_Suite.Views.Measurement

@@ -1,7 +1,6 @@
 using UltraWave_Suite.SystemImage;
 using UltraWave_Suite.Sensor;
-using UltraWave_Suite.Sensor.SensorBusinessLogic;
-using UltraWave_Suite.Node.NodeBusinessLogic;
+using static UltraWave_Suite.Sensor.SensorBusinessLogic;
 
 namespace UltraWave_Suite.Views.Sensor
 {

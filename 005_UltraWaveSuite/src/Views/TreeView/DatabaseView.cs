@@ -1,4 +1,4 @@
-using UltraWave_Suite.Node.NodeBusinessLogic;
+using static UltraWave_Suite.Node.NodeBusinessLogic;
 using UltraWave_Suite.SystemImage;
 
 namespace UltraWave_Suite.Views.TreeView

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using UltraWave_Suite.Node.NodeBusinessLogic;
+using static UltraWave_Suite.Node.NodeBusinessLogic;
 using UltraWave_Suite.SystemImage;
 
 namespace UltraWave_Suite.Views.TreeView

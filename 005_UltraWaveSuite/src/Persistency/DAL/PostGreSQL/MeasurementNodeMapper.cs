@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UltraWave_Suite.Database;
-using UltraWave_Suite.Database.Model;
 using System.Data;
 using UltraWave_Suite.Node;
 

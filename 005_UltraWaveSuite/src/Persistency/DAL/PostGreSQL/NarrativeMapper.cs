@@ -35,7 +35,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL {
             Narrative entity = null;
             // This is paired with the decrement in the finally block, so CallDepth returns to its
             // previous value even when the read fails.
-            Persistency.PersistenceFacade.GetInstance.CallDepth++;
+            PersistenceFacade.GetInstance.CallDepth++;
             String lSql = String.Format("select * from {0} where active=true;", m_tableName);
             try {
                 reader = m_dataAccess.ExecuteReader(lSql, true);
@@ -63,7 +63,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL {
                 // This runs after the reader is closed. It throws whenever CallDepth is below
                 // LazynessLevel. For example, a top-level call with CallDepth 1 and LazynessLevel
                 // 2 throws, and the catch below wraps the exception.
-                if(Persistency.PersistenceFacade.GetInstance.CallDepth < Persistency.PersistenceFacade.GetInstance.LazynessLevel) {
+                if(PersistenceFacade.GetInstance.CallDepth < PersistenceFacade.GetInstance.LazynessLevel) {
                     throw new Exception("Get Narrative with lazyness level >0 is not implemented.");
                 }
 
@@ -78,7 +78,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL {
                 if(reader != null)
                     reader.Close();
 
-                Persistency.PersistenceFacade.GetInstance.CallDepth--;
+                PersistenceFacade.GetInstance.CallDepth--;
             }
 
             return entity_list;
@@ -173,7 +173,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL {
             // with a space so the next keyword can follow directly.
             bool firstConditionSet = false;
 
-            Persistency.PersistenceFacade.GetInstance.CallDepth++;
+            PersistenceFacade.GetInstance.CallDepth++;
 
             #region check param type
             if(entity != null) {
@@ -279,7 +279,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL {
                 }
                 reader.Close();
 
-                if(Persistency.PersistenceFacade.GetInstance.CallDepth < Persistency.PersistenceFacade.GetInstance.LazynessLevel) {
+                if(PersistenceFacade.GetInstance.CallDepth < PersistenceFacade.GetInstance.LazynessLevel) {
                     throw new Exception("Get Narrative with lazyness level >0 is not implemented.");
                 }
 
@@ -292,7 +292,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL {
                 if(reader != null)
                     reader.Close();
 
-                Persistency.PersistenceFacade.GetInstance.CallDepth--;
+                PersistenceFacade.GetInstance.CallDepth--;
             }
 
             return entity_list;
@@ -306,7 +306,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL {
             IDataReader reader = null;
             Narrative nr = null;
             int count = 0;
-            Persistency.PersistenceFacade.GetInstance.CallDepth++;
+            PersistenceFacade.GetInstance.CallDepth++;
 
             String lSql = String.Format("select * from {0} where uid='{1}';", m_tableName, guid);
             try {
@@ -323,7 +323,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL {
 
                 reader.Close();
 
-                if(Persistency.PersistenceFacade.GetInstance.CallDepth < Persistency.PersistenceFacade.GetInstance.LazynessLevel) {
+                if(PersistenceFacade.GetInstance.CallDepth < PersistenceFacade.GetInstance.LazynessLevel) {
                     throw new Exception("Get Narrative with lazyness level >0 is not implemented.");
                 }
 
@@ -336,7 +336,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL {
                 if(reader != null)
                     reader.Close();
 
-                Persistency.PersistenceFacade.GetInstance.CallDepth--;
+                PersistenceFacade.GetInstance.CallDepth--;
             }
 
             // This runs after the finally block, so CallDepth is already restored when a duplicate

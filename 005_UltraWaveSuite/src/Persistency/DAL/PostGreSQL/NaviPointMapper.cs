@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using UltraWave_Suite.Persistency.Interface;
 using UltraWave_Suite.Persistency.Model;
 
 namespace UltraWave_Suite.Persistency.DAL.PostGreSQL

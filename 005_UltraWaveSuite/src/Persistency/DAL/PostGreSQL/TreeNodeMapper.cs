@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using p_parameters = UltraWave_Suite.Persistency.Model.Parameters;
 using p_filters = UltraWave_Suite.Persistency.Model.Filters;
 using UltraWave_Suite.Persistency.Model.Filters;
 using UltraWave_Suite.Node;
-using UltraWave_Suite.Node.NodeBusinessLogic;
+using static UltraWave_Suite.Node.NodeBusinessLogic;
 using UltraWave_Suite.Database;
 
 namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
