@@ -7,8 +7,6 @@ using System.Management;
 using System.Threading.Tasks;
 using System.Threading;
 
-using Renci.SshNet;
-using Renci.SshNet.Sftp;
 
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Base_Classes.XML;
@@ -352,7 +350,7 @@ namespace UltraWave_Suite.Device
             {
                 session = new JSch().getSession("root", host);
 
-                java.util.Hashtable config = new java.util.Hashtable();
+                FSM.DotNetSSH.java.util.Hashtable config = new FSM.DotNetSSH.java.util.Hashtable();
                 config.put("StrictHostKeyChecking", "no");
                 session.setConfig(config);
 

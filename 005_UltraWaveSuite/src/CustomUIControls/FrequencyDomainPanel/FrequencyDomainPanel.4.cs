@@ -269,7 +269,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                             ultraLabel_highPeak10_unit_Y.Text = _ResManager.GetString("String21", BLShared.CurrentUICulture);
                         });
                 }
-                else if (m_SpecialFFTFunction == FFTSpecialFunction.Acceleration)
+                else if (m_SpecialFFTFunction == SpecialFFTFunction.Acceleration)
                 {
                     ultraLabel_highPeak1_unit_Y.BeginInvoke(
                         (MethodInvoker)delegate ()

@@ -342,7 +342,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 {
                     ultraLabel_marker1_unit_Y.Text = _ResManager.GetString("String21", BLShared.CurrentUICulture);
                 }
-                else if (m_SpecialFFTFunction == Constant.SpecialFunction.Linear_Spectrum)
+                else if (m_SpecialFFTFunction == SpecialFFTFunction.None)
                 {
                     ultraLabel_marker1_unit_Y.Text = Sensor.SensorBusinessLogic.AccelerationMeasureUnit();
                 }
@@ -369,7 +369,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 {
                     ultraLabel_marker2_unit_Y.Text = _ResManager.GetString("String21", BLShared.CurrentUICulture);
                 }
-                else if (m_SpecialFFTFunction == Constant.SpecialFunction.Linear_Spectrum)
+                else if (m_SpecialFFTFunction == SpecialFFTFunction.None)
                 {
                     ultraLabel_marker2_unit_Y.Text = Sensor.SensorBusinessLogic.AccelerationMeasureUnit();
                 }
@@ -396,7 +396,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 {
                     ultraLabel_marker3_unit_Y.Text = _ResManager.GetString("String21", BLShared.CurrentUICulture);
                 }
-                else if (m_SpecialFFTFunction == Constant.SpecialFunction.Linear_Spectrum)
+                else if (m_SpecialFFTFunction == SpecialFFTFunction.None)
                 {
                     ultraLabel_marker3_unit_Y.Text = Sensor.SensorBusinessLogic.AccelerationMeasureUnit();
                 }
@@ -528,7 +528,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 ultraLabel_delta2_unit_Y.Text = _ResManager.GetString("String21", BLShared.CurrentUICulture);
                 ultraLabel_deltaCursor_RMSdeltaF_unit.Text = _ResManager.GetString("String21", BLShared.CurrentUICulture);
             }
-            else if (m_SpecialFFTFunction == Constant.SpecialFunction.Linear_Spectrum)
+            else if (m_SpecialFFTFunction == SpecialFFTFunction.None)
             {
                 ultraLabel_delta1_unit_Y.Text = Sensor.SensorBusinessLogic.AccelerationMeasureUnit();
                 ultraLabel_delta2_unit_Y.Text = Sensor.SensorBusinessLogic.AccelerationMeasureUnit();

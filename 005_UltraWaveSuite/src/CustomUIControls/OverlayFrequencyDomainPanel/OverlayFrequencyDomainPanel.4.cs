@@ -103,7 +103,7 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
                 ultraLabel_periodicCursor5_unit_Y.Text = "µV²";
                 ultraLabel_periodicCursor6_unit_Y.Text = "µV²";
             }
-            else if (m_SpecialFFTFunction == Utilities.Utility.SpectrumComputationType.Default)
+            else if (m_SpecialFFTFunction == FrequencyDomainPanel.FrequencyDomainPanel.SpecialFFTFunction.None)
             {
                 ultraLabel_periodicCursor1_unit_Y.Text = SensorBusinessLogic.AccelerationMeasureUnit();
                 ultraLabel_periodicCursor2_unit_Y.Text = SensorBusinessLogic.AccelerationMeasureUnit();
@@ -234,7 +234,7 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
                 ultraLabel_highPeak9_unit_Y.Invoke((MethodInvoker)(() => ultraLabel_highPeak9_unit_Y.Text = "µV²"));
                 ultraLabel_highPeak10_unit_Y.Invoke((MethodInvoker)(() => ultraLabel_highPeak10_unit_Y.Text = "µV²"));
             }
-            else if (m_SpecialFFTFunction == Utilities.Utility.SpectrumComputationType.Default)
+            else if (m_SpecialFFTFunction == FrequencyDomainPanel.FrequencyDomainPanel.SpecialFFTFunction.None)
             {
                 // SensorBusinessLogic.AccelerationMeasureUnit is called inside the lambda, so it
                 // is evaluated on the UI thread once per label.

@@ -10,6 +10,7 @@ using UltraWave_Suite.Node;
 using UltraWave_Suite.Sensor;
 using UltraWave_Suite.SystemConfig;
 using SpecialFFTFunction = UltraWave_Suite.CustomUIControls.FrequencyDomainPanel.FrequencyDomainPanel.SpecialFFTFunction;
+using fftw = UltraWave_Suite.CustomUIControls.FrequencyDomainPanel.fftw;
 
 namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
 {
@@ -452,7 +453,7 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
                 var fft_length = data.Length;
                 var ptr_in = fftw.malloc(fft_length * 8);
                 System.Runtime.InteropServices.Marshal.Copy(data, 0, ptr_in, fft_length);
-                var fft_plan = fftw.r2r_1d(fft_length / 2, ptr_in, ptr_in, fftw_kind.RODFT00, fftw_flags.Estimate);
+                var fft_plan = fftw.r2r_1d(fft_length / 2, ptr_in, ptr_in, FrequencyDomainPanel.fftw_kind.RODFT00, FrequencyDomainPanel.fftw_flags.Estimate);
                 fftw.execute(fft_plan);
                 var fft_out = new double[fft_length];
                 System.Runtime.InteropServices.Marshal.Copy(ptr_in, fft_out, 0, fft_length);
@@ -482,7 +483,7 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
             System.Runtime.InteropServices.Marshal.Copy(data, 0, ptr_in, fft_length);
             // The plan size is fft_length / 2 complex points, which equals the original sample
             // count. Input and output share one buffer.
-            var fft_plan = fftw.dft_1d(fft_length / 2, ptr_in, ptr_in, fftw_direction.Forward, fftw_flags.Estimate);
+            var fft_plan = fftw.dft_1d(fft_length / 2, ptr_in, ptr_in, FrequencyDomainPanel.fftw_direction.Forward, FrequencyDomainPanel.fftw_flags.Estimate);
             fftw.execute(fft_plan);
             var fft_out = new double[fft_length];
             System.Runtime.InteropServices.Marshal.Copy(ptr_in, fft_out, 0, fft_length);
