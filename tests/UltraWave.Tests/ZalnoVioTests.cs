@@ -64,6 +64,7 @@ namespace UltraWave.Tests
     /// </summary>
     public sealed class ZalnoVioSshServer : IDisposable
     {
+        public const string Collection = "sshd on 127.0.0.1";
         public const string Host = "127.0.0.1";
         public const string User = "zalnoviotest";
         public const string Password = "Zalno-Vio-Test-7";
@@ -121,7 +122,16 @@ namespace UltraWave.Tests
         }
     }
 
-    public class ZalnoVioSshTests : IClassFixture<ZalnoVioSshServer>
+    /// <summary>
+    /// Test classes of this collection share one ZalnoVioSshServer and do not run at the same time.
+    /// </summary>
+    [CollectionDefinition(ZalnoVioSshServer.Collection)]
+    public class ZalnoVioSshCollection : ICollectionFixture<ZalnoVioSshServer>
+    {
+    }
+
+    [Collection(ZalnoVioSshServer.Collection)]
+    public class ZalnoVioSshTests
     {
         [Fact]
         public void WaitForDevice_ReachableDevice_ReturnsTrue()
