@@ -170,5 +170,20 @@ namespace Infragistics.Win.UltraWinDock
                 w.WriteEndDocument();
             }
         }
+
+        /// <summary>Reads back what SaveAsXML wrote: each known pane is shown or closed as it was saved.</summary>
+        public void LoadFromXML(string fileName)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.Load(fileName);
+            foreach (XmlElement e in doc.GetElementsByTagName("Pane"))
+                foreach (DockAreaPane area in DockAreas)
+                    foreach (DockablePaneBase p in area.Panes)
+                        if (p.Key == e.GetAttribute("Key"))
+                        {
+                            if (bool.TryParse(e.GetAttribute("Closed"), out bool closed) && closed) p.Close();
+                            else p.Show();
+                        }
+        }
     }
 }
