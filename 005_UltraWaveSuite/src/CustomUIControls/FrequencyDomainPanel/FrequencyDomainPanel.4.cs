@@ -8,7 +8,6 @@ using System.Data.SQLite;
 using Gigasoft.ProEssentials;
 using GARRALIA.SharedClasses;
 using System.Resources;
-using GARRALIA.SharedClasses.Sensor;
 using UltraWave_Suite.Sensor;
 using static Gigasoft.ProEssentials.Api;
 using Gigasoft.ProEssentials.Enums;

@@ -226,7 +226,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                                 logic.UpdateStaticTrendingOverlayGraphSetting(sysConfigList, SysConfigBusinessLogic.StaticTrendingOverlaySettings.ShowLubeSenseCrestFacAxis, Convert.ToInt32(overlayOptions.ShowLubeSenseCrestLayer).ToString());
                                 logic.UpdateStaticTrendingOverlayGraphSetting(sysConfigList, SysConfigBusinessLogic.StaticTrendingOverlaySettings.ShowLubeSenseGreaseQtyAxis, Convert.ToInt32(overlayOptions.ShowLubeSenseGreaseQtyLayer).ToString());
                             }
-                            else if(_GraphManager.OverlayCategoryList[i].CategoryDetail.CategorySensor.SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.Ultrasound)
+                            else if(_GraphManager.OverlayCategoryList[i].CategoryDetail.CategorySensor.SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.Ultrasound_Basic)
                             {
                                 logic.UpdateStaticTrendingOverlayGraphSetting(sysConfigList, SysConfigBusinessLogic.StaticTrendingOverlaySettings.ShowUSRMSAxis, Convert.ToInt32(overlayOptions.ShowUSRMSLayer).ToString());
                                 logic.UpdateStaticTrendingOverlayGraphSetting(sysConfigList, SysConfigBusinessLogic.StaticTrendingOverlaySettings.ShowUSMaxRMSAxis, Convert.ToInt32(overlayOptions.ShowUSMaxRMSLayer).ToString());

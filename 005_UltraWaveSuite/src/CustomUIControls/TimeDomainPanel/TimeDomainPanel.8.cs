@@ -232,7 +232,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 
         private ISampleProvider CreateInputStream(System.IO.Stream fileStream, string fileName)
         {
-            audioFileReader = new AudioFileReader(fileStream, fileName);
+            audioFileReader = new WaveFileReader(fileStream);
 
             // The true argument makes mono input play as stereo.
             SampleChannel sampleChannel = new SampleChannel(audioFileReader, true);

@@ -150,7 +150,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
         private Stream m_AudioStream;
         private IEnumerable<IOutputDevicePlugin> m_OutputDevicePluginCollection;
         private IWavePlayer waveOut;
-        private AudioFileReader audioFileReader;
+        private WaveStream audioFileReader;
         private Action<float> setVolumeDelegate;
         private Keys m_keyPressed;
         private double nbSamplesPlayed;
