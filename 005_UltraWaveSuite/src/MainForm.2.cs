@@ -55,7 +55,7 @@ namespace UltraWave_Suite
                                     ugMeasurementList.DisplayLayout.Bands[i].Columns[j].Hidden = true;
                             }
                         }
-                        else if (objMesPara.StaticUSColumnLimitType == MesParaBusinessLogic.ColumnLimits.ShowAll)
+                        else if (objMesPara.StaticUSColumnLimitType == MesParaBusinessLogic.ColumnLimits.All)
                         {
                             for (int j = 0; j < ugMeasurementList.DisplayLayout.Bands[i].Columns.Count; j++)
                             {
@@ -79,7 +79,7 @@ namespace UltraWave_Suite
                                     ugMeasurementList.DisplayLayout.Bands[i].Columns[j].Hidden = true;
                             }
                         }
-                        else if (objMesPara.StaticVibrationColumnLimitType == MesParaBusinessLogic.ColumnLimits.ShowAll)
+                        else if (objMesPara.StaticVibrationColumnLimitType == MesParaBusinessLogic.ColumnLimits.All)
                         {
                             for (int j = 0; j < ugMeasurementList.DisplayLayout.Bands[i].Columns.Count; j++)
                             {
@@ -104,7 +104,7 @@ namespace UltraWave_Suite
                                     ugMeasurementList.DisplayLayout.Bands[i].Columns[j].Hidden = true;
                             }
                         }
-                        else if (objMesPara.StaticHumidityColumnLimitType == MesParaBusinessLogic.ColumnLimits.ShowAll)
+                        else if (objMesPara.StaticHumidityColumnLimitType == MesParaBusinessLogic.ColumnLimits.All)
                         {
                             for (int j = 0; j < ugMeasurementList.DisplayLayout.Bands[i].Columns.Count; j++)
                             {
@@ -129,7 +129,7 @@ namespace UltraWave_Suite
                                     ugMeasurementList.DisplayLayout.Bands[i].Columns[j].Hidden = true;
                             }
                         }
-                        else if (objMesPara.RPMColumnLimitType == MesParaBusinessLogic.ColumnLimits.ShowAll)
+                        else if (objMesPara.RPMColumnLimitType == MesParaBusinessLogic.ColumnLimits.All)
                         {
                             for (int j = 0; j < ugMeasurementList.DisplayLayout.Bands[i].Columns.Count; j++)
                             {
@@ -153,7 +153,7 @@ namespace UltraWave_Suite
                                     ugMeasurementList.DisplayLayout.Bands[i].Columns[j].Hidden = true;
                             }
                         }
-                        else if (objMesPara.MFLColumnLimitType == MesParaBusinessLogic.ColumnLimits.ShowAll)
+                        else if (objMesPara.MFLColumnLimitType == MesParaBusinessLogic.ColumnLimits.All)
                         {
                             for (int j = 0; j < ugMeasurementList.DisplayLayout.Bands[i].Columns.Count; j++)
                             {
@@ -177,7 +177,7 @@ namespace UltraWave_Suite
                                     ugMeasurementList.DisplayLayout.Bands[i].Columns[j].Hidden = true;
                             }
                         }
-                        else if (objMesPara.TemperatureColumnLimitType == MesParaBusinessLogic.ColumnLimits.ShowAll)
+                        else if (objMesPara.TemperatureColumnLimitType == MesParaBusinessLogic.ColumnLimits.All)
                         {
                             for (int j = 0; j < ugMeasurementList.DisplayLayout.Bands[i].Columns.Count; j++)
                             {
@@ -201,7 +201,7 @@ namespace UltraWave_Suite
                                     ugMeasurementList.DisplayLayout.Bands[i].Columns[j].Hidden = true;
                             }
                         }
-                        else if (objMesPara.DynamicUSColumnLimitType == MesParaBusinessLogic.ColumnLimits.ShowAll)
+                        else if (objMesPara.DynamicUSColumnLimitType == MesParaBusinessLogic.ColumnLimits.All)
                         {
                             for (int j = 0; j < ugMeasurementList.DisplayLayout.Bands[i].Columns.Count; j++)
                             {
@@ -225,7 +225,7 @@ namespace UltraWave_Suite
                                     ugMeasurementList.DisplayLayout.Bands[i].Columns[j].Hidden = true;
                             }
                         }
-                        else if (objMesPara.DynamicVibrationColumnLimitType == MesParaBusinessLogic.ColumnLimits.ShowAll)
+                        else if (objMesPara.DynamicVibrationColumnLimitType == MesParaBusinessLogic.ColumnLimits.All)
                         {
                             for (int j = 0; j < ugMeasurementList.DisplayLayout.Bands[i].Columns.Count; j++)
                             {
@@ -249,7 +249,7 @@ namespace UltraWave_Suite
                                     ugMeasurementList.DisplayLayout.Bands[i].Columns[j].Hidden = true;
                             }
                         }
-                        else if (objMesPara.StaticLubeColumnLimitType == MesParaBusinessLogic.ColumnLimits.ShowAll)
+                        else if (objMesPara.StaticLubeColumnLimitType == MesParaBusinessLogic.ColumnLimits.All)
                         {
                             for (int j = 0; j < ugMeasurementList.DisplayLayout.Bands[i].Columns.Count; j++)
                             {

@@ -5,7 +5,7 @@ using System.Data;
 
 namespace UltraWave_Suite.Alarm
 {
-    public class AlarmDataAccess : DataAccess
+    public partial class AlarmDataAccess : DataAccess
     {
         #region Query Builders
 

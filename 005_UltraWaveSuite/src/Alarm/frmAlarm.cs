@@ -768,24 +768,24 @@ namespace UltraWave_Suite.Alarm
 						{
 							if (_RelativeMode.RelativeLevels[_Index].WarningDifference != null)
 							{
-								txtIncreWarning.Value = Math.Round(MeasurementBusinessLogic.ConvertAccelerationPercentage(Convert.ToDouble(_RelativeMode.RelativeLevels[_Index].WarningDifference), false), 2);
+								txtIncreWarning.Value = Math.Round(MeasurementBusinessLogic.ConvertAccelerationValue(Convert.ToDouble(_RelativeMode.RelativeLevels[_Index].WarningDifference), false), 2);
 							}
 
 							if (_RelativeMode.RelativeLevels[_Index].DangerDifference != null)
 							{
-								txtIncreDanger.Value = Math.Round(MeasurementBusinessLogic.ConvertAccelerationPercentage(Convert.ToDouble(_RelativeMode.RelativeLevels[_Index].DangerDifference), false), 2);
+								txtIncreDanger.Value = Math.Round(MeasurementBusinessLogic.ConvertAccelerationValue(Convert.ToDouble(_RelativeMode.RelativeLevels[_Index].DangerDifference), false), 2);
 							}
 						}
 						else if ((Group == SensorBusinessLogic.SensorGroups.Accelerometer_Basic) && (TriggerField == AlarmBusinessLogic.FieldsOnTrigger.RMSSpeed))
 						{
 							if (_RelativeMode.RelativeLevels[_Index].WarningDifference != null)
 							{
-								txtIncreWarning.Value = Math.Round(MeasurementBusinessLogic.ConvertVelocityPercentage(Convert.ToDouble(_RelativeMode.RelativeLevels[_Index].WarningDifference), false),2);
+								txtIncreWarning.Value = Math.Round(MeasurementBusinessLogic.ConvertVelocityValue(Convert.ToDouble(_RelativeMode.RelativeLevels[_Index].WarningDifference), false),2);
 							}
 
 							if (_RelativeMode.RelativeLevels[_Index].DangerDifference != null)
 							{
-								txtIncreDanger.Value = Math.Round(MeasurementBusinessLogic.ConvertVelocityPercentage(Convert.ToDouble(_RelativeMode.RelativeLevels[_Index].DangerDifference), false), 2);
+								txtIncreDanger.Value = Math.Round(MeasurementBusinessLogic.ConvertVelocityValue(Convert.ToDouble(_RelativeMode.RelativeLevels[_Index].DangerDifference), false), 2);
 							}
 						}
 						else
@@ -830,24 +830,24 @@ namespace UltraWave_Suite.Alarm
 						{
 							if (_RelativeMode.RelativeLevels[_Index].WarningDifference != null)
 							{
-								txtDecreWarning.Value = Math.Round(MeasurementBusinessLogic.ConvertAccelerationPercentage(Convert.ToDouble(_RelativeMode.RelativeLevels[_Index].WarningDifference), false), 2);
+								txtDecreWarning.Value = Math.Round(MeasurementBusinessLogic.ConvertAccelerationValue(Convert.ToDouble(_RelativeMode.RelativeLevels[_Index].WarningDifference), false), 2);
 							}
 
 							if (_RelativeMode.RelativeLevels[_Index].DangerDifference != null)
 							{
-								txtDecreDanger.Value = Math.Round(MeasurementBusinessLogic.ConvertAccelerationPercentage(Convert.ToDouble(_RelativeMode.RelativeLevels[_Index].DangerDifference), false), 2);
+								txtDecreDanger.Value = Math.Round(MeasurementBusinessLogic.ConvertAccelerationValue(Convert.ToDouble(_RelativeMode.RelativeLevels[_Index].DangerDifference), false), 2);
 							}
 						}
 						else if ((Group == SensorBusinessLogic.SensorGroups.Accelerometer_Basic) && (TriggerField == AlarmBusinessLogic.FieldsOnTrigger.RMSSpeed))
 						{
 							if (_RelativeMode.RelativeLevels[_Index].WarningDifference != null)
 							{
-								txtDecreWarning.Value = Math.Round(MeasurementBusinessLogic.ConvertVelocityPercentage(Convert.ToDouble(_RelativeMode.RelativeLevels[_Index].WarningDifference), false), 2);
+								txtDecreWarning.Value = Math.Round(MeasurementBusinessLogic.ConvertVelocityValue(Convert.ToDouble(_RelativeMode.RelativeLevels[_Index].WarningDifference), false), 2);
 							}
 
 							if (_RelativeMode.RelativeLevels[_Index].DangerDifference != null)
 							{
-								txtDecreDanger.Value = Math.Round(MeasurementBusinessLogic.ConvertVelocityPercentage(Convert.ToDouble(_RelativeMode.RelativeLevels[_Index].DangerDifference), false), 2);
+								txtDecreDanger.Value = Math.Round(MeasurementBusinessLogic.ConvertVelocityValue(Convert.ToDouble(_RelativeMode.RelativeLevels[_Index].DangerDifference), false), 2);
 							}
 						}
 						else

@@ -15,7 +15,7 @@ namespace UltraWave_Suite.BackupRestore
     /// <summary>
     /// Business logic for all attributes in z Backup/z Restore module.
     /// </summary>
-    public class BacResBusinessLogic
+    public partial class BacResBusinessLogic
     {
         private ResourceManager _ResManager = new ResourceManager("UltraWave_Suite.BackupRestore.BackupRestoreStrings", Assembly.GetExecutingAssembly());
 

@@ -26,7 +26,7 @@ using Infragistics.Win.UltraWinTree;
 
 namespace UltraWave_Suite.Base_Classes
 {
-    public static class BLShared
+    public static partial class BLShared
     {
         #region Methods used to read database or configuration files
         public static string GetAllUsersPublicFolder()

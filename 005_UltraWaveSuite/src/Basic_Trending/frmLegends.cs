@@ -198,7 +198,7 @@ namespace UltraWave_Suite.Basic_Trending
             {
                 // RMS / Max RMS / Real Peak / Crest Factor (for 2 types of sensor)
                 if (_MainCategory.CategoryDetail.CategorySensor.SensorGroupType
-                        == UltraWave_Suite.Sensor.SensorBusinessLogic.SensorGroups.Accelerometer_Ultrasound
+                        == UltraWave_Suite.Sensor.SensorBusinessLogic.SensorGroups.Ultrasound_Basic
                     && (_MainCategory.CategoryDetail.CategorySensor.IsLubeSense == false))
                 {
                     // The Show setting is stored as text. It is converted to an integer first and
@@ -250,7 +250,7 @@ namespace UltraWave_Suite.Basic_Trending
                 // separates them. Because the two branches test opposite values of that flag, a
                 // point is only ever handled by one of them.
                 if ((_MainCategory.CategoryDetail.CategorySensor.SensorGroupType
-                     == UltraWave_Suite.Sensor.SensorBusinessLogic.SensorGroups.Accelerometer_Ultrasound)
+                     == UltraWave_Suite.Sensor.SensorBusinessLogic.SensorGroups.Ultrasound_Basic)
                     && (_MainCategory.CategoryDetail.CategorySensor.IsLubeSense == true))
                 {
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
@@ -434,7 +434,7 @@ namespace UltraWave_Suite.Basic_Trending
                 }
                 // RMS / Max RMS / Real Peak / Crest Factor (for 2 types of sensor)
                 if (_OverlayCategories[i].CategoryDetail.CategorySensor.SensorGroupType
-                        == UltraWave_Suite.Sensor.SensorBusinessLogic.SensorGroups.Accelerometer_Ultrasound
+                        == UltraWave_Suite.Sensor.SensorBusinessLogic.SensorGroups.Ultrasound_Basic
                     && (_OverlayCategories[i].CategoryDetail.CategorySensor.IsLubeSense == false))
                 {
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
@@ -488,7 +488,7 @@ namespace UltraWave_Suite.Basic_Trending
                     }
                 }
                 if (_OverlayCategories[i].CategoryDetail.CategorySensor.SensorGroupType
-                        == UltraWave_Suite.Sensor.SensorBusinessLogic.SensorGroups.Accelerometer_Ultrasound
+                        == UltraWave_Suite.Sensor.SensorBusinessLogic.SensorGroups.Ultrasound_Basic
                     && (_OverlayCategories[i].CategoryDetail.CategorySensor.IsLubeSense == true))
                 {
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet

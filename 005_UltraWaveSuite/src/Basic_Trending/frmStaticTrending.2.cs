@@ -114,9 +114,9 @@ namespace UltraWave_Suite.Basic_Trending
 						_PriorAlarmCurve = this.MostPriorAlarmCurve();
 
 					// Only one of the sensor-group blocks below can run for a given sensor.
-					// Acoustic_Breakdown is split by IsLubeSense between this block and the
+					// Ultrasound_Basic is split by IsLubeSense between this block and the
 					// LubeSense block.
-					if ((_GraphManager.MainCategory.CategoryDetail.CategorySensor.SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.Acoustic_Breakdown
+					if ((_GraphManager.MainCategory.CategoryDetail.CategorySensor.SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.Ultrasound_Basic
 						&& !_GraphManager.MainCategory.CategoryDetail.CategorySensor.IsLubeSense)
 						|| _GraphManager.MainCategory.CategoryDetail.CategorySensor.SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.Acoustic_Basic)
 					{
@@ -289,7 +289,7 @@ namespace UltraWave_Suite.Basic_Trending
 					// LubeSense sensors use their own visibility settings but read the same US*
 					// data columns as the acoustic block. The GreaseQty column is the one extra
 					// curve.
-					if (_GraphManager.MainCategory.CategoryDetail.CategorySensor.SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.Acoustic_Breakdown
+					if (_GraphManager.MainCategory.CategoryDetail.CategorySensor.SensorGroupType == Sensor.SensorBusinessLogic.SensorGroups.Ultrasound_Basic
 						&& _GraphManager.MainCategory.CategoryDetail.CategorySensor.IsLubeSense)
 					{
 						try

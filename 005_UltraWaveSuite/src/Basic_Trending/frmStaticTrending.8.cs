@@ -75,11 +75,11 @@ namespace UltraWave_Suite.Basic_Trending
                     // flags above have still been overwritten by this overlay's settings.
                     if (dtOverlayData != null)
                     {
-                        // && binds tighter than ||, so this reads (Accelerometer and not
+                        // && binds tighter than ||, so this reads (Ultrasound_Basic and not
                         // LubeSense) or Acoustic_Basic. An Acoustic_Basic node enters here
-                        // whatever IsLubeSense says. An Accelerometer node enters exactly one of
+                        // whatever IsLubeSense says. An Ultrasound_Basic node enters exactly one of
                         // this block and the LubeSense block below.
-                        if (categoryNode.CategoryDetail.CategorySensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Accelerometer &&
+                        if (categoryNode.CategoryDetail.CategorySensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Ultrasound_Basic &&
                             !(categoryNode.CategoryDetail.CategorySensor.IsLubeSense) ||
                             categoryNode.CategoryDetail.CategorySensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Acoustic_Basic)
                         {
@@ -373,7 +373,7 @@ namespace UltraWave_Suite.Basic_Trending
                         // LubeSense accelerometers read the same US* data columns and use the same
                         // key suffixes as the ultrasound block. Their show flags are the LubeSense
                         // ones, and they add a grease quantity curve.
-                        if (categoryNode.CategoryDetail.CategorySensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Accelerometer &&
+                        if (categoryNode.CategoryDetail.CategorySensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Ultrasound_Basic &&
                             categoryNode.CategoryDetail.CategorySensor.IsLubeSense)
                         {
                             try

@@ -10,7 +10,7 @@ namespace UltraWave_Suite.Database
     /// this class is the base of any other data access class
     /// 
     /// </summary>
-    public class DataAccess
+    public partial class DataAccess
     {
         #region Member Variables
 

@@ -311,7 +311,7 @@ namespace UltraWave_Suite.DomainGraphs
 					{
 						tsShowTimeDomain.Visible = true;
 						MeasurementBusinessLogic mBLObj = new MeasurementBusinessLogic(Convert.ToInt32(_WaveFile.CategoryID));
-						if (_SpecialFFTFunction == SpecialFFTFunction.Normal)
+						if (_SpecialFFTFunction == SpecialFFTFunction.None)
 						{
 							tsFreqDomainFromTimeDomain.Visible = false;
 							if (mBLObj.CurrentType == SensorBusinessLogic.SensorGroups.Ultrasound_Extended)
@@ -505,7 +505,7 @@ namespace UltraWave_Suite.DomainGraphs
 				{
 					DomainGraph.RemoveTimeDomainGraph(this);
 				}
-				else if (_SpecialFFTFunction == SpecialFFTFunction.Normal)
+				else if (_SpecialFFTFunction == SpecialFFTFunction.None)
 				{
 					DomainGraph.RemoveFrequencyDomainGraph(this);
 				}

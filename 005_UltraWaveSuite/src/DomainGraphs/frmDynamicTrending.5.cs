@@ -350,7 +350,7 @@ namespace UltraWave_Suite.DomainGraphs
         }
         /// <summary>
         /// Hides marker one and clears its fields. Returns true only when the marker was shown, so
-        /// callers repaint only on change. Its stored position is deleted only in Normal mode;
+        /// callers repaint only on change. Its stored position is deleted only in time-domain mode;
         /// other modes keep it in the database.
         /// </summary>
         private bool RemoveMarkerOne()
@@ -361,7 +361,7 @@ namespace UltraWave_Suite.DomainGraphs
             {
                 if (_MarkerOneShowed)
                 {
-                    if (_CurrentMode == DynamicMode.Normal)
+                    if (_CurrentMode == DynamicMode.TimeDomain)
                     {
                         DomainGraphBusinessLogic _DLL =
                         new DomainGraphBusinessLogic();
@@ -408,7 +408,7 @@ namespace UltraWave_Suite.DomainGraphs
             return hasRemoved;
         }
         /// <summary>
-        /// Same steps as RemoveMarkerOne for marker two, with the same Normal-mode-only database
+        /// Same steps as RemoveMarkerOne for marker two, with the same time-domain-only database
         /// delete.
         /// </summary>
         private bool RemoveMarkerTwo()
@@ -419,7 +419,7 @@ namespace UltraWave_Suite.DomainGraphs
             {
                 if (_MarkerTwoShowed)
                 {
-                    if (_CurrentMode == DynamicMode.Normal)
+                    if (_CurrentMode == DynamicMode.TimeDomain)
                     {
                         DomainGraphBusinessLogic _DLL =
                         new DomainGraphBusinessLogic();
@@ -465,7 +465,7 @@ namespace UltraWave_Suite.DomainGraphs
         }
         /// <summary>
         /// Removes both delta cursors together, including their gap fields and toolbar. Stored
-        /// positions are deleted only in Normal mode.
+        /// positions are deleted only in time-domain mode.
         /// </summary>
         private bool RemoveDelta()
         {
@@ -475,7 +475,7 @@ namespace UltraWave_Suite.DomainGraphs
             {
                 if (_DeltaShowed)
                 {
-                    if (_CurrentMode == DynamicMode.Normal)
+                    if (_CurrentMode == DynamicMode.TimeDomain)
                     {
                         DomainGraphBusinessLogic _DLL =
                         new DomainGraphBusinessLogic();

@@ -38,7 +38,7 @@ namespace UltraWave_Suite.DomainGraphs
                     {
                         if (RemoveAllCursors()) IsCursorRemove = true;
                         // Point comments are removed only in frequency view.
-                        if (_CurrentMode == frmDynamicTrending.DynamicMode.FrequencyDomain)
+                        if (_CurrentMode == DynamicMode.FrequencyDomain)
                         {
                             if (RemovePointComments()) IsCursorRemove = true;
                         }
@@ -94,7 +94,7 @@ namespace UltraWave_Suite.DomainGraphs
             {
                 // Time view saves cursors and any other view saves point comments, so each mode
                 // saves a different kind of object.
-                if (_CurrentMode == frmDynamicTrending.DynamicMode.TimeDomain)
+                if (_CurrentMode == DynamicMode.TimeDomain)
                 {
                     SaveCursors();
                 }

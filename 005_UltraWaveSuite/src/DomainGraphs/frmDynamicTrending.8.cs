@@ -8,6 +8,7 @@ namespace UltraWave_Suite.DomainGraphs
         {
             QuickView,
             Graph,
+            Table
         }
 		/// <summary>
 		/// Graph objects a user can drag; None means no object is being dragged.
@@ -30,7 +31,9 @@ namespace UltraWave_Suite.DomainGraphs
         public enum SpecialFFTFunction
         {
             None,
-            VibrationVelocity
+            VibrationVelocity,
+            // Numbered as in FrequencyDomainPanel.SpecialFFTFunction, whose values are stored.
+            VibrationAcceleration = 3
         }
     }
 }

@@ -5,7 +5,7 @@ using UltraWave_Suite.Base_Classes;
 
 namespace UltraWave_Suite.Event
 {
-    public class EventBusinessLogic
+    public partial class EventBusinessLogic
     {
         #region Member variables
         private ResourceManager _ResManager = new ResourceManager("UltraWave_Suite.Event.EventStrings", Assembly.GetExecutingAssembly());

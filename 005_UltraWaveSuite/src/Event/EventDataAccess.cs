@@ -5,7 +5,7 @@ using UltraWave_Suite.Base_Classes;
 
 namespace UltraWave_Suite.Event
 {
-    public class EventDataAccess : DataAccess
+    public partial class EventDataAccess : DataAccess
     {
         private string _sSQL = string.Empty;
 

@@ -80,7 +80,7 @@ namespace UltraWave_Suite.Login
         #endregion
     }
 
-    internal class LoginUserDataAccess : Database.DataAccess
+    internal partial class LoginUserDataAccess : Database.DataAccess
     {
         private string _SQL = string.Empty;
 
@@ -376,7 +376,7 @@ namespace UltraWave_Suite.Login
     /// <summary>
     /// Basic Management Functionality for Login users & their rights
     /// </summary>
-    public class LoginUserManager
+    public partial class LoginUserManager
     {
         public enum UserRights { Read, Write, Admin }
 

@@ -2,7 +2,7 @@ using System;
 
 namespace UltraWave_Suite.Measurement
 {
-    public class MeasurementBase
+    public partial class MeasurementBase
     {
         private int? _MeasurementID;
         private int? _CategoryID;
@@ -66,7 +66,7 @@ namespace UltraWave_Suite.Measurement
         }
 
         /// <summary>
-        /// True only for the acoustic, accelerometer, extended ultrasound and Unknown sensor
+        /// True only for the acoustic, accelerometer and ultrasound sensor
         /// groups. Any other group, or no sensor at all, gives false.
         /// </summary>
         public bool PrimeValueIsRMS
@@ -78,7 +78,7 @@ namespace UltraWave_Suite.Measurement
                 {
                     if (this.Sensor.SensorGroupType == UltraWave_Suite.Sensor.SensorBusinessLogic.SensorGroups.Acoustic_Basic ||
                         this.Sensor.SensorGroupType == UltraWave_Suite.Sensor.SensorBusinessLogic.SensorGroups.Acoustic_Extended ||
-                        this.Sensor.SensorGroupType == UltraWave_Suite.Sensor.SensorBusinessLogic.SensorGroups.Unknown ||
+                        this.Sensor.SensorGroupType == UltraWave_Suite.Sensor.SensorBusinessLogic.SensorGroups.Ultrasound_Basic ||
                         this.Sensor.SensorGroupType == UltraWave_Suite.Sensor.SensorBusinessLogic.SensorGroups.Ultrasound_Extended ||
                         this.Sensor.SensorGroupType == UltraWave_Suite.Sensor.SensorBusinessLogic.SensorGroups.Accelerometer_Basic ||
                         this.Sensor.SensorGroupType == UltraWave_Suite.Sensor.SensorBusinessLogic.SensorGroups.Accelerometer_Extended)

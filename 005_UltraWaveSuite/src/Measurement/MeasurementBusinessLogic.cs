@@ -19,7 +19,7 @@ using UltraWave_Suite.ReadingsMatrix.Model;
 
 namespace UltraWave_Suite.Measurement
 {
-    public class MeasurementBusinessLogic
+    public partial class MeasurementBusinessLogic
     {
         private ResourceManager _ResManager = new ResourceManager("UltraWave_Suite.Measurement.MeasurementStrings", Assembly.GetExecutingAssembly());
         private static ResourceManager _ResManagerAlarmStrings = new ResourceManager("UltraWave_Suite.Alarm.AlarmStrings", Assembly.GetExecutingAssembly());

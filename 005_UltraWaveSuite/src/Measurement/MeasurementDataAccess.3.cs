@@ -488,7 +488,7 @@ namespace UltraWave_Suite.Measurement
                         _oMeasurement.SensorLCDateTime = Convert.ToDateTime(_dr["mes_senlcdate"].ToString());
                     if (_dr["mes_inslcdate"].ToString() != string.Empty)
                         _oMeasurement.InstrumentLCDateTime = Convert.ToDateTime(_dr["mes_inslcdate"].ToString());
-                    if (_Database.DbType == DAShared.DbTypes.PostgreSQL ||
+                    if (_Database.DbType == DAShared.DbTypes.PostGreSQL ||
                         // To avoid exception from second time onwards -> Because field is added in above version.
                        (_Database.DbType == DAShared.DbTypes.SQLite && BLShared.DbInformationFromDeviceDB.DatabaseVersion >= 7))
                     {

@@ -725,7 +725,7 @@ namespace UltraWave_Suite.Measurement
                         Measurement.AverageRPM = Convert.ToInt32(rdr["mes_avgrpm"].ToString());
 
                     // version number update
-                    if (_Database.DbType == DAShared.DbTypes.PostgreSQL
+                    if (_Database.DbType == DAShared.DbTypes.PostGreSQL
                         || (_Database.DbType == DAShared.DbTypes.SQLite && BLShared.DbInformationFromDeviceDB.DatabaseVersion >= 7))
                     {
                         if (rdr["mes_realpeak"].ToString() != string.Empty)

@@ -7,7 +7,7 @@ namespace UltraWave_Suite.Node {
     /// setting that has not been given. No property checks ranges, so callers must validate values
     /// before storing them.
     /// </summary>
-    public class CategoryDetail {
+    public partial class CategoryDetail {
         private int? _DetailID;
         private int? _CategoryID;
         private int? _CategoryIntervel;

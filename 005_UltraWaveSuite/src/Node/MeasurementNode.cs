@@ -7,7 +7,7 @@ namespace UltraWave_Suite.Node
     /// <summary>
     /// Represent the structure of the Measurement Node
     /// </summary>
-    public class MeasurementNode : NodeBase
+    public partial class MeasurementNode : NodeBase
     {
 
         #region Private Variables

@@ -344,9 +344,9 @@ namespace UltraWave_Suite.Node
                                         {
                                             // The category goes to the rescue folder only when
                                             // GetChildNodeType of the parent returns
-                                            // GARRALIA270Branch. Otherwise it is created directly
+                                            // TreeNode. Otherwise it is created directly
                                             // under the parent.
-                                            if (GetChildNodeType(System.Convert.ToInt32(ChildDatabaseID)) == GARRALIA270Branch)
+                                            if (GetChildNodeType(System.Convert.ToInt32(ChildDatabaseID)) == NodeBusinessLogic.ChildNodeTypes.TreeNode)
                                             {
                                                 // insert in rescue node
                                                 NodeBusinessLogic BL = new NodeBusinessLogic();

@@ -20,7 +20,7 @@ using DatabaseView = UltraWave_Suite.Views.Node.DatabaseView;
 
 namespace UltraWave_Suite.Node
 {
-	public class NodeBusinessLogic
+	public partial class NodeBusinessLogic
 	{
 		#region Members
 		private ResourceManager _ResManager = new ResourceManager("UltraWave_Suite.Node.NodeStrings", Assembly.GetExecutingAssembly());
@@ -420,6 +420,7 @@ namespace UltraWave_Suite.Node
 			_CurrentMode = BLShared.UIModes.NewEntry;
 			DatabaseNode db = new DatabaseNode();
 			db.NodeName = DatabaseName;
+			db.NodeOrder = 0;
 			db.NodeName170 = string.Empty;
 			db.DatabaseIcon = DatabaseIcon;
 
@@ -857,7 +858,7 @@ namespace UltraWave_Suite.Node
             // group never reaches the SoftID-specific branches further down. Example for an
             // Ultrasound sensor "0x0211" with no arguments: Samplerate 8, Filter_mk1 30,
             // Recordtime 0, Mixer_mk1 1, Mixer_mk2 0, then Filter_mk2 219 from the lists below.
-            if (cd.CategorySensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Ultrasound)
+            if (cd.CategorySensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Ultrasound_Basic)
             {
                 if (cd.Samplerate == null)
                 {
@@ -1137,7 +1138,7 @@ namespace UltraWave_Suite.Node
                 cd.Volume = volume;
             }
 
-            if (cd.CategorySensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Ultrasound)
+            if (cd.CategorySensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Ultrasound_Basic)
             {
                 if (cd.Samplerate == null)
                 {

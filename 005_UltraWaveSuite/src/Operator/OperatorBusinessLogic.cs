@@ -11,7 +11,7 @@ using UltraWave_Suite.Node;
 
 namespace UltraWave_Suite.Operator
 {
-    public class OperatorBusinessLogic
+    public partial class OperatorBusinessLogic
     {
         #region Options/Enumerations
         public enum RetrieveOptions

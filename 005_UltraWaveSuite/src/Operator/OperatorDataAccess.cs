@@ -12,7 +12,7 @@ namespace UltraWave_Suite.Operator
 	/// Builds SQL text for the technician tables and runs it through the DataAccess base. Names are
 	/// quoted by doubling single quotes. Each method overwrites _sSQL before it uses it.
 	/// </summary>
-	public class OperatorDataAccess : DataAccess
+	public partial class OperatorDataAccess : DataAccess
 	{
 		#region private/member data
 		private string _sSQL = string.Empty;
@@ -181,7 +181,7 @@ namespace UltraWave_Suite.Operator
 		/// commits. If no id row comes back, it rolls back and returns null. The connection is
 		/// always closed in finally.
 		/// </summary>
-		private Nullable<int> SaveNewOperator(Operator CurrentOperator)
+		public Nullable<int> SaveNewOperator(Operator CurrentOperator)
 		{
 			IDataReader dtrOperatorID = null;
 			IDbTransaction pgTrans = null;

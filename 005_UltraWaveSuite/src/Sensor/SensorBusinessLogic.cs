@@ -125,7 +125,11 @@ namespace UltraWave_Suite.Sensor
             /// <summary>
             /// Accelerometer Extended
             /// </summary>
-            Accelerometer_Extended
+            Accelerometer_Extended,
+            /// <summary>
+            /// Vibration severity after ISO 10816
+            /// </summary>
+            Iso10816
         }
         /// <summary>
         /// Message texts are looked up by key in the current UI culture. In ValidateSensor each

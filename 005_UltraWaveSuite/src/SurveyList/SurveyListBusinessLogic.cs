@@ -7,7 +7,7 @@ namespace UltraWave_Suite.SurveyList
     /// <summary>
     /// Routes survey-list schema work to the data access class for the chosen list type.
     /// </summary>
-    public class SurveyListBusinessLogic
+    public partial class SurveyListBusinessLogic
     {
         #region public variables
 

@@ -1082,7 +1082,7 @@ namespace UltraWave_Suite.SystemConfig
             try
             {
                 // When the wait does not succeed, no query is run and the list comes back empty.
-                if (WaitMutex())
+                if (MainForm.WaitMutex())
                 {
                     reader = this.ExecuteReader(this._sSQL, true);
                     while (reader.Read())
@@ -1102,7 +1102,7 @@ namespace UltraWave_Suite.SystemConfig
                 IDataReader dataReader = reader;
                 if (dataReader != null)
                     dataReader.Close();
-                ReleaseMutex();
+                MainForm.ReleaseMutex();
             }
         }
 

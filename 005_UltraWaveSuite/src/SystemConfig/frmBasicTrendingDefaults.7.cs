@@ -110,7 +110,7 @@ namespace UltraWave_Suite.SystemConfig
             #endregion
 
             //load system settings or graph settings
-            if (_CurrentMode == SysConfigBusinessLogic.StaticTrendModes.SysConfig)
+            if (_CurrentMode == SysConfigBusinessLogic.StaticTrendModes.SystemSetting)
             {
                 LoadSystemUI();
                 LoadSystemSetiings();
@@ -155,7 +155,7 @@ namespace UltraWave_Suite.SystemConfig
 
             // In system mode the selected type is passed straight through, with no check that it
             // is an overlay type.
-            if (_CurrentMode == SysConfigBusinessLogic.StaticTrendModes.SysConfig)
+            if (_CurrentMode == SysConfigBusinessLogic.StaticTrendModes.SystemSetting)
                 LoadOverlaySystemSettings((SysConfigBusinessLogic.SysConfigTypes)Convert.ToInt32(ucOverlayList.Value.ToString()));
             else if (_CurrentMode == SysConfigBusinessLogic.StaticTrendModes.GraphSetting)
             {
@@ -271,7 +271,7 @@ namespace UltraWave_Suite.SystemConfig
         private void SaveMain()
         {
             // In any other mode nothing is saved and the form stays open.
-            if (_CurrentMode == SysConfigBusinessLogic.StaticTrendModes.SysConfig)
+            if (_CurrentMode == SysConfigBusinessLogic.StaticTrendModes.SystemSetting)
                 SaveSystemSettings();
             else if (_CurrentMode == SysConfigBusinessLogic.StaticTrendModes.GraphSetting)
                 SaveGraphSettings();

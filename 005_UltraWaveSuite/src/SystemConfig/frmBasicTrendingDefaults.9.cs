@@ -14,7 +14,7 @@ namespace UltraWave_Suite.SystemConfig
 		private void SaveOverlay()
 		{
 			// Any other mode saves nothing.
-			if (_CurrentMode == SysConfigBusinessLogic.StaticTrendModes.SaveOverlaySetting)
+			if (_CurrentMode == SysConfigBusinessLogic.StaticTrendModes.SystemSetting)
 				SaveOverlaySystemSettings();
 			else if (_CurrentMode == SysConfigBusinessLogic.StaticTrendModes.GraphSetting)
 				SaveOverlayGraphSettings();

@@ -44,6 +44,7 @@ namespace UltraWave_Suite.Base_Classes.XML
         /// </summary>
         private static string m_MyDocFolder = BLShared.GetAllUsersPublicFolder();
         private static string _CompanyLabel = "ExampleCompany";
+        private string m_SerialNr;
         private string m_Calibrated;
         private string m_CalibratedDate;
         private string m_libsdtVersion;

@@ -5,7 +5,7 @@ namespace UltraWave_Suite.SurveyList.GARRALIA170Log
     /// <summary>
     /// Creates and upgrades the GARRALIA170 upload tables.
     /// </summary>
-    public class GARRALIA170LogBusinessLogic
+    public partial class GARRALIA170LogBusinessLogic
     {
         #region public variables
 

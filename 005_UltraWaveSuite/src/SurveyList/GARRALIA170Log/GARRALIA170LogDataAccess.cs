@@ -8,7 +8,7 @@ namespace UltraWave_Suite.SurveyList.GARRALIA170Log
     /// Tables that record GARRALIA170 surveys uploaded from each instrument serial, and the items in
     /// each upload.
     /// </summary>
-    public class GARRALIA170LogDataAccess : Database.DataAccess
+    public partial class GARRALIA170LogDataAccess : Database.DataAccess
     {
         private string _sSQL = string.Empty;
 
