@@ -129,7 +129,7 @@ namespace UltraWave_Suite.GARRALIA170
                         string strNumberOfSurveys = string.Empty;
 
                         // If not survey mode, read the downloaded file and parse them into DB
-                        if (syncObj.p_mode == GARRALIA170Sync.TransferMode.Sync)
+                        if (syncObj.p_mode == GARRALIA170Sync.TransferDirection.Download)
                         {
                             syncObj.m_DelegateSetupProgressBar = new DelegateSetupProgressBarSync170(progressDlg.SetupProgressBar);
 
