@@ -18,7 +18,7 @@ namespace UltraWave.Tests
         {
             string publicDir = Path.Combine(Path.GetTempPath(), "uw-start-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(publicDir);
-            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UltraWave_Suite.exe") + "\"")
+            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Path.GetDirectoryName(typeof(StartProgramTests).Assembly.Location), "UltraWave_Suite.exe") + "\"")
             {
                 UseShellExecute = false,
                 WorkingDirectory = publicDir,
