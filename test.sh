@@ -3,6 +3,9 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+# As start.sh: the program keeps its files under %PUBLIC%.
+export PUBLIC="${PUBLIC:-$HOME/Public}"
+mkdir -p "$PUBLIC"
 dotnet build UltraWaveSuite.sln -c Debug -v q -nologo
 runner=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 mkdir -p tests/results

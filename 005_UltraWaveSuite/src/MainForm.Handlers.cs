@@ -50,6 +50,8 @@ namespace UltraWave_Suite
                 usStateBar.Panels["kTime"].Text = DateTime.Now.ToString("t", BLShared.CurrentCulture);
 
                 _Navigator = new Navigation.Navigator(ultraPictureBox1, Navigator_MouseClick);
+                // The business classes find the tree's node paths through this reference.
+                BLShared.SetRefutMainTree(ref utMainTree);
 
                 Log.Instance.LogMsg(_ResManager.GetString("z_msgsplashloaddefault", BLShared.CurrentUICulture), Log.Level.SplashMessage);
                 new NodeBusinessLogic().LoadDefaultDatabase(DAShared.ConnectionSettings.Schema);

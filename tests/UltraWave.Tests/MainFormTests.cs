@@ -5,108 +5,40 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
-using Npgsql;
 using UltraWave_Suite;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Database;
-using UltraWave_Suite.DatabaseSetup;
-using UltraWave_Suite.Login;
 using UltraWave_Suite.Node;
-using UltraWave_Suite.SystemImage;
+using UltraWave_Suite.Sensor;
 using Xunit;
 
 namespace UltraWave.Tests
 {
-    /// <summary>
-    /// One schema for the MainForm tests, made by the program's own setup
-    /// (DbSetupBusinessLogic.InitializeAndUpdateDatabase), holding the default database "Plant".
-    /// PostgreSQL as in NavigationTests: ULTRAWAVE_PG*, by default 127.0.0.1:5432 postgres/postgres.
-    /// </summary>
-    public class MainFormDatabase : IDisposable
+    [Collection(ProgramDatabase.Collection)]
+    public class MainFormTests
     {
-        public readonly string Schema = "uwmain_" + Guid.NewGuid().ToString("N");
-        public readonly int DatabaseID;
-        private readonly string m_Admin;
+        private readonly ProgramDatabase m_Db;
+        private readonly List<string> m_UnexpectedDialogs = new List<string>();
 
-        public MainFormDatabase()
+        public MainFormTests(ProgramDatabase db)
         {
-            DBConnection connection = new DBConnection();
-            connection.Provider = "PostGreSQL";
-            connection.ServerHost = Setting("ULTRAWAVE_PGHOST", "127.0.0.1");
-            connection.ServerPort = Setting("ULTRAWAVE_PGPORT", "5432");
-            connection.UserName = Setting("ULTRAWAVE_PGUSER", "postgres");
-            connection.Password = Setting("ULTRAWAVE_PGPASSWORD", "postgres");
-            connection.Database = "postgres";
-            connection.Schema = Schema;
-            DBConnection.m_SslMode = SslMode.Disable;
-            m_Admin = string.Format("Host={0};Port={1};Username={2};Password={3};Database=postgres;SslMode=Disable",
-                connection.ServerHost, connection.ServerPort, connection.UserName, connection.Password);
-
-            DAShared.CurrentSchema = Schema;
-            DAShared.CreateDatabase(connection);
-            DbSetupBusinessLogic.InitializeAndUpdateDatabase();
-            // As PredMainStart does before it builds the main window (no start configuration).
-            BLShared.CurrentCulture = (System.Globalization.CultureInfo)System.Globalization.CultureInfo.CurrentCulture.Clone();
-            BLShared.CurrentUICulture = BLShared.DefaultCulture;
-            BLShared.CurrentUser = LoginUserManager.RetrieveSystemUser();
-            NodeBusinessLogic.IsRescueDBLoaded = false;
-
-            NodeBusinessLogic nodes = new NodeBusinessLogic();
-            nodes.SaveDatabase("Plant", nodes.RetrieveDatabaseIcon());
-            DatabaseID = nodes.RetrieveDatabase("Plant").NodeID.Value;
-            nodes.SetDefaultDatabase(DatabaseID, Schema);
-        }
-
-        private static string Setting(string name, string fallback)
-        {
-            return Environment.GetEnvironmentVariable(name) ?? fallback;
-        }
-
-        public object Scalar(string sql, params object[] values)
-        {
-            using (NpgsqlConnection db = new NpgsqlConnection(m_Admin))
-            using (NpgsqlCommand cmd = new NpgsqlCommand(sql.Replace("{schema}", Schema), db))
-            {
-                db.Open();
-                for (int i = 0; i < values.Length; i++)
-                    cmd.Parameters.AddWithValue("p" + i, values[i]);
-                return cmd.ExecuteScalar();
-            }
+            m_Db = db;
         }
 
         /// <summary>
         /// An area under Plant with one measurement point, stored through NodeBusinessLogic.
         /// </summary>
-        public int[] StoreAreaWithPoint(string area, string point)
+        private int[] StoreAreaWithPoint(string area, string point)
         {
-            NodeBusinessLogic nodes = new NodeBusinessLogic();
-            int areaID = nodes.SaveTreeNode(DatabaseID, area, string.Empty, new List<SysImage>(), null).Value;
-            string softID = (string)Scalar("select soft_id from {schema}.tbl_mast_sensors order by sen_id limit 1");
-            Assert.True(nodes.SaveCategory(point, areaID, softID));
-            int pointID = Convert.ToInt32(Scalar("select node_id from {schema}.tbl_mast_nodes where node_name=@p0", point));
+            int areaID = m_Db.NewArea(area);
+            Assert.True(new NodeBusinessLogic().SaveCategory(point, areaID, m_Db.FactorySensor(SensorBusinessLogic.SensorGroups.Ultrasound_Basic).SoftID));
+            int pointID = Convert.ToInt32(m_Db.Scalar("select node_id from {schema}.tbl_mast_nodes where node_name=@p0", point));
             return new[] { areaID, pointID };
-        }
-
-        public void Dispose()
-        {
-            Scalar("DROP SCHEMA " + Schema + " CASCADE; select 1;");
-        }
-    }
-
-    public class MainFormTests : IClassFixture<MainFormDatabase>
-    {
-        private readonly MainFormDatabase m_Db;
-        private readonly List<string> m_UnexpectedDialogs = new List<string>();
-
-        public MainFormTests(MainFormDatabase db)
-        {
-            m_Db = db;
         }
 
         [Fact]
         public void Load_ShowsTheDefaultDatabaseWithTheStoredAreaAndPoint()
         {
-            int[] ids = m_Db.StoreAreaWithPoint("Area shown", "Point shown");
+            int[] ids = StoreAreaWithPoint("Area shown", "Point shown");
 
             MainForm form = Open();
             try
@@ -161,8 +93,8 @@ namespace UltraWave.Tests
         [Fact]
         public void CutAndPaste_MovesThePointUnderTheOtherArea()
         {
-            int[] source = m_Db.StoreAreaWithPoint("Area from", "Point moved");
-            int[] target = m_Db.StoreAreaWithPoint("Area to", "Point staying");
+            int[] source = StoreAreaWithPoint("Area from", "Point moved");
+            int[] target = StoreAreaWithPoint("Area to", "Point staying");
 
             MainForm form = Open();
             try
@@ -191,18 +123,19 @@ namespace UltraWave.Tests
         [Fact]
         public void Closing_SavesTheLayoutFile_AndANewMainFormRestoresIt()
         {
-            int[] ids = m_Db.StoreAreaWithPoint("Area kept open", "Point kept active");
-            string dockFile = BLShared.UserDockConfigFileName;
-            string layoutFile = BLShared.DockConfigFileName.Replace("DockConfig.xml", "LayoutConfig.xml");
-            Directory.CreateDirectory(dockFile.Substring(0, dockFile.LastIndexOf('\\')));
+            int[] ids = StoreAreaWithPoint("Area kept open", "Point kept active");
+            // mono (MONO_IOMAP) turns the program's '\\' into '/' when it opens a file, but not when it makes a folder,
+            // nor in File.Exists or File.Delete on a relative path (PUBLIC unset): the test uses the '/' form.
+            string dockFile = BLShared.UserDockConfigFileName.Replace('\\', Path.DirectorySeparatorChar);
+            string layoutFile = BLShared.DockConfigFileName.Replace("DockConfig.xml", "LayoutConfig.xml").Replace('\\', Path.DirectorySeparatorChar);
+            Directory.CreateDirectory(Path.GetDirectoryName(dockFile));
             File.Delete(layoutFile);
 
             MainForm first = Open();
             UltraTree tree = Get<UltraTree>(first, "utMainTree");
             tree.GetNodeByKey(ids[0].ToString()).Expanded = true;
             Call(first, "LoadDataForSelectedNode", tree.GetNodeByKey(ids[1].ToString()));
-            first.Close();
-            Application.DoEvents();
+            RunWithDialogs(first.Close, dialog => false);
 
             Assert.True(File.Exists(layoutFile));
             Assert.Contains("<SelectedNodeID>" + ids[1] + "</SelectedNodeID>", File.ReadAllText(layoutFile));
@@ -276,10 +209,10 @@ namespace UltraWave.Tests
             return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
-        private static void Call(object owner, string method, UltraTreeNode node)
+        private void Call(object owner, string method, UltraTreeNode node)
         {
-            owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(UltraTreeNode) }, null)
-                .Invoke(owner, new object[] { node });
+            RunWithDialogs(() => owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(UltraTreeNode) }, null)
+                .Invoke(owner, new object[] { node }), dialog => false);
         }
     }
 }

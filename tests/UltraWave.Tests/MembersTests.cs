@@ -4,11 +4,8 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using Npgsql;
 using UltraWave_Suite.Alarm;
 using UltraWave_Suite.Base_Classes;
-using UltraWave_Suite.Database;
-using UltraWave_Suite.DatabaseSetup;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Operator;
@@ -21,113 +18,43 @@ using TreeNode = UltraWave_Suite.Node.TreeNode;
 
 namespace UltraWave.Tests
 {
-    /// <summary>
-    /// A schema made by the program's own setup (DbSetupBusinessLogic.InitializeAndUpdateDatabase)
-    /// with a database "Works", an area in it and a temperature sensor. PostgreSQL from ULTRAWAVE_PGHOST,
-    /// ULTRAWAVE_PGPORT, ULTRAWAVE_PGUSER and ULTRAWAVE_PGPASSWORD, by default 127.0.0.1:5432 as
-    /// postgres/postgres.
-    /// </summary>
-    public class MembersDatabase : IDisposable
+    [Collection(ProgramDatabase.Collection)]
+    public class MembersTests
     {
-        public readonly string Schema = "uwmembers_" + Guid.NewGuid().ToString("N");
-        public readonly int DatabaseID;
-        public readonly int AreaID;
-        public readonly Sensor Thermometer;
-        private readonly string m_Admin;
+        private readonly ProgramDatabase m_Db;
+        private readonly int m_DatabaseID;
+        private readonly Sensor m_Thermometer;
 
-        public MembersDatabase()
+        /// <summary>
+        /// The database "Works" and a factory temperature sensor in the program's database.
+        /// </summary>
+        public MembersTests(ProgramDatabase db)
         {
-            DBConnection connection = new DBConnection();
-            connection.Provider = "PostGreSQL";
-            connection.ServerHost = Setting("ULTRAWAVE_PGHOST", "127.0.0.1");
-            connection.ServerPort = Setting("ULTRAWAVE_PGPORT", "5432");
-            connection.UserName = Setting("ULTRAWAVE_PGUSER", "postgres");
-            connection.Password = Setting("ULTRAWAVE_PGPASSWORD", "postgres");
-            connection.Database = "postgres";
-            connection.Schema = Schema;
-            DBConnection.m_SslMode = SslMode.Disable;
-            m_Admin = string.Format("Host={0};Port={1};Username={2};Password={3};Database=postgres;SslMode=Disable",
-                connection.ServerHost, connection.ServerPort, connection.UserName, connection.Password);
-            Execute("CREATE SCHEMA " + Schema + ";");
-
-            DAShared.CurrentSchema = Schema;
-            DAShared.CreateDatabase(connection);
-            Assert.True(DbSetupBusinessLogic.InitializeAndUpdateDatabase());
-
-            NodeBusinessLogic nodes = new NodeBusinessLogic();
-            Assert.True(nodes.SaveDatabase("Works", nodes.RetrieveDatabaseIcon()));
-            DatabaseID = nodes.RetrieveDatabase("Works").NodeID.Value;
-            BLShared.CurrentDatabaseID = DatabaseID;
-            AreaID = nodes.SaveTreeNode(DatabaseID, "Hall", string.Empty, new List<SysImage>(), null).Value;
-
-            SensorGroup group = new SensorGroup();
-            group.SensorGroupName = "Temperature";
-            group.SensorGroupUnit = "C";
-            group.SensorGroupType = SensorBusinessLogic.SensorGroups.Tempreture;
-            Sensor sensor = new Sensor();
-            sensor.SensorName = "Thermometer";
-            sensor.SoftID = "0x0501";
-            sensor.HardID = "0x0501";
-            group.Sensors.Add(sensor);
-            SensorBusinessLogic sensors = new SensorBusinessLogic();
-            Assert.True(sensors.SaveSensorsWithGroups(new List<SensorGroup> { group }));
-            sensors.ClearAllSensors();
-            Thermometer = sensors.RetrieveSensor(sensor.SoftID);
-        }
-
-        private static string Setting(string name, string fallback)
-        {
-            return Environment.GetEnvironmentVariable(name) ?? fallback;
+            m_Db = db;
+            m_DatabaseID = db.Database("Works");
+            m_Thermometer = db.FactorySensor(SensorBusinessLogic.SensorGroups.Tempreture);
         }
 
         /// <summary>
-        /// A measurement point on its own machine under the area: the program allows one point per
-        /// sensor under a parent.
+        /// A measurement point on its own machine: the program allows one point per sensor under a parent.
         /// </summary>
-        public MeasurementNode NewPoint(string name)
+        private MeasurementNode NewPoint(string name)
         {
-            NodeBusinessLogic nodes = new NodeBusinessLogic();
-            int machine = nodes.SaveTreeNode(AreaID, name + " machine", string.Empty, new List<SysImage>(), null).Value;
-            return nodes.SaveAndRetrieveCategory(name, machine, Thermometer.SoftID, null, null, null, null, null, null, null, null);
+            return new NodeBusinessLogic().SaveAndRetrieveCategory(name, m_Db.NewArea(name + " machine", m_DatabaseID), m_Thermometer.SoftID, null, null, null, null, null, null, null, null);
         }
 
         /// <summary>
         /// Stores a temperature reading (°C, the default unit) through the program.
         /// </summary>
-        public void Measure(MeasurementNode point, DateTime measured, double celsius)
+        private void Measure(MeasurementNode point, DateTime measured, double celsius)
         {
             TemperatureMeasurement reading = new TemperatureMeasurement();
             reading.CategoryID = point.NodeID;
-            reading.Sensor = Thermometer;
+            reading.Sensor = m_Thermometer;
             reading.Operator = new OperatorBusinessLogic().RetrieveDefaultOperator();
             reading.MeasuredDateTime = measured;
             reading.MeasuredPrimeValue = celsius;
             Assert.True(new MeasurementBusinessLogic(point).SaveMeasurement(reading));
-        }
-
-        private void Execute(string sql)
-        {
-            using (NpgsqlConnection db = new NpgsqlConnection(m_Admin))
-            using (NpgsqlCommand cmd = new NpgsqlCommand(sql, db))
-            {
-                db.Open();
-                cmd.ExecuteNonQuery();
-            }
-        }
-
-        public void Dispose()
-        {
-            Execute("DROP SCHEMA " + Schema + " CASCADE;");
-        }
-    }
-
-    public class MembersTests : IClassFixture<MembersDatabase>
-    {
-        private readonly MembersDatabase m_Db;
-
-        public MembersTests(MembersDatabase db)
-        {
-            m_Db = db;
         }
 
         private static SysImage Picture(Color color, ImageBusinessLogic.ImageTypes type)
@@ -149,14 +76,14 @@ namespace UltraWave.Tests
             NodeBusinessLogic nodes = new NodeBusinessLogic();
             SysImage icon = Picture(Color.Red, ImageBusinessLogic.ImageTypes.NodeImage);
             SysImage picture = Picture(Color.Blue, ImageBusinessLogic.ImageTypes.NavigationImage);
-            int areaID = nodes.SaveTreeNode(m_Db.DatabaseID, "Pumps", string.Empty, new List<SysImage> { icon }, picture).Value;
+            int areaID = nodes.SaveTreeNode(m_DatabaseID, "Pumps", string.Empty, new List<SysImage> { icon }, picture).Value;
 
             TreeNode stored = new NodeBusinessLogic().RetrieveTreeNode(areaID);
             Assert.Equal(new int?[] { icon.ImageID }, stored.NodeIcons.Select(i => i.ImageID));
             Assert.Equal(picture.ImageID, stored.NavigationImage.ImageID);
 
             SysImage newIcon = Picture(Color.Green, ImageBusinessLogic.ImageTypes.NodeImage);
-            Assert.True(nodes.UpdateTreeNode(stored.m_guid, areaID, m_Db.DatabaseID, "Pumps", string.Empty,
+            Assert.True(nodes.UpdateTreeNode(stored.m_guid, areaID, m_DatabaseID, "Pumps", string.Empty,
                 new List<SysImage> { newIcon }, stored.NavigationImage, stored.NodeOrder.Value));
 
             stored = new NodeBusinessLogic().RetrieveTreeNode(areaID);
@@ -167,10 +94,10 @@ namespace UltraWave.Tests
         [Fact]
         public void Measurements_SavedOnAPoint_GiveTheLastDateAndTheMaximum()
         {
-            MeasurementNode point = m_Db.NewPoint("Motor bearing");
-            m_Db.Measure(point, new DateTime(2024, 5, 1, 8, 0, 0), 41.5);
-            m_Db.Measure(point, new DateTime(2024, 5, 3, 8, 0, 0), 47.25);
-            m_Db.Measure(point, new DateTime(2024, 5, 2, 8, 0, 0), 52.0);
+            MeasurementNode point = NewPoint("Motor bearing");
+            Measure(point, new DateTime(2024, 5, 1, 8, 0, 0), 41.5);
+            Measure(point, new DateTime(2024, 5, 3, 8, 0, 0), 47.25);
+            Measure(point, new DateTime(2024, 5, 2, 8, 0, 0), 52.0);
 
             MeasurementBusinessLogic readings = new MeasurementBusinessLogic(point.NodeID.Value);
             Assert.Equal(new DateTime(2024, 5, 3, 8, 0, 0), readings.RetrieveLastMeasurementDateTime());
@@ -179,7 +106,7 @@ namespace UltraWave.Tests
             Assert.Equal(52.0, readings.RetrieveMaximumMeasurementValue(AlarmBusinessLogic.FieldsOnTrigger.Temperature, 2));
             Assert.Equal(41.5, readings.RetrieveMaximumMeasurementValue(AlarmBusinessLogic.FieldsOnTrigger.Temperature, 0));
 
-            MeasurementBusinessLogic empty = new MeasurementBusinessLogic(m_Db.NewPoint("Unused").NodeID.Value);
+            MeasurementBusinessLogic empty = new MeasurementBusinessLogic(NewPoint("Unused").NodeID.Value);
             Assert.Equal(DateTime.MinValue, empty.RetrieveLastMeasurementDateTime());
             Assert.Null(empty.RetrieveMaximumMeasurementValue(AlarmBusinessLogic.FieldsOnTrigger.Temperature, 1));
         }
@@ -187,13 +114,13 @@ namespace UltraWave.Tests
         [Fact]
         public void Alarm_SavedAndAttached_IsFoundAttachedAndRaisesThePointsLevel()
         {
-            MeasurementNode point = m_Db.NewPoint("Gearbox");
+            MeasurementNode point = NewPoint("Gearbox");
             AlarmBusinessLogic alarms = new AlarmBusinessLogic();
 
             Alarm alarm = new Alarm();
             alarm.AlarmName = "Gearbox hot";
             alarm.TriggerField = AlarmBusinessLogic.FieldsOnTrigger.Temperature;
-            alarm.AlarmSensor = m_Db.Thermometer;
+            alarm.AlarmSensor = m_Thermometer;
             alarm.AbsoluteModeAlarm = new AbsoluteModeAlarm();
             foreach (var level in new[] { Tuple.Create(AlarmBusinessLogic.AlarmLevels.Warning, 60.0), Tuple.Create(AlarmBusinessLogic.AlarmLevels.Danger, 80.0) })
             {
@@ -213,18 +140,18 @@ namespace UltraWave.Tests
             Assert.True(alarms.IsAttached(saved.AlarmID.Value));
             Assert.Equal(new int?[] { saved.AlarmID }, alarms.RetrieveAlarmsByCategoryID(point.NodeID.Value).Select(a => a.AlarmID));
 
-            m_Db.Measure(point, new DateTime(2024, 6, 1), 55.0);
+            Measure(point, new DateTime(2024, 6, 1), 55.0);
             Assert.Equal("Normal", new NodeBusinessLogic().RetrieveCategory(point.NodeID.Value).AlarmLevel.LevelName);
-            m_Db.Measure(point, new DateTime(2024, 6, 2), 65.0);
+            Measure(point, new DateTime(2024, 6, 2), 65.0);
             Assert.Equal("Warning", new NodeBusinessLogic().RetrieveCategory(point.NodeID.Value).AlarmLevel.LevelName);
         }
 
         [Fact]
         public void SurveyList_SavedWithPoints_IsReadBackWithEachPointOnce()
         {
-            MeasurementNode first = m_Db.NewPoint("Inlet");
-            MeasurementNode second = m_Db.NewPoint("Outlet");
-            BLShared.CurrentDatabaseID = m_Db.DatabaseID;
+            MeasurementNode first = NewPoint("Inlet");
+            MeasurementNode second = NewPoint("Outlet");
+            BLShared.CurrentDatabaseID = m_DatabaseID;
             SurveyListBusinessLogic lists = new SurveyListBusinessLogic(SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA270);
 
             SurveyList route = lists.SaveAndRetriveSurveyList("Monday round");
@@ -242,10 +169,10 @@ namespace UltraWave.Tests
         public void Operator_SavedThenDeleted_IsGoneWithItsDatabaseLinks()
         {
             OperatorBusinessLogic operators = new OperatorBusinessLogic();
-            Assert.True(operators.SaveOperator("Jane Smith", true, new List<string> { m_Db.DatabaseID.ToString() }));
+            Assert.True(operators.SaveOperator("Jane Smith", true, new List<string> { m_DatabaseID.ToString() }));
 
             Operator jane = operators.RetrieveOperator("Jane Smith");
-            Assert.Equal(new int?[] { m_Db.DatabaseID }, operators.RetrieveAttachedDatabases(jane.OperatorID.Value).Select(d => d.NodeID));
+            Assert.Equal(new int?[] { m_DatabaseID }, operators.RetrieveAttachedDatabases(jane.OperatorID.Value).Select(d => d.NodeID));
             Assert.Contains(operators.RetrieveOperatorViews(), v => v.OperatorID == jane.OperatorID);
 
             Assert.True(operators.DeleteOperator(jane.OperatorID.Value));

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Threading;
-using Npgsql;
-using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.Device.Synchronisation.Base;
 using UltraWave_Suite.GARRALIA170.Packet;
@@ -100,60 +98,38 @@ namespace UltraWave.Tests
     }
 
     /// <summary>
-    /// Needs a PostgreSQL server: ULTRAWAVE_PGHOST, ULTRAWAVE_PGPORT, ULTRAWAVE_PGUSER and
-    /// ULTRAWAVE_PGPASSWORD, by default 127.0.0.1:5432 as postgres/postgres (.ci/run starts it).
+    /// The navigation module alone in a fresh schema: the session moves there (DAShared.SetSessionSchema, as the
+    /// program's SysConfig access does) and back.
     /// </summary>
+    [Collection(ProgramDatabase.Collection)]
     public class NavigationTests
     {
-        private static string Setting(string name, string fallback)
+        private readonly ProgramDatabase m_Db;
+
+        public NavigationTests(ProgramDatabase db)
         {
-            return Environment.GetEnvironmentVariable(name) ?? fallback;
+            m_Db = db;
         }
 
         [Fact]
         public void InitializeNavigation_FreshSchema_CreatesTheNavigationTable()
         {
-            DBConnection connection = new DBConnection();
-            connection.Provider = "PostGreSQL";
-            connection.ServerHost = Setting("ULTRAWAVE_PGHOST", "127.0.0.1");
-            connection.ServerPort = Setting("ULTRAWAVE_PGPORT", "5432");
-            connection.UserName = Setting("ULTRAWAVE_PGUSER", "postgres");
-            connection.Password = Setting("ULTRAWAVE_PGPASSWORD", "postgres");
-            connection.Database = "postgres";
-            connection.Schema = "uwtest_" + Guid.NewGuid().ToString("N");
-            DBConnection.m_SslMode = SslMode.Disable;
-            string admin = string.Format("Host={0};Port={1};Username={2};Password={3};Database=postgres;SslMode=Disable",
-                connection.ServerHost, connection.ServerPort, connection.UserName, connection.Password);
-
-            using (NpgsqlConnection db = new NpgsqlConnection(admin))
+            string schema = "uwtest_" + Guid.NewGuid().ToString("N");
+            // The navigation points refer to tbl_mast_nodes, which the node module creates first.
+            m_Db.Scalar("CREATE SCHEMA " + schema + "; CREATE TABLE " + schema + ".tbl_mast_nodes (node_id integer PRIMARY KEY);");
+            try
             {
-                db.Open();
-                // The navigation points refer to tbl_mast_nodes, which the node module creates first.
-                Execute(db, "CREATE SCHEMA " + connection.Schema + "; CREATE TABLE " + connection.Schema + ".tbl_mast_nodes (node_id integer PRIMARY KEY);");
-                try
-                {
-                    DAShared.CurrentSchema = connection.Schema;
-                    DAShared.CreateDatabase(connection);
+                DAShared.SetSessionSchema(schema);
 
-                    new NaviBusinessLogic().InitializeNavigation();
+                new NaviBusinessLogic().InitializeNavigation();
 
-                    using (NpgsqlCommand cmd = new NpgsqlCommand("select count(*) from information_schema.columns where table_schema=@s and table_name='tbl_mast_navigationpoints' and column_name in ('point_id','node_id','link_node_id','point_x','point_y','uid','active');", db))
-                    {
-                        cmd.Parameters.AddWithValue("s", connection.Schema);
-                        Assert.Equal(7L, (long)cmd.ExecuteScalar());
-                    }
-                }
-                finally
-                {
-                    Execute(db, "DROP SCHEMA " + connection.Schema + " CASCADE;");
-                }
+                Assert.Equal(7L, m_Db.Scalar("select count(*) from information_schema.columns where table_schema=@p0 and table_name='tbl_mast_navigationpoints' and column_name in ('point_id','node_id','link_node_id','point_x','point_y','uid','active');", schema));
             }
-        }
-
-        private static void Execute(NpgsqlConnection db, string sql)
-        {
-            using (NpgsqlCommand cmd = new NpgsqlCommand(sql, db))
-                cmd.ExecuteNonQuery();
+            finally
+            {
+                DAShared.SetSessionSchema(m_Db.Schema);
+                m_Db.Scalar("DROP SCHEMA " + schema + " CASCADE;");
+            }
         }
     }
 }
