@@ -7,6 +7,9 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
 using UltraWave_Suite;
 using UltraWave_Suite.Base_Classes;
+using UltraWave_Suite.Database;
+using UltraWave_Suite.DatabaseSetup;
+using UltraWave_Suite.Login;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Sensor;
 using Xunit;
@@ -33,6 +36,48 @@ namespace UltraWave.Tests
             Assert.True(new NodeBusinessLogic().SaveCategory(point, areaID, m_Db.FactorySensor(SensorBusinessLogic.SensorGroups.Ultrasound_Basic).SoftID));
             int pointID = Convert.ToInt32(m_Db.Scalar("select node_id from {schema}.tbl_mast_nodes where node_name=@p0", point));
             return new[] { areaID, pointID };
+        }
+
+        /// <summary>
+        /// J1/J2: the steps PredMainStart.Main takes behind the licence check, from the connection settings as
+        /// frmDbSetup stores them: connect, check the database, the system user, and the main window with the tree of
+        /// the default database.
+        /// </summary>
+        [Fact]
+        public void BehindTheLicenceCheck_TheStoredSettingsLeadToTheMainWindowWithTheDefaultTree()
+        {
+            DBConnection current = DAShared.ConnectionSettings;
+            Assert.True(DbSetupBusinessLogic.ApplySettings(new DBConnection
+            {
+                Provider = current.Provider, ServerHost = "localhost", ServerPort = current.ServerPort, Database = current.Database,
+                Schema = current.Schema, UserName = current.UserName, Password = current.Password,
+            }));
+            try
+            {
+                Assert.True(DAShared.CreateDatabase());
+                DAShared.CheckDatabaseIsReady();
+                BLShared.ReadCurrentVersion();
+                if (BLShared.MovePublicSchemaToDefault())
+                    DAShared.CheckDatabaseIsReady();
+                BLShared.CurrentUser = LoginUserManager.RetrieveSystemUser();
+                Assert.Equal("garralia", BLShared.CurrentUser.UserName);
+
+                MainForm form = Open();
+                try
+                {
+                    Assert.Equal("Plant", Get<UltraTree>(form, "utMainTree").Nodes[0].Text);
+                    Assert.Empty(m_UnexpectedDialogs);
+                }
+                finally
+                {
+                    form.Dispose();
+                }
+            }
+            finally
+            {
+                // The stored settings file (XMLAppConfig is internal to the program).
+                File.Delete((string)typeof(DAShared).Assembly.GetType("UltraWave_Suite.Base_Classes.XML.XMLAppConfig").GetField("m_FileName").GetValue(null));
+            }
         }
 
         [Fact]
