@@ -47,6 +47,7 @@ namespace UltraWave.Tests
         public void BehindTheLicenceCheck_TheStoredSettingsLeadToTheMainWindowWithTheDefaultTree()
         {
             DBConnection current = DAShared.ConnectionSettings;
+            IDatabase database = DAShared.GetDatabase();
             Assert.True(DbSetupBusinessLogic.ApplySettings(new DBConnection
             {
                 Provider = current.Provider, ServerHost = "localhost", ServerPort = current.ServerPort, Database = current.Database,
@@ -75,6 +76,9 @@ namespace UltraWave.Tests
             }
             finally
             {
+                // Back to the fixture's database object, which the program's other singletons still hold.
+                typeof(DAShared).GetField("_Database", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, database);
+                typeof(DAShared).GetField("_Connection", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, current);
                 // The stored settings file (XMLAppConfig is internal to the program).
                 File.Delete((string)typeof(DAShared).Assembly.GetType("UltraWave_Suite.Base_Classes.XML.XMLAppConfig").GetField("m_FileName").GetValue(null));
             }
