@@ -140,6 +140,8 @@ namespace Infragistics.Win.UltraWinEditors
         public new string DisplayMember { get => displayMember; set { displayMember = value; Fill(); } }
         public new string ValueMember { get => valueMember; set { valueMember = value; Fill(); } }
 
+        /// <summary>An index the list doesn't have leaves the selection as it is.</summary>
+        public new int SelectedIndex { get => base.SelectedIndex; set { if (value >= -1 && value < Items.Count) base.SelectedIndex = value; } }
         public new ValueListItem SelectedItem { get => SelectedIndex >= 0 ? Items[SelectedIndex] : null; set => SelectedIndex = value == null ? -1 : Items.IndexOf(value); }
 
         public object Value

@@ -87,7 +87,7 @@ namespace Infragistics.Win.UltraWinGrid
         {
             RowsCollection rows = new RowsCollection(band);
             if (items != null)
-                foreach (object o in items) rows.List.Add(new UltraGridRow(band, o, parent, rows));
+                foreach (object o in items) rows.List.Add(new UltraGridRow(band, o, parent, rows, items as IList, rows.List.Count));
             foreach (UltraGridRow r in rows.List) Host.RowInitialized(r);
             return rows;
         }
@@ -252,13 +252,19 @@ namespace Infragistics.Win.UltraWinGrid
         internal bool selected;
         internal List<UltraGridChildBand> childBands;
 
-        internal UltraGridRow(UltraGridBand band, object listObject, UltraGridRow parent, RowsCollection owner)
+        private readonly object listObject;
+        private readonly IList source;
+        private readonly int position;
+
+        internal UltraGridRow(UltraGridBand band, object listObject, UltraGridRow parent, RowsCollection owner, IList source, int position)
         {
-            Band = band; ListObject = listObject; ParentRow = parent; this.owner = owner; Cells = new CellsCollection(this);
+            Band = band; this.listObject = listObject; ParentRow = parent; this.owner = owner; Cells = new CellsCollection(this);
+            this.source = source; this.position = position;
         }
 
         private IGridHost Host => Band.Layout.Host;
-        internal object ListObject { get; }
+        /// <summary>The item at the row's place in the bound list, read each time (the program may have put another object there).</summary>
+        internal object ListObject => source != null && position < source.Count ? source[position] : listObject;
         internal UltraGridRow ParentRow { get; }
         public CellsCollection Cells { get; }
         public int Index => owner.List.IndexOf(this);
@@ -266,14 +272,16 @@ namespace Infragistics.Win.UltraWinGrid
         public Activation Activation { get => activation; set { activation = value; Host.Redraw(); } }
         public bool Selected { get => selected; set => Host.RowSelecting(this, value); }
 
-        /// <summary>Setting it raises AfterRowExpanded or AfterRowCollapsed; only rows of a band with child bands expand.</summary>
+        /// <summary>Setting it raises AfterRowExpanded or AfterRowCollapsed; only rows of a band with child bands expand.
+        /// Expanding drops the child rows read before, so they are read again from the data.</summary>
         public bool Expanded
         {
             get => expanded;
-            set { if (expanded == value || Band.ChildBands.Count == 0) return; expanded = value; Host.RowExpanded(this); }
+            set { if (expanded == value || Band.ChildBands.Count == 0) return; expanded = value; if (value) childBands = null; Host.RowExpanded(this); }
         }
 
-        /// <summary>The child rows, read from the row's list properties when first asked for.</summary>
+        /// <summary>The child rows, read from the row's list properties when first asked for after the row expands
+        /// (so after AfterRowExpanded has filled them).</summary>
         public ChildBandsCollection ChildBands
         {
             get

@@ -69,7 +69,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         public void BeginUpdate() => updating++;
-        public void EndUpdate() { if (updating > 0 && --updating == 0) Stale(); }
+        public void EndUpdate() { if (updating > 0 && --updating == 0 && dirty && IsHandleCreated) BeginInvoke(new MethodInvoker(Flush)); }
         public void SuspendRowSynchronization() { }
         public void ResumeRowSynchronization() { }
 
@@ -185,10 +185,12 @@ namespace Infragistics.Win.UltraWinGrid
             foreach (DataGridViewCell c in SelectedCells) ((UltraGridRow)c.OwningRow.Tag).selected = true;
         }
 
-        protected override void OnRowHeaderMouseClick(DataGridViewCellMouseEventArgs e)
+        /// <summary>A click on a row's header (+/-) expands or collapses it (Mono raises no RowHeaderMouseClick).</summary>
+        protected override void OnMouseClick(MouseEventArgs e)
         {
-            base.OnRowHeaderMouseClick(e);
-            UltraGridRow r = RowAt(e.RowIndex);
+            base.OnMouseClick(e);
+            HitTestInfo hit = HitTest(e.X, e.Y);
+            UltraGridRow r = hit.Type == DataGridViewHitTestType.RowHeader ? RowAt(hit.RowIndex) : null;
             if (r != null) r.Expanded = !r.Expanded;
         }
 

@@ -105,23 +105,33 @@ namespace Infragistics.Win.UltraWinTree
             AfterActivate?.Invoke(this, new NodeEventArgs(node));
         }
 
-        /// <summary>Selects or unselects <paramref name="node"/>; without extended selection it becomes the only selected node.</summary>
-        internal void Select(UltraTreeNode node, bool selected)
+        /// <summary>Selects or unselects <paramref name="node"/>; without extended selection, or when <paramref name="only"/>, it becomes the only selected node.</summary>
+        internal void Select(UltraTreeNode node, bool selected, bool only = false)
         {
-            if (selected && settings.SelectionType != SelectType.Extended)
+            if (selected && (only || settings.SelectionType != SelectType.Extended))
                 foreach (UltraTreeNode n in All(Nodes).Where(n => n.selected && n != node)) n.Mark(false);
             node.Mark(selected);
             AfterSelect?.Invoke(this, new SelectEventArgs());
         }
 
-        /// <summary>A click activates and selects the node; with extended selection Ctrl+click adds it to the selection.</summary>
+        /// <summary>A click activates and selects only the node; with extended selection Ctrl+click toggles it in the selection, Shift+click adds it.</summary>
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
             if (byCode || !(e.Node is NodeItem item)) return;
             Activate(item.Node);
             if (settings.SelectionType == SelectType.Extended && (ModifierKeys & Keys.Control) != 0) Select(item.Node, !item.Node.selected);
-            else Select(item.Node, true);
+            else Select(item.Node, true, (ModifierKeys & Keys.Shift) == 0);
         }
+
+        /// <summary>Pressing the left button on a node activates and selects it before MouseClick, as the program's
+        /// MouseClick expects (Mono's TreeView selects only after it).</summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left && GetNodeAt(e.Location) is NodeItem item) Press(item);
+            base.OnMouseDown(e);
+        }
+
+        private void Press(NodeItem item) { SelectedNode = item; if (active != item.Node) OnAfterSelect(new TreeViewEventArgs(item)); }
 
         protected override void OnAfterExpand(TreeViewEventArgs e) { if (e.Node is NodeItem i) AfterExpand?.Invoke(this, new NodeEventArgs(i.Node)); }
         protected override void OnAfterCollapse(TreeViewEventArgs e) { if (e.Node is NodeItem i) AfterCollapse?.Invoke(this, new NodeEventArgs(i.Node)); }
@@ -131,7 +141,7 @@ namespace Infragistics.Win.UltraWinTree
         {
             base.OnItemDrag(e);
             if (e.Button != MouseButtons.Left || !(e.Item is NodeItem item)) return;
-            if (!item.Node.selected) { SelectedNode = item; if (active != item.Node) OnAfterSelect(new TreeViewEventArgs(item)); }
+            if (!item.Node.selected || active != item.Node) Press(item);
             SelectionDragStart?.Invoke(this, EventArgs.Empty);
         }
 
