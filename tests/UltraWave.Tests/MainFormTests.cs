@@ -1,15 +1,20 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Infragistics.Win.Misc;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTree;
 using UltraWave_Suite;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.DatabaseSetup;
 using UltraWave_Suite.Login;
+using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Sensor;
 using Xunit;
@@ -30,10 +35,10 @@ namespace UltraWave.Tests
         /// <summary>
         /// An area under Plant with one measurement point, stored through NodeBusinessLogic.
         /// </summary>
-        private int[] StoreAreaWithPoint(string area, string point)
+        private int[] StoreAreaWithPoint(string area, string point, SensorBusinessLogic.SensorGroups sensor = SensorBusinessLogic.SensorGroups.Ultrasound_Basic)
         {
             int areaID = m_Db.NewArea(area);
-            Assert.True(new NodeBusinessLogic().SaveCategory(point, areaID, m_Db.FactorySensor(SensorBusinessLogic.SensorGroups.Ultrasound_Basic).SoftID));
+            Assert.True(new NodeBusinessLogic().SaveCategory(point, areaID, m_Db.FactorySensor(sensor).SoftID));
             int pointID = Convert.ToInt32(m_Db.Scalar("select node_id from {schema}.tbl_mast_nodes where node_name=@p0", point));
             return new[] { areaID, pointID };
         }
@@ -131,6 +136,90 @@ namespace UltraWave.Tests
                 Assert.Equal("Area created", shown.Text);
                 Assert.Same(tree.Nodes[0], shown.Parent);
                 Assert.Same(shown, tree.ActiveNode);
+                Assert.Empty(m_UnexpectedDialogs);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// J3: selecting an area lists its point; a click on the point row's "+" shows the readings that the program's
+        /// AfterRowExpanded loads.
+        /// </summary>
+        [Fact]
+        public void SelectingAnArea_ListsItsPoint_AndExpandingThePointRowShowsItsReadings()
+        {
+            int[] ids = StoreAreaWithPoint("Area listed", "Point listed", SensorBusinessLogic.SensorGroups.Tempreture);
+            MeasurementBusinessLogic readings = new MeasurementBusinessLogic(ids[1]);
+            Assert.True(readings.SaveMeasurement(new DateTime(2024, 5, 1, 8, 0, 0), 41.5, false, true, null));
+            Assert.True(readings.SaveMeasurement(new DateTime(2024, 5, 3, 8, 0, 0), 47.25, false, true, null));
+
+            MainForm form = Open();
+            try
+            {
+                Call(form, "LoadDataForSelectedNode", Get<UltraTree>(form, "utMainTree").GetNodeByKey(ids[0].ToString()));
+                DataGridView list = Get<UltraGrid>(form, "ugMeasurementList");
+                Assert.Equal(1, list.Rows.Count);
+                Assert.EndsWith("Point listed", (string)list.Rows[0].Cells["CategoryName"].Value);
+
+                Rectangle row = list.GetRowDisplayRectangle(0, false);
+                Action clickPlus = () => RunWithDialogs(() => typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, list.RowHeadersWidth / 2, row.Y + row.Height / 2, 0) }), dialog => false);
+                clickPlus();
+                Assert.Equal(new object[] { "47.25", "41.5" }, list.Rows.Cast<DataGridViewRow>().Skip(1).Select(r => r.Cells["MeasuredPrimeValue"].Value));
+
+                // Collapsed, a reading comes in; expanded again, the row shows it.
+                clickPlus();
+                Assert.True(readings.SaveMeasurement(new DateTime(2024, 5, 5, 8, 0, 0), 52, false, true, null));
+                clickPlus();
+                Assert.Equal(new object[] { "52", "47.25", "41.5" }, list.Rows.Cast<DataGridViewRow>().Skip(1).Select(r => r.Cells["MeasuredPrimeValue"].Value));
+                Assert.Empty(m_UnexpectedDialogs);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// J4: New on an area opens frmCategory; the point filled in and saved is stored under the area and shown, and
+        /// Edit on it opens frmCategory with it.
+        /// </summary>
+        [Fact]
+        public void NewTreeNode_OnAnArea_StoresThePointFromFrmCategoryAndShowsIt()
+        {
+            int areaID = m_Db.NewArea("Area for a point");
+            MainForm form = Open();
+            try
+            {
+                UltraTree tree = Get<UltraTree>(form, "utMainTree");
+                Call(form, "LoadDataForSelectedNode", tree.GetNodeByKey(areaID.ToString()));
+                RunWithDialogs(() => Get<ToolStripMenuItem>(form, "mnuTvNewNode").PerformClick(), dialog =>
+                {
+                    if (!(dialog is frmCategory)) return false;
+                    Get<UltraTextEditor>(dialog, "txtCategoryName").Text = "Point created";
+                    Get<UltraButton>(dialog, "cmdSave").PerformClick();
+                    return true;
+                });
+
+                object stored = m_Db.Scalar("select node_id from {schema}.tbl_mast_nodes where node_name='Point created' and node_parentid=@p0", areaID);
+                Assert.NotNull(stored);
+                UltraTreeNode shown = tree.GetNodeByKey(stored.ToString());
+                Assert.Equal("Point created", shown.Text);
+                Assert.Equal(areaID.ToString(), shown.Parent.Key);
+                Assert.Same(shown, tree.ActiveNode);
+
+                string edited = null;
+                RunWithDialogs(() => Get<ToolStripMenuItem>(form, "mnuTvEdit").PerformClick(), dialog =>
+                {
+                    if (!(dialog is frmCategory)) return false;
+                    edited = Get<UltraTextEditor>(dialog, "txtCategoryName").Text;
+                    dialog.Close();
+                    return true;
+                });
+                Assert.Equal("Point created", edited);
                 Assert.Empty(m_UnexpectedDialogs);
             }
             finally
