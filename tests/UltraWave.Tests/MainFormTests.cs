@@ -145,12 +145,13 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
-        /// J3: selecting an area lists its point; a click on the point row's "+" shows the readings that the program's
-        /// AfterRowExpanded loads.
+        /// J3: a click on an area in the tree lists its point; a click on the point row's "+" shows the readings that the
+        /// program's AfterRowExpanded loads.
         /// </summary>
         [Fact]
         public void SelectingAnArea_ListsItsPoint_AndExpandingThePointRowShowsItsReadings()
         {
+            StoreAreaWithPoint("Area not listed", "Point not listed");
             int[] ids = StoreAreaWithPoint("Area listed", "Point listed", SensorBusinessLogic.SensorGroups.Tempreture);
             MeasurementBusinessLogic readings = new MeasurementBusinessLogic(ids[1]);
             Assert.True(readings.SaveMeasurement(new DateTime(2024, 5, 1, 8, 0, 0), 41.5, false, true, null));
@@ -159,7 +160,7 @@ namespace UltraWave.Tests
             MainForm form = Open();
             try
             {
-                Call(form, "LoadDataForSelectedNode", Get<UltraTree>(form, "utMainTree").GetNodeByKey(ids[0].ToString()));
+                Mouse(Get<UltraTree>(form, "utMainTree"), ids[0]);
                 DataGridView list = Get<UltraGrid>(form, "ugMeasurementList");
                 Assert.Equal(1, list.Rows.Count);
                 Assert.EndsWith("Point listed", (string)list.Rows[0].Cells["CategoryName"].Value);
@@ -256,6 +257,66 @@ namespace UltraWave.Tests
             {
                 form.Dispose();
             }
+        }
+
+        /// <summary>
+        /// J5: with the mouse (xdotool) the second point is clicked, then the first; the first is dragged onto a third
+        /// area, then the second: both are moved there.
+        /// </summary>
+        [Fact]
+        public void TwoDragsInARow_MoveBothPointsUnderTheTargetArea()
+        {
+            int[] first = StoreAreaWithPoint("Drag from 1", "Dragged first");
+            int[] second = StoreAreaWithPoint("Drag from 2", "Dragged second");
+            int target = m_Db.NewArea("Drop onto");
+
+            MainForm form = Open();
+            try
+            {
+                UltraTree tree = Get<UltraTree>(form, "utMainTree");
+                foreach (int area in new[] { first[0], second[0] }) tree.GetNodeByKey(area.ToString()).Expanded = true;
+                Mouse(tree, second[1]);
+                Mouse(tree, first[1]);
+                Mouse(tree, first[1], target);
+                Mouse(tree, second[1], target);
+
+                foreach (int point in new[] { first[1], second[1] })
+                {
+                    Assert.Equal(target, Convert.ToInt32(m_Db.Scalar("select node_parentid from {schema}.tbl_mast_nodes where node_id=@p0", point)));
+                    Assert.Equal(target.ToString(), tree.GetNodeByKey(point.ToString()).Parent.Key);
+                }
+                Assert.Empty(m_UnexpectedDialogs);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// With the X pointer (xdotool): a click on node <paramref name="from"/>, or a drag of it onto node
+        /// <paramref name="to"/>; the form handles its messages until xdotool is done.
+        /// </summary>
+        private void Mouse(UltraTree tree, int from, int to = 0)
+        {
+            tree.FindForm().WindowState = FormWindowState.Normal;
+            tree.FindForm().Bounds = new Rectangle(0, 0, 1280, 1000);
+            foreach (int key in new[] { from, to }.Where(k => k != 0)) tree.GetNodeByKey(key.ToString()).BringIntoView();
+            Func<int, Point> at = key =>
+            {
+                Rectangle r = ((System.Windows.Forms.TreeNode)typeof(UltraTreeNode).GetField("Item", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tree.GetNodeByKey(key.ToString()))).Bounds;
+                return tree.PointToScreen(new Point(r.X + 4, r.Y + r.Height / 2));
+            };
+            Point a = at(from), b = to == 0 ? a : at(to);
+            // A drag starts on the pressed node once the pointer has moved a little along it.
+            string script = "mousemove " + a.X + " " + a.Y + " sleep 0.3 " + (to == 0 ? "click 1" : "mousedown 1 sleep 0.2 mousemove " + (a.X + 10) + " " + a.Y);
+            for (int i = 1; to != 0 && i <= 6; i++)
+                script += " sleep 0.2 mousemove " + (a.X + (b.X - a.X) * i / 6) + " " + (a.Y + (b.Y - a.Y) * i / 6);
+            RunWithDialogs(() =>
+            {
+                using (System.Diagnostics.Process xdotool = System.Diagnostics.Process.Start("xdotool", script + (to == 0 ? "" : " sleep 0.4 mouseup 1") + " sleep 0.5"))
+                    while (!xdotool.HasExited) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+            }, dialog => false);
         }
 
         [Fact]
