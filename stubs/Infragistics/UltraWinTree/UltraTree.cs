@@ -123,11 +123,12 @@ namespace Infragistics.Win.UltraWinTree
             else Select(item.Node, true, (ModifierKeys & Keys.Shift) == 0);
         }
 
-        /// <summary>Pressing the left button on a node activates and selects it before MouseClick, as the program's
-        /// MouseClick expects (Mono's TreeView selects only after it).</summary>
+        /// <summary>Pressing the left button on a node's image or text activates and selects it before MouseClick, as the
+        /// program's MouseClick expects (Mono's TreeView selects only after it).</summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            if (e.Button == MouseButtons.Left && GetNodeAt(e.Location) is NodeItem item) Press(item);
+            TreeViewHitTestInfo hit = HitTest(e.Location);
+            if (e.Button == MouseButtons.Left && hit.Node is NodeItem item && (hit.Location & (TreeViewHitTestLocations.Image | TreeViewHitTestLocations.Label)) != 0) Press(item);
             base.OnMouseDown(e);
         }
 
