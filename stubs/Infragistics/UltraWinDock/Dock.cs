@@ -1,6 +1,7 @@
 // Stand-in for Infragistics (Infragistics.Win.UltraWinDock): docked panes that hold their controls and can be shown and closed.
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
@@ -23,7 +24,8 @@ namespace Infragistics.Win.UltraWinDock
 
     public abstract class DockablePaneBase : KeyedSubObjectBase
     {
-        protected DockablePaneBase(Guid id) { }
+        protected DockablePaneBase(Guid id) { Id = id; }
+        internal Guid Id { get; }
         public Size Size { get; set; }
         public bool Closed { get; set; }
         internal UltraDockManager Manager { get; set; }
@@ -53,7 +55,9 @@ namespace Infragistics.Win.UltraWinDock
 
     public class DockableControlPane : DockablePaneBase
     {
-        public DockableControlPane(Guid id, Guid parentId, int index, Guid floatingParentId, int floatingIndex) : base(id) { }
+        public DockableControlPane(Guid id, Guid parentId, int index, Guid floatingParentId, int floatingIndex) : base(id) { ParentId = parentId; }
+        /// <summary>The docked area the pane lies in (the area that lists it may be its floating one).</summary>
+        internal Guid ParentId { get; }
         public Control Control { get; set; }
         public Size FlyoutSize { get; set; }
         public Rectangle OriginalControlBounds { get; set; }
@@ -129,9 +133,10 @@ namespace Infragistics.Win.UltraWinDock
                     if (pane.Control.Parent is DockableWindow w) w.Dock = DockStyle.Fill;
                     if (pane.Host is WindowDockingArea dockArea)
                     {
-                        dockArea.Dock = area.DockedLocation == DockedLocation.DockedTop ? DockStyle.Top : area.DockedLocation == DockedLocation.DockedBottom ? DockStyle.Bottom
-                            : area.DockedLocation == DockedLocation.DockedLeft ? DockStyle.Left : area.DockedLocation == DockedLocation.DockedRight ? DockStyle.Right : DockStyle.None;
-                        if (!area.Size.IsEmpty) dockArea.Size = area.Size;
+                        DockAreaPane docked = DockAreas.FirstOrDefault(a => a.Id == pane.ParentId) ?? area;
+                        dockArea.Dock = docked.DockedLocation == DockedLocation.DockedTop ? DockStyle.Top : docked.DockedLocation == DockedLocation.DockedBottom ? DockStyle.Bottom
+                            : docked.DockedLocation == DockedLocation.DockedLeft ? DockStyle.Left : docked.DockedLocation == DockedLocation.DockedRight ? DockStyle.Right : DockStyle.None;
+                        if (!docked.Size.IsEmpty) dockArea.Size = docked.Size;
                     }
                     pane.Host.Visible = !pane.Closed;
                     AfterDockChange?.Invoke(this, new PaneEventArgs(pane));
