@@ -83,6 +83,29 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
+        /// The main window, opened as MainFormTests opens it: the tree's docking area lies left from the menu to the
+        /// status bar and the tree fills its page; the bottom pane holds the explorer bar with its two items on the
+        /// left, the measurement list filling the rest, and the filter panel hidden.
+        /// </summary>
+        [Fact]
+        public void MainWindow_TheTreeFillsTheLeftPaneAndTheListTheBottomPane()
+        {
+            using (Form form = (Form)typeof(MainFormTests).GetMethod("Open", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(new MainFormTests(null), null))
+            {
+                Func<string, Control> get = name => (Control)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                form.WindowState = FormWindowState.Normal;
+                Control tree = get("utMainTree"), treeArea = get("windowDockingArea10"), menu = get("mnuMain"), status = get("usStateBar");
+                Assert.Equal(new Rectangle(0, menu.Bottom, 315, status.Top - menu.Bottom), treeArea.Bounds);
+                Assert.Equal(tree.Parent.ClientRectangle, tree.Bounds);
+                Control bar = get("ueBottomPaneGroup"), list = get("ugMeasurementList"), pane = get("pBottomPane");
+                Assert.Equal(new[] { "Filter", "Parameters" }, bar.Controls.Cast<Control>().Select(c => c.Text));
+                Assert.Equal(new Rectangle(bar.Width, 0, pane.Width - bar.Width, pane.Height), get("utBottomPane").Bounds);
+                Assert.Equal(list.Parent.ClientRectangle, list.Bounds);
+                Assert.False(get("pDavFilter").Visible);
+            }
+        }
+
+        /// <summary>
         /// The graph panels' table gets its rows and columns from their .resx (tableLayoutPanel1.LayoutSettings):
         /// ShowAsFull gives the button row 54 px and the side column its width, ShowAsWidget collapses both.
         /// </summary>
