@@ -4,9 +4,14 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.CustomUIControls.FrequencyDomainPanel;
 using UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel;
 using UltraWave_Suite.CustomUIControls.TimeDomainPanel;
+using UltraWave_Suite.Database;
+using UltraWave_Suite.Measurement;
+using UltraWave_Suite.MeasurementParameter;
+using UltraWave_Suite.Node;
 using Xunit;
 
 namespace UltraWave.Tests
@@ -21,7 +26,17 @@ namespace UltraWave.Tests
         static readonly Dictionary<string, Func<Control>> Part1 = new Dictionary<string, Func<Control>>
         {
             // part 1 screens
-            { "frmDatabase", () => new UltraWave_Suite.Node.frmDatabase() },
+            { "frmDatabase", () => new frmDatabase(BLShared.UIModes.EditEntry, 1, DAShared.SessionSchema) },
+            { "frmTreeNode", () => new frmTreeNode(BLShared.UIModes.NewEntry, 1) },
+            { "frmCategory", () => new frmCategory(BLShared.UIModes.NewEntry, 1) },
+            { "frmNodeList", () => new frmNodeList() },
+            { "frmSchema", () => new frmSchema("1", "Folder(1)") },
+            { "frmCategoryIntervel", () => new frmCategoryIntervel() },
+            { "frmToDoList", () => new frmToDoList() },
+            { "frmMesParameter", () => new frmMesParameter() },
+            { "frmMeasurement", () => new frmMeasurement(BLShared.UIModes.EditEntry, new MeasurementNode { CategoryDetail = new CategoryDetail() }, 1) },
+            { "frmMeasurementLubeSense", () => new frmMeasurementLubeSense(BLShared.UIModes.EditEntry, new MeasurementNode { CategoryDetail = new CategoryDetail() }, 1) },
+            { "frmExportWavefiles", () => new frmExportWavefiles() },
         };
 
         /// <summary>Part 2: settings, device transfer, updates and the GARRALIA170 dialogs.</summary>
