@@ -4,9 +4,14 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.CustomUIControls.FrequencyDomainPanel;
 using UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel;
 using UltraWave_Suite.CustomUIControls.TimeDomainPanel;
+using UltraWave_Suite.Database;
+using UltraWave_Suite.Measurement;
+using UltraWave_Suite.MeasurementParameter;
+using UltraWave_Suite.Node;
 using Xunit;
 
 namespace UltraWave.Tests
@@ -21,7 +26,17 @@ namespace UltraWave.Tests
         static readonly Dictionary<string, Func<Control>> Part1 = new Dictionary<string, Func<Control>>
         {
             // part 1 screens
-            { "frmDatabase", () => new UltraWave_Suite.Node.frmDatabase() },
+            { "frmDatabase", () => new frmDatabase(BLShared.UIModes.EditEntry, 1, DAShared.SessionSchema) },
+            { "frmTreeNode", () => new frmTreeNode(BLShared.UIModes.NewEntry, 1) },
+            { "frmCategory", () => new frmCategory(BLShared.UIModes.NewEntry, 1) },
+            { "frmNodeList", () => new frmNodeList() },
+            { "frmSchema", () => new frmSchema("1", "Folder(1)") },
+            { "frmCategoryIntervel", () => new frmCategoryIntervel() },
+            { "frmToDoList", () => new frmToDoList() },
+            { "frmMesParameter", () => new frmMesParameter() },
+            { "frmMeasurement", () => new frmMeasurement(BLShared.UIModes.EditEntry, new MeasurementNode { CategoryDetail = new CategoryDetail() }, 1) },
+            { "frmMeasurementLubeSense", () => new frmMeasurementLubeSense(BLShared.UIModes.EditEntry, new MeasurementNode { CategoryDetail = new CategoryDetail() }, 1) },
+            { "frmExportWavefiles", () => new frmExportWavefiles() },
         };
 
         /// <summary>Part 2: settings, device transfer, updates and the GARRALIA170 dialogs.</summary>
@@ -80,6 +95,29 @@ namespace UltraWave.Tests
             }
             foreach (Control child in children)
                 CheckChildren(child, faults);
+        }
+
+        /// <summary>
+        /// The main window, opened as MainFormTests opens it: the tree's docking area lies left from the menu to the
+        /// status bar and the tree fills its page; the bottom pane holds the explorer bar with its two items on the
+        /// left, the measurement list filling the rest, and the filter panel hidden.
+        /// </summary>
+        [Fact]
+        public void MainWindow_TheTreeFillsTheLeftPaneAndTheListTheBottomPane()
+        {
+            using (Form form = (Form)typeof(MainFormTests).GetMethod("Open", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(new MainFormTests(null), null))
+            {
+                Func<string, Control> get = name => (Control)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                form.WindowState = FormWindowState.Normal;
+                Control tree = get("utMainTree"), treeArea = get("windowDockingArea10"), menu = get("mnuMain"), status = get("usStateBar");
+                Assert.Equal(new Rectangle(0, menu.Bottom, 315, status.Top - menu.Bottom), treeArea.Bounds);
+                Assert.Equal(tree.Parent.ClientRectangle, tree.Bounds);
+                Control bar = get("ueBottomPaneGroup"), list = get("ugMeasurementList"), pane = get("pBottomPane");
+                Assert.Equal(new[] { "Filter", "Parameters" }, bar.Controls.Cast<Control>().Select(c => c.Text));
+                Assert.Equal(new Rectangle(bar.Width, 0, pane.Width - bar.Width, pane.Height), get("utBottomPane").Bounds);
+                Assert.Equal(list.Parent.ClientRectangle, list.Bounds);
+                Assert.False(get("pDavFilter").Visible);
+            }
         }
 
         /// <summary>
