@@ -28,7 +28,26 @@ namespace UltraWave.Tests
         static readonly Dictionary<string, Func<Control>> Part2 = new Dictionary<string, Func<Control>>
         {
             // part 2 screens
+            { "frmDefaultSettings", () => new UltraWave_Suite.SystemConfig.frmDefaultSettings() },
+            { "frmGraphDefaultSettings", () => new UltraWave_Suite.SystemConfig.frmGraphDefaultSettings() },
+            { "ucUSGraphSettings", () => new UltraWave_Suite.SystemConfig.ucUSGraphSettings(StaticTrending_MainGraph) },
+            { "ucAccGraphSettings", () => new UltraWave_Suite.SystemConfig.ucAccGraphSettings(StaticTrending_MainGraph) },
+            { "ucTemperatureGraphSettings", () => new UltraWave_Suite.SystemConfig.ucTemperatureGraphSettings(StaticTrending_MainGraph) },
+            { "ucRPMGraphSettings", () => new UltraWave_Suite.SystemConfig.ucRPMGraphSettings(StaticTrending_MainGraph) },
+            { "ucXAxisGraphSettings", () => new UltraWave_Suite.SystemConfig.ucXAxisGraphSettings() },
+            { "frmBasicTrendingDefaults", () => new UltraWave_Suite.SystemConfig.frmBasicTrendingDefaults(null, null, null, null, null, null) },
+            { "frmImport", () => new UltraWave_Suite.Device.frmImport() },
+            { "frmExport", () => new UltraWave_Suite.Device.frmExport() },
+            { "frmUpdate", () => new UltraWave_Suite.Device.Update.frmUpdate(1) },
+            { "TransferForm", () => new UltraWave_Suite.Device.Synchronisation.TransferForm("127.0.0.1", true, null, null, null) },
+            { "UpdateForm", () => UltraWave_Suite.UASUpdate.UpdateForm.GetInstance() },
+            { "DownloadToolsForm", () => UltraWave_Suite.UASUpdate.DownloadToolsForm.GetInstance("Tool Setup.exe", "http://localhost/") },
+            { "frmGARRALIA170Download", () => new UltraWave_Suite.GARRALIA170.frmGARRALIA170Download() },
+            { "frmGARRALIA170Upload", () => new UltraWave_Suite.GARRALIA170.frmGARRALIA170Upload() },
+            { "frmImportDMData", () => new UltraWave_Suite.GARRALIA170.frmImportDMData() },
         };
+
+        const UltraWave_Suite.SystemConfig.SysConfigBusinessLogic.SysConfigTypes StaticTrending_MainGraph = UltraWave_Suite.SystemConfig.SysConfigBusinessLogic.SysConfigTypes.StaticTrending_MainGraph;
 
         /// <summary>Part 3: the graph panels, trending forms, graph options and FFT dialogs.</summary>
         static readonly Dictionary<string, Func<Control>> Part3 = new Dictionary<string, Func<Control>>
