@@ -5,7 +5,9 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using UltraWave_Suite.CustomUIControls.FrequencyDomainPanel;
+using UltraWave_Suite.CustomUIControls.MatrixPanel;
 using UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel;
+using UltraWave_Suite.CustomUIControls.StaticTrendPanel;
 using UltraWave_Suite.CustomUIControls.TimeDomainPanel;
 using Xunit;
 
@@ -34,7 +36,25 @@ namespace UltraWave.Tests
         static readonly Dictionary<string, Func<Control>> Part3 = new Dictionary<string, Func<Control>>
         {
             // part 3 screens
+            { "StaticTrendPanel", () => { UltraWave_Suite.LiveTileView.StaticMeasurementSelectedDelegate selected = null; return LaidOut(new StaticTrendPanel(ref selected, new MatrixPanel())); } },
+            { "GraphOptions (spectrum overlay)", () => new UltraWave_Suite.CustomUIControls.FrequencyDomainPanel.GraphOptions(null, 0) },
+            { "GraphOptions (static trend overlay)", () => new UltraWave_Suite.Basic_Trending.GraphOptions(null, null) },
+            { "frmLegends", () => new UltraWave_Suite.Basic_Trending.frmLegends(null, null, null, null, null, null) },
+            { "frmStaticTrending", () => LaidOut(new UltraWave_Suite.Basic_Trending.frmStaticTrending(new UltraWave_Suite.Node.MeasurementNode(), null, null, null, null, null, null)) },
+            { "frmDynamicTrending", () => LaidOut(new UltraWave_Suite.DomainGraphs.frmDynamicTrending(UltraWave_Suite.DomainGraphs.DynamicMode.TimeDomain, null, UltraWave_Suite.DomainGraphs.frmDynamicTrending.DisplayMode.Graph, UltraWave_Suite.DomainGraphs.frmDynamicTrending.SpecialFFTFunction.None)) },
+            { "frmMarkerComments", () => new UltraWave_Suite.FFT.frmMarkerComments() },
+            { "TimeDomainPanel", () => LaidOut(new TimeDomainPanel(null)) },
+            { "FrequencyDomainPanel", () => LaidOut(new FrequencyDomainPanel(null)) },
+            { "OverlayFrequencyDomainPanel", () => LaidOut(new OverlayFrequencyDomainPanel(null)) },
+            { "frmYValues", () => new UltraWave_Suite.FFT.frmYValues(UltraWave_Suite.DomainGraphs.DynamicMode.TimeDomain) },
         };
+
+        /// <summary>A panel placed by docking and its tables, laid out as when it is shown.</summary>
+        static Control LaidOut(Control screen)
+        {
+            screen.PerformLayout();
+            return screen;
+        }
 
         public static IEnumerable<object[]> Screens()
         {
@@ -84,7 +104,8 @@ namespace UltraWave.Tests
 
         /// <summary>
         /// The graph panels' table gets its rows and columns from their .resx (tableLayoutPanel1.LayoutSettings):
-        /// ShowAsFull gives the button row 54 px and the side column its width, ShowAsWidget collapses both.
+        /// ShowAsFull gives the button row 54 px and the side column its width, ShowAsWidget collapses both. In both
+        /// the chart (pesgo1 in ultraPanel1) fills the table's chart cell, below the tool strip's row.
         /// </summary>
         [Fact]
         public void GraphPanels_SwitchBetweenFullAndWidget()
@@ -99,12 +120,27 @@ namespace UltraWave.Tests
             using (panel)
             {
                 TableLayoutPanel table = (TableLayoutPanel)panel.Controls["tableLayoutPanel1"];
+                panel.Size = new Size(1000, 600);
                 full(panel);
                 Assert.Equal(new[] { SizeType.Absolute, SizeType.Absolute }, new[] { table.RowStyles[0].SizeType, table.ColumnStyles[1].SizeType });
                 Assert.Equal(new[] { 54f, sideWidth }, new[] { table.RowStyles[0].Height, table.ColumnStyles[1].Width });
+                AssertChartFillsItsCell(panel, table);
                 widget(panel);
                 Assert.Equal(new[] { 0f, 0f }, new[] { table.RowStyles[0].Height, table.ColumnStyles[1].Width });
+                AssertChartFillsItsCell(panel, table);
             }
+        }
+
+        static void AssertChartFillsItsCell(UserControl panel, TableLayoutPanel table)
+        {
+            panel.PerformLayout();
+            table.PerformLayout();
+            Control holder = table.Controls["ultraPanel1"];
+            Control chart = holder.Controls.Find("pesgo1", true).Single();
+            Rectangle cell = new Rectangle(0, table.GetRowHeights()[0], table.GetColumnWidths()[0], table.GetRowHeights()[1]);
+            cell = new Rectangle(cell.X + holder.Margin.Left, cell.Y + holder.Margin.Top, cell.Width - holder.Margin.Horizontal, cell.Height - holder.Margin.Vertical);
+            Rectangle chartInTable = new Rectangle(holder.Location + (Size)chart.Parent.Location + (Size)chart.Location, chart.Size);
+            Assert.Equal(cell, chartInTable);
         }
     }
 }
