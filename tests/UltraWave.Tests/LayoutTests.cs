@@ -36,6 +36,9 @@ namespace UltraWave.Tests
         static readonly Dictionary<string, Func<Control>> Part3 = new Dictionary<string, Func<Control>>
         {
             // part 3 screens
+            { "TimeDomainPanel", () => LaidOut(new TimeDomainPanel(null)) },
+            { "FrequencyDomainPanel", () => LaidOut(new FrequencyDomainPanel(null)) },
+            { "OverlayFrequencyDomainPanel", () => LaidOut(new OverlayFrequencyDomainPanel(null)) },
             { "StaticTrendPanel", () => { UltraWave_Suite.LiveTileView.StaticMeasurementSelectedDelegate selected = null; return LaidOut(new StaticTrendPanel(ref selected, new MatrixPanel())); } },
             { "GraphOptions (spectrum overlay)", () => new UltraWave_Suite.CustomUIControls.FrequencyDomainPanel.GraphOptions(null, 0) },
             { "GraphOptions (static trend overlay)", () => new UltraWave_Suite.Basic_Trending.GraphOptions(null, null) },
@@ -43,9 +46,6 @@ namespace UltraWave.Tests
             { "frmStaticTrending", () => LaidOut(new UltraWave_Suite.Basic_Trending.frmStaticTrending(new UltraWave_Suite.Node.MeasurementNode(), null, null, null, null, null, null)) },
             { "frmDynamicTrending", () => LaidOut(new UltraWave_Suite.DomainGraphs.frmDynamicTrending(UltraWave_Suite.DomainGraphs.DynamicMode.TimeDomain, null, UltraWave_Suite.DomainGraphs.frmDynamicTrending.DisplayMode.Graph, UltraWave_Suite.DomainGraphs.frmDynamicTrending.SpecialFFTFunction.None)) },
             { "frmMarkerComments", () => new UltraWave_Suite.FFT.frmMarkerComments() },
-            { "TimeDomainPanel", () => LaidOut(new TimeDomainPanel(null)) },
-            { "FrequencyDomainPanel", () => LaidOut(new FrequencyDomainPanel(null)) },
-            { "OverlayFrequencyDomainPanel", () => LaidOut(new OverlayFrequencyDomainPanel(null)) },
             { "frmYValues", () => new UltraWave_Suite.FFT.frmYValues(UltraWave_Suite.DomainGraphs.DynamicMode.TimeDomain) },
         };
 
