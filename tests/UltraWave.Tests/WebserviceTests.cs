@@ -1,15 +1,21 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using GARRALIA.SharedClasses;
 using GARRALIA.SharedClasses.Enums;
 using GARRALIA.SharedClasses.Helpers;
+using UltraWave_Suite;
+using UltraWave_Suite.Base_Classes;
+using UltraWave_Suite.UASUpdate;
 using WebserviceInterface;
 using Xunit;
 
@@ -17,8 +23,10 @@ namespace UltraWave.Tests
 {
     /// <summary>
     /// ExtranetProxy against a stand-in extranet: an HttpListener on 127.0.0.1 that records each
-    /// request and answers it from m_answers by path. The Extranet.URL_* settings point at it.
+    /// request and answers it from m_answers by path. The Extranet.URL_* settings point at it. The jobs' tests run
+    /// against the stand-in stubs/Extranet on the shipped settings instead (StandIn).
     /// </summary>
+    [Collection(ProgramDatabase.Collection)]
     public class WebserviceTests : IDisposable
     {
         private readonly HttpListener m_listener = new HttpListener();
@@ -149,6 +157,164 @@ namespace UltraWave.Tests
             Assert.Equal(new[] { "/pcbs/lookup", "/devices/lookup", "/devices/save" }, m_requests.Select(r => r.path));
             Assert.Contains("name=\"data[Device][pcb_id]\"\r\n\r\n9\r\n", m_requests[2].body);
             Assert.Contains("name=\"data[Device][equipment_no]\"\r\n\r\n270123456\r\n", m_requests[2].body);
+        }
+
+        /// <summary>
+        /// J16: Help → Check for updates posts the software's update request; the stand-in holding no newer image, it
+        /// says so; holding one, UpdateForm opens and its Update downloads the image by FTP.
+        /// </summary>
+        [Fact]
+        public void CheckForUpdates_WithoutANewerImageSaysSo_WithOneUpdateFormDownloadsIt()
+        {
+            using (StandIn extranet = new StandIn())
+            {
+                // The program's own version: its assembly carries none, so the request asks about 0.
+                extranet.Image("UASLITE", 0);
+                string downloaded = BLShared.GetAllUsersPublicFolder() + "/Documents/Fernwood/UASlite/Update/Ultranalysis Suite Lite Setup.msi";
+                File.Delete(downloaded);
+                MainForm form = null;
+                Run(() => { form = new MainForm { WindowState = FormWindowState.Minimized }; form.Show(); }, () => true);
+                try
+                {
+                    ToolStripMenuItem check = (ToolStripMenuItem)typeof(MainForm).GetField("checkForUpdatesToolStripMenuItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    Assert.Equal(new[] { "No update available." }, Run(check.PerformClick, () => m_Messages.Count > 0));
+                    Assert.Contains("data[UpdateRequest][request_software_version_no]=0&", Assert.Single(extranet.Requests));
+
+                    byte[] image = extranet.Image("UASLITE", 3);
+                    Run(check.PerformClick, () => UpdateForm.p_Instance != null);
+                    Button update = (Button)typeof(UpdateForm).GetField("btn_Update", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(UpdateForm.p_Instance);
+                    Run(update.PerformClick, () => m_Messages.Count == 4);
+                    Assert.Equal(3, extranet.Requests.Count);
+                    Assert.Equal(image, File.ReadAllBytes(downloaded));
+                    Assert.Equal("Check for update confirmation.", m_Messages[1]);
+                    Assert.StartsWith("Software update downloaded", m_Messages[2]);
+                }
+                finally
+                {
+                    Run(() => UpdateForm.p_Instance?.Close(), () => true);
+                    form.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
+        /// J10: the device update request as frmUpdate makes it after its USB check (a device as GetDeviceInfo fills
+        /// it from the device's files), then the FTP download of the package offered, as frmUpdate does it.
+        /// </summary>
+        [Fact]
+        public void DeviceUpdateRequest_GetsTheNewerPackage_WhichTheDeviceFtpConnectionDownloads()
+        {
+            using (StandIn extranet = new StandIn())
+            {
+                File.WriteAllText(extranet.Folder + "/pcbs.xml", "<pcbs><pcb id=\"9\" pcb_serial_id=\"SN-1\" pcb_no=\"1\" issue=\"2\" batch_no=\"3\" batch_year=\"2020\" batch_month=\"4\" comment=\"\"/></pcbs>");
+                extranet.Image("DEVICE2XX", 1101);
+                byte[] package = extranet.Image("DEVICE2XX", 1102);
+                GARRALIADeviceInfo device = new GARRALIADeviceInfo { p_PcbSerialId = "SN-1", p_EquipmentNr = 340123, p_UpdatePackageVersionNo = 1101, p_DeviceType = DeviceType.AQUASCAT340 };
+
+                UpdateRequestResponse answer = new ExtranetProxyClient("", "").CreateDeviceUpdateRequest(device, GARRALIA.SharedClasses.Enums.Environment.dnd, false);
+
+                Assert.Equal(2, extranet.Requests.Count);
+                Assert.StartsWith("POST /pcbs/lookup data[Pcb][pcb_serial_id]=SN-1", extranet.Requests[0]);
+                Assert.Contains("data[UpdateRequestDevice][pcb_id]=9&", extranet.Requests[1]);
+                UpdateImage image = Assert.Single(answer.updateImages);
+                Assert.Equal((UpdateImageType.GARRALIA340Image, 1102), (image.imageType, image.version));
+
+                Type ftpType = typeof(MainForm).Assembly.GetType("UltraWave_Suite.Device.Update.FtpConnection");
+                object ftp = Activator.CreateInstance(ftpType, new UltraWave_Suite.Device.Update.DelegateUpdateProgressBar(v => { }), new UltraWave_Suite.Device.Update.DelegateSetupProgressBar((a, b, c) => { }));
+                ftpType.GetMethod("SetupFTPParameters", new[] { typeof(string), typeof(string), typeof(string) }).Invoke(ftp, new object[] { image.ftpHost, image.ftpUserName, image.ftpPassword });
+                string local = extranet.Folder + "/../updatePackage.self";
+                ftpType.GetMethod("DownloadFile").Invoke(ftp, new object[] { image.filePath, local, image.fileName });
+                Assert.True((bool)ftpType.GetProperty("p_Success").GetValue(ftp));
+                Assert.Equal(package, File.ReadAllBytes(local));
+            }
+        }
+
+        private readonly List<string> m_Messages = new List<string>();
+
+        /// <summary>
+        /// Runs action and the message loop until done, answering every message box Yes (or OK) and noting its text.
+        /// </summary>
+        private List<string> Run(Action action, Func<bool> done)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+                {
+                    m_Messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
+                    box.DialogResult = DialogResult.Yes;
+                }
+            };
+            timer.Start();
+            action();
+            for (int i = 0; i < 600 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            timer.Dispose();
+            return m_Messages;
+        }
+
+        /// <summary>
+        /// The stand-in extranet (stubs/Extranet) on the shipped Extranet.* settings, run under mono, with a folder of
+        /// update images that vsftpd serves on 127.0.0.1:21, the port the program's FtpConnection uses.
+        /// </summary>
+        private sealed class StandIn : IDisposable
+        {
+            private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "extranet-" + Guid.NewGuid().ToString("N"));
+            private readonly Process m_Extranet;
+            private readonly Process m_Ftpd;
+            private readonly List<string> m_Output = new List<string>();
+
+            public StandIn()
+            {
+                General.GetAppSetting("Extranet.URL_BASE", ConfigurationManager.OpenExeConfiguration(typeof(General).Assembly.Location));
+                Directory.CreateDirectory(Folder);
+                Directory.CreateDirectory(m_Dir + "/empty");
+                File.WriteAllText(m_Dir + "/vsftpd.conf", string.Join("\n", "listen=YES", "listen_ipv6=NO", "listen_address=127.0.0.1", "background=NO",
+                    "anonymous_enable=YES", "no_anon_password=YES", "anon_root=" + Folder, "local_enable=NO", "write_enable=NO",
+                    "ftp_username=ftp", "secure_chroot_dir=" + m_Dir + "/empty", "seccomp_sandbox=NO", "pasv_address=127.0.0.1") + "\n");
+                m_Ftpd = Process.Start(new ProcessStartInfo("/usr/sbin/vsftpd", m_Dir + "/vsftpd.conf") { UseShellExecute = false });
+                string exe = Path.GetDirectoryName(typeof(StandIn).Assembly.Location) + "/../../../../stubs/Extranet/bin/Debug/Extranet.exe";
+                m_Extranet = new Process { StartInfo = new ProcessStartInfo("mono", "\"" + exe + "\" " + Folder) { UseShellExecute = false, RedirectStandardOutput = true } };
+                m_Extranet.OutputDataReceived += (s, e) => { lock (m_Output) if (e.Data != null) m_Output.Add(e.Data); };
+                m_Extranet.Start();
+                m_Extranet.BeginOutputReadLine();
+                for (int i = 0; i < 200 && (m_Output.Count == 0 || !FtpListens()); i++)
+                    Thread.Sleep(50);
+                Assert.StartsWith("Extranet stand-in on http://127.0.0.1:18080/", m_Output.FirstOrDefault());
+            }
+
+            public string Folder => m_Dir + "/images";
+
+            /// <summary>The requests the stand-in has printed, one line each.</summary>
+            public List<string> Requests { get { lock (m_Output) return m_Output.Skip(1).ToList(); } }
+
+            /// <summary>Puts an update image of the version into the folder of the software named, and returns its bytes.</summary>
+            public byte[] Image(string code, int version)
+            {
+                byte[] data = new byte[50000 + version];
+                new Random(version).NextBytes(data);
+                Directory.CreateDirectory(Folder + "/" + code + "/" + version);
+                File.WriteAllBytes(Folder + "/" + code + "/" + version + "/image.bin", data);
+                return data;
+            }
+
+            private static bool FtpListens()
+            {
+                try { new TcpClient("127.0.0.1", 21).Close(); return true; } catch (SocketException) { return false; }
+            }
+
+            public void Dispose()
+            {
+                foreach (Process p in new[] { m_Extranet, m_Ftpd })
+                {
+                    p.Kill();
+                    p.WaitForExit();
+                }
+                Directory.Delete(m_Dir, true);
+            }
         }
     }
 }
