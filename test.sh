@@ -7,7 +7,11 @@ export MONO_IOMAP=all
 export PUBLIC="${PUBLIC:-$HOME/Public}"
 mkdir -p "$PUBLIC"
 dotnet build UltraWaveSuite.sln -c Debug -v q -nologo
-runner=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+# The runner runs from a copy in the tests' output, so that Application.StartupPath is there, beside the program's
+# Resources (BacRec: the PostgreSQL client programs that the build links).
+cp -n ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* tests/UltraWave.Tests/bin/Debug/
+runner=tests/UltraWave.Tests/bin/Debug/xunit.console.exe
+ln -sfn ../../../../005_UltraWaveSuite/bin/Debug/Resources tests/UltraWave.Tests/bin/Debug/Resources
 mkdir -p tests/results
 run() { mono "$runner" tests/UltraWave.Tests/bin/Debug/UltraWave.Tests.dll -xml tests/results/results.xml -noappdomain -parallel none "$@"; }
 if [ -z "${DISPLAY:-}" ] && command -v xvfb-run >/dev/null; then

@@ -376,7 +376,6 @@ namespace UltraWave_Suite
                         // After a completed restore the whole application exits, so no open view
                         // keeps working with data loaded before the restore.
                         Application.Exit();
-                        Application.DoEvents();
                     }
                 }
             }

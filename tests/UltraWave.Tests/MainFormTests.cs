@@ -263,5 +263,52 @@ namespace UltraWave.Tests
             RunWithDialogs(() => owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(UltraTreeNode) }, null)
                 .Invoke(owner, new object[] { node }), dialog => false);
         }
+
+        /// <summary>
+        /// J11: a backup and, after a node is deleted, a restore of that file, each through frmEntDatabase as
+        /// backUpToolStripMenuItem and restoreDatabaseToolStripMenuItem open it: the node is back and both report Completted.
+        /// </summary>
+        [Fact]
+        public void BackupThenRestore_BringsBackADeletedNode_AndReportsCompletion()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".backup");
+            int area = m_Db.NewArea("Area restored");
+            Func<UltraWave_Suite.BackupRestore.BacResBusinessLogic.OperationModes, string, string, BLShared.UIStatus> run = (mode, box, button) =>
+            {
+                UltraWave_Suite.BackupRestore.frmEntDatabase form = new UltraWave_Suite.BackupRestore.frmEntDatabase(mode);
+                BLShared.UIStatus status = BLShared.UIStatus.None;
+                // Read as the form closes, as MainForm reads it when the dialog returns.
+                form.FormClosed += (s, e) => status = form.GetCurrentStatus;
+                RunWithDialogs(() => form.ShowDialog(), dialog =>
+                {
+                    Button yes = dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                    if (dialog == form && Get<TextBox>(form, box).Text == string.Empty)
+                    {
+                        Get<TextBox>(form, box).Text = file;
+                        // Clicked after this tick: the timer hands on no window while its tick runs, and restore asks a question.
+                        form.BeginInvoke((Action)Get<Button>(form, button).PerformClick);
+                    }
+                    else if (yes != null)
+                        yes.PerformClick();
+                    return dialog == form || yes != null;
+                });
+                return status;
+            };
+            try
+            {
+                Assert.Equal(BLShared.UIStatus.Completted, run(UltraWave_Suite.BackupRestore.BacResBusinessLogic.OperationModes.Backup, "txtBackupFilePath", "cmdBackup"));
+                Assert.True(new FileInfo(file).Length > 0);
+                Assert.True(new NodeBusinessLogic().DeleteNode(area));
+                Assert.Null(m_Db.Scalar("select node_id from {schema}.tbl_mast_nodes where node_id=@p0", area));
+
+                Assert.Equal(BLShared.UIStatus.Completted, run(UltraWave_Suite.BackupRestore.BacResBusinessLogic.OperationModes.Restore, "txtRestoreFilePath", "cmdRestore"));
+                Assert.Equal("Area restored", m_Db.Scalar("select node_name from {schema}.tbl_mast_nodes where node_id=@p0", area));
+                Assert.Empty(m_UnexpectedDialogs);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }

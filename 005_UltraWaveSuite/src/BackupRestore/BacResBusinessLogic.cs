@@ -157,6 +157,8 @@ namespace UltraWave_Suite.BackupRestore
                     _Process.PriorityClass = ProcessPriorityClass.High;
 
                     string err_log = _Process.StandardError.ReadToEnd();
+                    // Returns only after the Exited handler has run, so the caller's status is set when this returns.
+                    _Process.WaitForExit();
                     Log.Instance.LogMsg("Received from database backup - " + err_log, Log.Level.Verbose);
 
 
@@ -209,6 +211,8 @@ namespace UltraWave_Suite.BackupRestore
 
 
                     string err_restore = _Process.StandardError.ReadToEnd();
+                    // Returns only after the Exited handler has run, so the caller's status is set when this returns.
+                    _Process.WaitForExit();
 
                     Log.Instance.LogMsg("Received from database restore - " + err_restore, Log.Level.Verbose);
 
