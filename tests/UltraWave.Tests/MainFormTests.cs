@@ -169,6 +169,9 @@ namespace UltraWave.Tests
             }
         }
 
+        /// <summary>
+        /// J17: File, Exit closes the main window, which saves the layout; a new main window restores it.
+        /// </summary>
         [Fact]
         public void Closing_SavesTheLayoutFile_AndANewMainFormRestoresIt()
         {
@@ -184,7 +187,7 @@ namespace UltraWave.Tests
             UltraTree tree = Get<UltraTree>(first, "utMainTree");
             tree.GetNodeByKey(ids[0].ToString()).Expanded = true;
             Call(first, "LoadDataForSelectedNode", tree.GetNodeByKey(ids[1].ToString()));
-            RunWithDialogs(first.Close, dialog => false);
+            RunWithDialogs(() => Get<ToolStripMenuItem>(first, "mnuExit").PerformClick(), dialog => false);
 
             Assert.True(File.Exists(layoutFile));
             Assert.Contains("<SelectedNodeID>" + ids[1] + "</SelectedNodeID>", File.ReadAllText(layoutFile));
@@ -202,6 +205,262 @@ namespace UltraWave.Tests
             {
                 second.Dispose();
             }
+        }
+
+        /// <summary>
+        /// J1: first start, the database settings form filled in and applied, with the host given as 127.0.0.1 (for
+        /// "localhost" the form asks the Windows service manager): the settings are stored in AppConfig.xml, the schema
+        /// is made and the database "UASlite" is set as the default. In a new database, and in an application domain of
+        /// its own, as the program's cached data access in this one holds the fixture's database.
+        /// </summary>
+        [Fact]
+        public void DatabaseSetupForm_StoresTheSettingsMakesTheSchemaAndSetsTheDefaultDatabase()
+        {
+            DBConnection current = DAShared.ConnectionSettings;
+            string name = "uwtest_setup_" + Guid.NewGuid().ToString("N");
+            m_Db.Scalar("CREATE DATABASE " + name);
+            AppDomain domain = AppDomain.CreateDomain("first start", null, new AppDomainSetup
+            {
+                ApplicationBase = Path.GetDirectoryName(typeof(FirstStart).Assembly.Location), ConfigurationFile = typeof(FirstStart).Assembly.Location + ".config",
+            });
+            try
+            {
+                FirstStart start = (FirstStart)domain.CreateInstanceAndUnwrap(typeof(FirstStart).Assembly.FullName, typeof(FirstStart).FullName);
+                string[] result = start.Run(current.ServerHost, current.ServerPort, name, current.UserName, current.Password);
+                Assert.Contains("<Database>" + name + "</Database>", result[0]);
+                Assert.Equal(new[] { "uaslite_default", result[2] }, new[] { result[1], result[3] });
+                Assert.Empty(result.Skip(4));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                m_Db.Scalar("DROP DATABASE " + name + " WITH (FORCE)");
+            }
+        }
+
+        public class FirstStart : MarshalByRefObject
+        {
+            /// <summary>
+            /// frmDbSetup as PredMainStart opens it when no settings are stored: the stored settings file, the session
+            /// schema, the id of the database "UASlite", the default database, then any unexpected dialogs.
+            /// </summary>
+            public string[] Run(string host, string port, string database, string user, string password)
+            {
+                DBConnection.m_SslMode = Npgsql.SslMode.Disable;
+                BLShared.CurrentCulture = (System.Globalization.CultureInfo)System.Globalization.CultureInfo.CurrentCulture.Clone();
+                BLShared.CurrentUICulture = BLShared.DefaultCulture;
+                string appConfig = ((string)typeof(DAShared).Assembly.GetType("UltraWave_Suite.Base_Classes.XML.XMLAppConfig").GetField("m_FileName").GetValue(null)).Replace('\\', Path.DirectorySeparatorChar);
+                MainFormTests test = new MainFormTests(null);
+                bool applied = false;
+                test.RunWithDialogs(() => new frmDbSetup().ShowDialog(), dialog =>
+                {
+                    // The progress window of the database generation is left to the program.
+                    if (!(dialog is frmDbSetup)) return dialog.GetType().Name == "BackgroundProcess" || Answer(dialog, "OK");
+                    if (applied) return true;
+                    applied = true;
+                    Get<TextBox>(dialog, "txtServerHost").Text = host;
+                    Get<MaskedTextBox>(dialog, "mTxtServerPort").Text = port;
+                    Get<TextBox>(dialog, "txtDBName").Text = database;
+                    Get<TextBox>(dialog, "txtUserName").Text = user;
+                    Get<TextBox>(dialog, "txtPassword").Text = password;
+                    // After this tick: the confirmation's message box needs the timer, which runs no tick inside another.
+                    dialog.BeginInvoke((Action)Get<Button>(dialog, "cmdApply").PerformClick);
+                    return true;
+                });
+                try
+                {
+                    return new[] { File.ReadAllText(appConfig), DAShared.SessionSchema, new NodeBusinessLogic().RetrieveDatabase("UASlite").NodeID.ToString(),
+                        new UltraWave_Suite.SystemConfig.SysConfigBusinessLogic().RetrieveDefaultSetting(UltraWave_Suite.SystemConfig.SysConfigBusinessLogic.DefaultSettings.DatabaseID) }
+                        .Concat(test.m_UnexpectedDialogs).ToArray();
+                }
+                finally
+                {
+                    File.Delete(appConfig);
+                    Npgsql.NpgsqlConnection.ClearAllPools();
+                }
+            }
+        }
+
+        /// <summary>
+        /// J4: Edit renames an area (tree, the measurement list's path of its point and tbl_mast_nodes follow); Delete
+        /// answered No keeps it, answered Yes removes it.
+        /// </summary>
+        [Fact]
+        public void EditAndDeleteOfAnArea_RenameItAndRemoveItOnlyWhenConfirmed()
+        {
+            int[] ids = StoreAreaWithPoint("Area to rename", "Point under renamed");
+            MainForm form = Open();
+            try
+            {
+                UltraTree tree = Get<UltraTree>(form, "utMainTree");
+                Call(form, "LoadDataForSelectedNode", tree.GetNodeByKey(ids[0].ToString()));
+                RunWithDialogs(() => Get<ToolStripMenuItem>(form, "mnuTvEdit").PerformClick(), dialog =>
+                {
+                    if (!(dialog is frmTreeNode)) return false;
+                    Get<TextBox>(dialog, "txtNodeName").Text = "Area renamed";
+                    Get<Button>(dialog, "cmdSave").PerformClick();
+                    return true;
+                });
+                Assert.Equal("Area renamed", tree.GetNodeByKey(ids[0].ToString()).Text);
+                Assert.Equal("Area renamed", m_Db.Scalar("select node_name from {schema}.tbl_mast_nodes where node_id=@p0", ids[0]));
+                var list = (IEnumerable<UltraWave_Suite.Views.Measurement.MeasurementView>)Get<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "ugMeasurementList").DataSource;
+                Assert.Contains("Area renamed", list.Single(view => view.CategoryID == ids[1]).CategoryName);
+
+                RunWithDialogs(() => Get<ToolStripMenuItem>(form, "cntDelete").PerformClick(), dialog => Answer(dialog, "No"));
+                Assert.NotNull(tree.GetNodeByKey(ids[0].ToString()));
+                RunWithDialogs(() => Get<ToolStripMenuItem>(form, "cntDelete").PerformClick(), dialog => Answer(dialog, "Yes"));
+                Assert.Null(tree.GetNodeByKey(ids[0].ToString()));
+                Assert.Null(m_Db.Scalar("select node_id from {schema}.tbl_mast_nodes where node_id=@p0", ids[0]));
+                Assert.Empty(m_UnexpectedDialogs);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// J12: two system settings changed in frmDefaultSettings and saved are there when it is opened again.
+        /// </summary>
+        [Fact]
+        public void DefaultSettings_SavedValuesAreShownWhenReopened()
+        {
+            MainForm form = Open();
+            try
+            {
+                int points = 0;
+                object unit = null;
+                RunWithDialogs(() => Get<ToolStripMenuItem>(form, "mnuDefaultSettings").PerformClick(), dialog =>
+                {
+                    if (dialog.GetType().Name != "frmDefaultSettings") return false;
+                    var trackBar = Get<TrackBar>(dialog, "utbTdPoints");
+                    var units = Get<Infragistics.Win.UltraWinEditors.UltraComboEditor>(dialog, "cmbTempUnits");
+                    points = trackBar.Value = trackBar.Value == trackBar.Maximum ? trackBar.Minimum : trackBar.Maximum;
+                    units.SelectedIndex = units.SelectedIndex == 0 ? 1 : 0;
+                    unit = units.Value;
+                    Get<Button>(dialog, "cmdSave").PerformClick();
+                    return true;
+                });
+                object[] shown = null;
+                RunWithDialogs(() => Get<ToolStripMenuItem>(form, "mnuDefaultSettings").PerformClick(), dialog =>
+                {
+                    if (dialog.GetType().Name != "frmDefaultSettings") return false;
+                    shown = new[] { Get<TrackBar>(dialog, "utbTdPoints").Value, Get<Infragistics.Win.UltraWinEditors.UltraComboEditor>(dialog, "cmbTempUnits").Value };
+                    dialog.Close();
+                    return true;
+                });
+                Assert.Equal(new[] { points, unit }, shown);
+                Assert.Empty(m_UnexpectedDialogs);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// J13: a colour and a flag of the graph defaults changed and saved with Save Main are there when the form is
+        /// opened again.
+        /// </summary>
+        [Fact]
+        public void GraphDefaultSettings_SavedColourAndFlagAreShownWhenReopened()
+        {
+            MainForm form = Open();
+            try
+            {
+                bool cursors = false;
+                RunWithDialogs(() => Get<ToolStripMenuItem>(form, "basicTrendingGraphToolStripMenuItem1").PerformClick(), dialog =>
+                {
+                    if (dialog.GetType().Name != "frmGraphDefaultSettings") return false;
+                    Get<Infragistics.Win.UltraWinEditors.UltraColorPicker>(dialog, "ucpBackColor").Value = System.Drawing.Color.Gold;
+                    var flag = Get<CheckBox>(dialog, "uchkShowCursors");
+                    cursors = flag.Checked = !flag.Checked;
+                    Get<Button>(dialog, "cmdSaveMain").PerformClick();
+                    return true;
+                });
+                object[] shown = null;
+                RunWithDialogs(() => Get<ToolStripMenuItem>(form, "basicTrendingGraphToolStripMenuItem1").PerformClick(), dialog =>
+                {
+                    if (dialog.GetType().Name != "frmGraphDefaultSettings") return false;
+                    shown = new object[] { Get<Infragistics.Win.UltraWinEditors.UltraColorPicker>(dialog, "ucpBackColor").Color.Name, Get<CheckBox>(dialog, "uchkShowCursors").Checked };
+                    dialog.Close();
+                    return true;
+                });
+                Assert.Equal(new object[] { "Gold", cursors }, shown);
+                Assert.Empty(m_UnexpectedDialogs);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// J14: the licence form from the Help menu stores a made-up serial and licence number in the licence file; the
+        /// licence stays inactive.
+        /// </summary>
+        [Fact]
+        public void LicenceFromTheHelpMenu_StoresTheNumbersAndTheLicenceStaysInactive()
+        {
+            string file = (BLShared.GetAllUsersPublicFolder() + "\\Documents\\GARRALIA\\UASlite\\license_uasLite.xml").Replace('\\', Path.DirectorySeparatorChar);
+            MainForm form = Open();
+            try
+            {
+                RunWithDialogs(() => Get<ToolStripMenuItem>(form, "mnuLicenceSetup").PerformClick(), dialog =>
+                {
+                    if (!(dialog is UltraWave_Suite.Base_Forms.LicenceForm)) return false;
+                    Get<TextBox>(dialog, "txtSerialNr").Text = "SN-4711";
+                    Get<TextBox>(dialog, "txtLicenceNr").Text = "LIC-0815";
+                    Get<Button>(dialog, "btnOK").PerformClick();
+                    return true;
+                });
+                string stored = File.ReadAllText(file);
+                Assert.Contains("SN-4711", stored);
+                Assert.Contains("LIC-0815", stored);
+                Assert.False(UltraWave_Suite.Base_Classes.License.LicenseLogic.p_UASLiteLicense);
+                Assert.Empty(m_UnexpectedDialogs);
+            }
+            finally
+            {
+                form.Dispose();
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>
+        /// J15: About, from the Help menu, shows the database version the program read.
+        /// </summary>
+        [Fact]
+        public void About_ShowsTheDatabaseVersion()
+        {
+            MainForm form = Open();
+            try
+            {
+                string shown = null;
+                RunWithDialogs(() => Get<ToolStripMenuItem>(form, "mnuAbout").PerformClick(), dialog =>
+                {
+                    if (!(dialog is AboutSystem)) return false;
+                    shown = Get<Label>(dialog, "lblVersion").Text;
+                    dialog.Close();
+                    return true;
+                });
+                Assert.EndsWith("(database " + (int)BLShared.CurrentVersion + ")", shown);
+                Assert.Empty(m_UnexpectedDialogs);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// A message box (Mono's MessageBoxForm) answered with the button given.
+        /// </summary>
+        private static bool Answer(Form dialog, string button)
+        {
+            if (dialog.GetType().Name != "MessageBoxForm") return false;
+            dialog.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick();
+            return true;
         }
 
         /// <summary>
