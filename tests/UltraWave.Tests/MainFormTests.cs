@@ -185,6 +185,40 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
+        /// J3 filter: the explorer bar's Filter shows the filter panel, a keyword leaves only the rows whose path holds it,
+        /// and the panel's close button hides it.
+        /// </summary>
+        [Fact]
+        public void FilterOfTheMeasurementList_HidesTheRowsWithoutTheKeyword()
+        {
+            int[] ids = StoreAreaWithPoint("Filtered area", "Pump A1");
+            Assert.True(new NodeBusinessLogic().SaveCategory("Pump B", ids[0], m_Db.FactorySensor(SensorBusinessLogic.SensorGroups.Tempreture).SoftID));
+
+            MainForm form = Open();
+            try
+            {
+                Call(form, "LoadDataForSelectedNode", Get<UltraTree>(form, "utMainTree").GetNodeByKey(ids[0].ToString()));
+                var bar = Get<Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar>(form, "ueBottomPaneGroup");
+                string filter = bar.Groups.SelectMany(group => group.Items).Single(item => item.Key == "kFilter").Text;
+                RunWithDialogs(() => bar.Controls.OfType<Button>().Single(button => button.Text == filter).PerformClick(), dialog => false);
+                Assert.True(Get<Panel>(form, "pDavFilter").Visible);
+
+                Get<TextBox>(form, "txtDavFilter").Text = "A1";
+                var rows = Get<UltraGrid>(form, "ugMeasurementList").Rows.Cast<UltraGridRow>();
+                Assert.Equal(new[] { "Pump A1" }, rows.Where(row => !row.Hidden).Select(row => ((string)row.Cells["CategoryName"].Value).Split('\\', '/').Last().Trim()));
+                Assert.Equal(2, rows.Count());
+
+                RunWithDialogs(() => Get<Button>(form, "cmdCloseFilter").PerformClick(), dialog => false);
+                Assert.False(Get<Panel>(form, "pDavFilter").Visible);
+                Assert.Empty(m_UnexpectedDialogs);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        /// <summary>
         /// J4: New on an area opens frmCategory; the point filled in and saved is stored under the area and shown, and
         /// Edit on it opens frmCategory with it.
         /// </summary>
