@@ -17,6 +17,7 @@ using UltraWave_Suite.Login;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Sensor;
+using UltraWave_Suite.SystemConfig;
 using Xunit;
 
 namespace UltraWave.Tests
@@ -454,7 +455,7 @@ namespace UltraWave.Tests
                 try
                 {
                     return new[] { File.ReadAllText(appConfig), DAShared.SessionSchema, new NodeBusinessLogic().RetrieveDatabase("UASlite").NodeID.ToString(),
-                        new UltraWave_Suite.SystemConfig.SysConfigBusinessLogic().RetrieveDefaultSetting(UltraWave_Suite.SystemConfig.SysConfigBusinessLogic.DefaultSettings.DatabaseID) }
+                        new SysConfigBusinessLogic().RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.DatabaseID) }
                         .Concat(test.m_UnexpectedDialogs).ToArray();
                 }
                 finally
@@ -509,6 +510,9 @@ namespace UltraWave.Tests
         [Fact]
         public void DefaultSettings_SavedValuesAreShownWhenReopened()
         {
+            // The temperature unit converts the readings of other tests: both values are put back afterwards.
+            SysConfigBusinessLogic settings = new SysConfigBusinessLogic();
+            string[] before = { settings.RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.TDNumberOfPoints), settings.RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.TemperatureUnit) };
             MainForm form = Open();
             try
             {
@@ -539,6 +543,9 @@ namespace UltraWave.Tests
             finally
             {
                 form.Dispose();
+                settings.UpdateSystemSetting(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.Default_Settings, SysConfigBusinessLogic.DefaultSettings.TDNumberOfPoints, before[0]));
+                settings.UpdateSystemSetting(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.Default_Settings, SysConfigBusinessLogic.DefaultSettings.TemperatureUnit, before[1]));
+                settings.ClearCache();
             }
         }
 

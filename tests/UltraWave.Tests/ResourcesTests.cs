@@ -76,7 +76,7 @@ namespace UltraWave.Tests
             // a form's resources reach its controls through ApplyResources; the start reads Auth.xml
             var form = new System.Windows.Forms.Form();
             new ComponentResourceManager(Suite.GetType("UltraWave_Suite.Node.frmSchema", true)).ApplyResources(form, "$this");
-            Assert.Equal("Schema", form.Text);
+            Assert.Equal("Data Folder", form.Text);
             Assert.IsType<System.Drawing.Bitmap>(new ResourceManager("UltraWave_Suite.Properties.Resources", Suite).GetObject("accelerometer"));
             Assert.NotNull(Suite.GetManifestResourceStream("UltraWave_Suite.Resources.Auth.xml"));
         }

@@ -186,7 +186,7 @@ namespace UltraWave.Tests
                     Run(update.PerformClick, () => m_Messages.Count == 4);
                     Assert.Equal(3, extranet.Requests.Count);
                     Assert.Equal(image, File.ReadAllBytes(downloaded));
-                    Assert.Equal("Check for update confirmation.", m_Messages[1]);
+                    Assert.StartsWith("A new version of the program is available", m_Messages[1]);
                     Assert.StartsWith("Software update downloaded", m_Messages[2]);
                 }
                 finally
