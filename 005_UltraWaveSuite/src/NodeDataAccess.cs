@@ -31,9 +31,7 @@ namespace UltraWave_Suite
                         }
                         oDR.Close();
 
-                        // A node with no row also reads as None here, so a missing id is handed to
-                        // GetDatabase rather than returning null.
-                        if (node_key == NodeBusinessLogic.TreeNodeTypes.None)
+                        if (node_key == NodeBusinessLogic.TreeNodeTypes.Database)
                         {
                             return this.GetDatabase(node_ID, WithNodeIcons);
                         }

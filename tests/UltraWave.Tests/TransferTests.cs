@@ -1,18 +1,171 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SQLite;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
+using UltraWave_Suite;
+using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.Device.Synchronisation.Base;
 using UltraWave_Suite.GARRALIA170.Packet;
 using UltraWave_Suite.Navigation;
+using UltraWave_Suite.Node;
+using UltraWave_Suite.Sensor;
 using Xunit;
 
 namespace UltraWave.Tests
 {
-    public class TransferTests
+    /// <summary>
+    /// Device transfers. Those between the main window and a GARRALIA340 run in the program's emulator mode: StartConfig.xml sets
+    /// GARRALIADeviceEmulator, and the folder %PUBLIC%\garralia280info (device info file, device file, records)
+    /// stands in for the device.
+    /// </summary>
+    [Collection(ProgramDatabase.Collection)]
+    public class TransferTests : IDisposable
     {
+        private readonly ProgramDatabase m_Db;
+        private readonly string m_Device = BLShared.GetDeviceEmulatorPath();
+        private readonly List<string> m_Messages = new List<string>();
+
+        public TransferTests(ProgramDatabase db)
+        {
+            m_Db = db;
+            Directory.CreateDirectory(Path.Combine(m_Device, "records"));
+            File.WriteAllText(Path.Combine(m_Device, "sdtappInfo.xml"), "<DeviceInformation><Information><SerialNr>7</SerialNr></Information></DeviceInformation>");
+            Emulator(true);
+        }
+
+        public void Dispose()
+        {
+            Emulator(false);
+            BLShared.DeviceTypeConnected = BLShared.DeviceType.unknown;
+        }
+
+        private static void Emulator(bool on)
+        {
+            string file = BLShared.StartConfigFileName.Replace('\\', Path.DirectorySeparatorChar);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "<StartConfig><GARRALIADeviceEmulator>" + on + "</GARRALIADeviceEmulator></StartConfig>");
+            BLShared.ReadStartConfigurations();
+        }
+
+        /// <summary>
+        /// Opens the main window, clicks its menu item and the button of the transfer dialog that opens; message boxes
+        /// are noted and answered with their first button (OK), any other window is noted and closed.
+        /// </summary>
+        private void Transfer(string item, string button)
+        {
+            List<Form> seen = new List<Form>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !(f is MainForm) && !f.IsMdiChild && !seen.Contains(f)).ToList())
+                {
+                    seen.Add(open);
+                    Control.ControlCollection controls = open.Controls;
+                    if (open.GetType().Name == "MessageBoxForm")
+                    {
+                        m_Messages.Add(open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(open).ToString());
+                        open.BeginInvoke(new Action(() => controls.OfType<Button>().First().PerformClick()));
+                    }
+                    else if (open.Name == "frmExport" || open.Name == "frmImport")
+                        open.BeginInvoke(new Action(() => { controls.OfType<Button>().First(b => b.Name == button).PerformClick(); open.Close(); }));
+                    else if (!(open is UltraWave_Suite.LiveTileView.LiveTileViewForm))
+                    {
+                        m_Messages.Add(open.GetType().Name + ": " + open.Text);
+                        open.Close();
+                    }
+                }
+            };
+            timer.Start();
+            MainForm main = new MainForm();
+            try
+            {
+                main.WindowState = FormWindowState.Minimized;
+                main.Show();
+                ((ToolStripMenuItem)typeof(MainForm).GetField(item, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main)).PerformClick();
+                Application.DoEvents();
+            }
+            finally
+            {
+                timer.Dispose();
+                // The dialogs go before their owner, so no finalizer lays out a disposed main window.
+                seen.ForEach(f => f.Dispose());
+                main.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Runs sql on the device file of the emulator folder, with values as @p0, @p1…
+        /// </summary>
+        private object Device(string sql, params object[] values)
+        {
+            using (SQLiteConnection db = new SQLiteConnection("Data Source=" + Path.Combine(m_Device, "garralia280.db")))
+            using (SQLiteCommand cmd = new SQLiteCommand(sql, db))
+            {
+                db.Open();
+                for (int i = 0; i < values.Length; i++)
+                    cmd.Parameters.AddWithValue("p" + i, values[i]);
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        /// <summary>
+        /// J9: the transfer from PC to device writes the tree of the default database into the device file.
+        /// </summary>
+        [Fact]
+        public void UploadToDevice_WritesTheAreaAndItsPointsToTheDeviceFile()
+        {
+            int area = m_Db.NewArea("Area to device");
+            NodeBusinessLogic nodes = new NodeBusinessLogic();
+            Assert.True(nodes.SaveCategory("Point to device 1", area, m_Db.FactorySensor(SensorBusinessLogic.SensorGroups.Ultrasound_Basic).SoftID));
+            Assert.True(nodes.SaveCategory("Point to device 2", area, m_Db.FactorySensor(SensorBusinessLogic.SensorGroups.Tempreture).SoftID));
+            File.Delete(Path.Combine(m_Device, "garralia280.db"));
+
+            Transfer("mnuUploadFromPCToGARRALIA340", "button1");
+
+            Assert.Single(m_Messages); // the confirmation
+            Assert.Equal(2L, Device("select count(*) from tbl_mast_nodes p join tbl_mast_nodes a on p.node_parentid=a.node_id where a.node_id=@p0 and a.node_name='Area to device' and p.node_name like 'Point to device %'", area));
+        }
+
+        /// <summary>
+        /// J8: the transfer from device to PC stores the readings that the device took on two new points of an area.
+        /// </summary>
+        [Fact]
+        public void DownloadFromDevice_StoresTheReadingsOfTwoNewPoints()
+        {
+            int database = m_Db.Database("Readings from device");
+            int area = m_Db.NewArea("Area on device", database);
+            object root = m_Db.Scalar("select node_parentid from {schema}.tbl_mast_nodes where node_id=@p0", database);
+            string temperature = m_Db.FactorySensor(SensorBusinessLogic.SensorGroups.Tempreture).SoftID;
+            string rpm = m_Db.FactorySensor(SensorBusinessLogic.SensorGroups.RPM).SoftID;
+            File.Delete(Path.Combine(m_Device, "garralia280.db"));
+            // The device file as the device keeps it: the program's own tables, written by UAS Lite (software id 11).
+            Device(UltraWave_Suite.Properties.Resources.garralia280_sql_script +
+                "insert into tbl_pc_information values (11, 1, 0, 18, 0, 7, '2024-05-01 10:00:00', 0);" +
+                "insert into tbl_mast_sensortypes values (4, 'RPM', 'RPM', 4), (5, 'Temperature', 'Celcius', 5);" +
+                "insert into tbl_mast_sensors (st_id, sen_name, soft_id, hard_id) values (4, 'RPM', @p3, ''), (5, 'Temperature', @p4, '');" +
+                "insert into tbl_mast_nodes values (@p0, 'Readings from device', 0, @p1, 0, 0), (@p2, 'Area on device', 1, @p0, 0, 2)," +
+                " (90001, 'Bearing temperature', 2, @p2, 0, 4), (90002, 'Shaft speed', 2, @p2, 1, 4);" +
+                "insert into tbl_mast_categorydetail (node_id, soft_id) values (90001, @p4), (90002, @p3);" +
+                "insert into tbl_tran_measur_tempbasic (node_id, mes_flag, mes_softid, mes_rms, mes_datetime) values" +
+                " (90001, 0, @p4, 41.5, '2024-05-01 08:00:00'), (90001, 0, @p4, 43.25, '2024-05-02 08:00:00');" +
+                "insert into tbl_tran_measur_rpmbasic (node_id, mes_flag, mes_softid, mes_rms, mes_datetime) values (90002, 0, @p3, 1480, '2024-05-01 08:05:00');",
+                database, root, area, rpm, temperature);
+
+            Transfer("mnuDownloadFromGARRALIA340ToPC", "btn_Download");
+
+            Assert.Contains("Measurements - 3", Assert.Single(m_Messages));
+            Assert.Equal("41.5 43.25", m_Db.Scalar("select string_agg(m.mes_rms::text, ' ' order by m.mes_datetime) from {schema}.tbl_tran_measur_tempbasic m" +
+                " join {schema}.tbl_mast_nodes p on p.node_id=m.node_id where p.node_name='Bearing temperature' and p.node_parentid=@p0", area));
+            Assert.Equal(1480.0, m_Db.Scalar("select m.mes_rms from {schema}.tbl_tran_measur_rpmbasic m" +
+                " join {schema}.tbl_mast_nodes p on p.node_id=m.node_id where p.node_name='Shaft speed' and p.node_parentid=@p0", area));
+        }
+
         [Fact]
         public void Crc16CITT_CheckString_GivesCcittValue()
         {

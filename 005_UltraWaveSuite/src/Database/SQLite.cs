@@ -102,8 +102,8 @@ namespace UltraWave_Suite.Database
         /// <returns>Parameter with the specific DB extension</returns>
         public String FormatParameterName(string ParameterName)
         {
-            // Same prefix as MySQL, e.g. "Id" becomes "?Id".
-            return "?" + ParameterName;
+            // SQLite names parameters with "@", e.g. "Id" becomes "@Id".
+            return "@" + ParameterName;
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ namespace UltraWave_Suite.Device
 		private System.Windows.Forms.ProgressBar progressBar2;
 		private ZalnoVio.UIControls.GARRALIA2xxDriverCheckPanel garraLia2xxDriverCheckPanel1;
 
-		private string m_MyDocFolder = BLShared.GetAllUsersPublicFolder();
+		private string m_MyDocFolder = BLShared.GetUASFolder();
 
 		private System.Resources.ResourceManager _ResManager = new ResourceManager("UltraWave_Suite.Device.DeviceStrings", Assembly.GetExecutingAssembly());
 
