@@ -42,14 +42,19 @@ namespace UltraWave.Tests
         public void Dispose()
         {
             Emulator(false);
+            File.Delete(StartConfig);
             BLShared.DeviceTypeConnected = BLShared.DeviceType.unknown;
         }
 
+        private static readonly string StartConfig = BLShared.StartConfigFileName.Replace('\\', Path.DirectorySeparatorChar);
+
+        /// <summary>
+        /// Emulator mode on or off, as the program reads it from StartConfig.xml.
+        /// </summary>
         private static void Emulator(bool on)
         {
-            string file = BLShared.StartConfigFileName.Replace('\\', Path.DirectorySeparatorChar);
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, "<StartConfig><GARRALIADeviceEmulator>" + on + "</GARRALIADeviceEmulator></StartConfig>");
+            Directory.CreateDirectory(Path.GetDirectoryName(StartConfig));
+            File.WriteAllText(StartConfig, "<StartConfig><GARRALIADeviceEmulator>" + on + "</GARRALIADeviceEmulator></StartConfig>");
             BLShared.ReadStartConfigurations();
         }
 
