@@ -57,7 +57,14 @@ namespace UltraWave.Tests
             { "frmExport", () => new UltraWave_Suite.Device.frmExport() },
             { "frmUpdate", () => new UltraWave_Suite.Device.Update.frmUpdate(1) },
             { "TransferForm", () => new UltraWave_Suite.Device.Synchronisation.TransferForm("127.0.0.1", true, null, null, null) },
-            { "UpdateForm", () => UltraWave_Suite.UASUpdate.UpdateForm.GetInstance() },
+            { "UpdateForm", () =>
+                {
+                    // Disposed, not closed (its closing asks to cancel): the form's one instance is let go as FormClosed does.
+                    var form = UltraWave_Suite.UASUpdate.UpdateForm.GetInstance();
+                    form.Disposed += (s, e) => typeof(UltraWave_Suite.UASUpdate.UpdateForm).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                    return form;
+                }
+            },
             { "DownloadToolsForm", () => UltraWave_Suite.UASUpdate.DownloadToolsForm.GetInstance("Tool Setup.exe", "http://localhost/") },
             { "frmGARRALIA170Download", () => new UltraWave_Suite.GARRALIA170.frmGARRALIA170Download() },
             { "frmGARRALIA170Upload", () => new UltraWave_Suite.GARRALIA170.frmGARRALIA170Upload() },
