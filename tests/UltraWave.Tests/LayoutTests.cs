@@ -22,6 +22,29 @@ namespace UltraWave.Tests
         {
             // part 1 screens
             { "frmDatabase", () => new UltraWave_Suite.Node.frmDatabase() },
+            // database setup, images, backup and restore, lists, users, operators, events, alarms, survey lists, reports
+            { "frmDbSetup", () => new UltraWave_Suite.DatabaseSetup.frmDbSetup() },
+            { "frmImages", () => new UltraWave_Suite.SystemImage.frmImages(UltraWave_Suite.SystemImage.ImageBusinessLogic.ImageTypes.NodeImage, UltraWave_Suite.SystemImage.ImageBusinessLogic.ControlMode.SelectImage) },
+            { "frmEntDatabase", () => new UltraWave_Suite.BackupRestore.frmEntDatabase(UltraWave_Suite.BackupRestore.BacResBusinessLogic.OperationModes.Backup) },
+            { "frmMeasurements", () => new UltraWave_Suite.BackupRestore.frmMeasurements(UltraWave_Suite.BackupRestore.BacResBusinessLogic.OperationModes.Backup) },
+            { "BackupRestore.frmTreeStructure", () => new UltraWave_Suite.BackupRestore.frmTreeStructure(UltraWave_Suite.BackupRestore.BacResBusinessLogic.OperationModes.Backup) },
+            { "ProgressDialog", () => new UltraWave_Suite.ProgressDialog() },
+            { "frmMissedMeasure", () => new UltraWave_Suite.Listings.frmMissedMeasure() },
+            { "frmSurveys", () => new UltraWave_Suite.Listings.frmSurveys(UltraWave_Suite.SurveyList.SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA170) },
+            { "Listings.frmTreeStructure", () => new UltraWave_Suite.Listings.frmTreeStructure(1) },
+            { "frmUsersList", () => new UltraWave_Suite.Login.frmUsersList() },
+            { "frmOperator", () => new UltraWave_Suite.Operator.frmOperator(UltraWave_Suite.Base_Classes.BLShared.UIModes.NewEntry) },
+            { "frmOperatorList", () => new UltraWave_Suite.Operator.frmOperatorList() },
+            { "frmEvent", () => new UltraWave_Suite.Event.frmEvent(UltraWave_Suite.Base_Classes.BLShared.UIModes.NewEntry, 1) },
+            // Absolute mode on: its grey placeholders cover the level colours only while the mode is off.
+            { "frmAlarm", () => { Form f = new UltraWave_Suite.Alarm.frmAlarm(UltraWave_Suite.Alarm.AlarmBusinessLogic.AlarmUIModes.NewAlarm); ((CheckBox)f.Controls.Find("chkAbsolute", true)[0]).Checked = true; return f; } },
+            { "frmReferenceList", () => new UltraWave_Suite.Alarm.frmReferenceList(new List<UltraWave_Suite.Views.Alarm.AlarmReferenceView>()) },
+            { "frmSurveyLists", () => new UltraWave_Suite.SurveyList.frmSurveyLists() },
+            { "frmSurveyList", () => new UltraWave_Suite.SurveyList.frmSurveyList(UltraWave_Suite.SurveyList.SurveyListBusinessLogic.SurveyListTypes.Survey_GARRALIA270) },
+            { "FrmLubeConsumptionPeriod", () => new UltraWave_Suite.Reports.FrmLubeConsumptionPeriod() },
+            { "MeasurePara", () => new UltraWave_Suite.Reports.MeasurePara() },
+            { "FrmLubeConsumptionComparison", () => new UltraWave_Suite.Reports.FrmLubeConsumptionComparison() },
+            { "frmReportViewer", () => new UltraWave_Suite.Reports.frmReportViewer() },
         };
 
         /// <summary>Part 2: settings, device transfer, updates and the GARRALIA170 dialogs.</summary>
