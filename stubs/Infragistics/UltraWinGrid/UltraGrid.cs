@@ -69,7 +69,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         public void BeginUpdate() => updating++;
-        public void EndUpdate() { if (updating > 0 && --updating == 0 && dirty && IsHandleCreated) BeginInvoke(new MethodInvoker(Flush)); }
+        public void EndUpdate() { if (updating > 0 && --updating == 0) Schedule(); }
         public void SuspendRowSynchronization() { }
         public void ResumeRowSynchronization() { }
 
@@ -95,13 +95,19 @@ namespace Infragistics.Win.UltraWinGrid
         {
             if (dirty) return;
             dirty = true;
-            if (updating == 0 && IsHandleCreated) BeginInvoke(new MethodInvoker(Flush));
+            Schedule();
+        }
+
+        /// <summary>A stale display is rebuilt after the current message, once no update batch is open.</summary>
+        private void Schedule()
+        {
+            if (dirty && updating == 0 && IsHandleCreated) BeginInvoke(new MethodInvoker(Flush));
         }
 
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
-            if (dirty) BeginInvoke(new MethodInvoker(Flush));
+            Schedule();
         }
 
         private void Flush()
