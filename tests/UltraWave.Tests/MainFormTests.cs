@@ -645,13 +645,13 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
-        /// A message box (Mono's MessageBoxForm) answered with the button given.
+        /// A message box (Mono's MessageBoxForm) answered with the button given; any other window is not taken.
         /// </summary>
         private static bool Answer(Form dialog, string button)
         {
-            if (dialog.GetType().Name != "MessageBoxForm") return false;
-            dialog.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick();
-            return true;
+            Button answer = dialog.GetType().Name == "MessageBoxForm" ? dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == button) : null;
+            answer?.PerformClick();
+            return answer != null;
         }
 
         /// <summary>
@@ -731,16 +731,14 @@ namespace UltraWave.Tests
                 form.FormClosed += (s, e) => status = form.GetCurrentStatus;
                 RunWithDialogs(() => form.ShowDialog(), dialog =>
                 {
-                    Button yes = dialog.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
-                    if (dialog == form && Get<TextBox>(form, box).Text == string.Empty)
+                    if (dialog != form) return Answer(dialog, "Yes");
+                    if (Get<TextBox>(form, box).Text == string.Empty)
                     {
                         Get<TextBox>(form, box).Text = file;
                         // Clicked after this tick: the timer hands on no window while its tick runs, and restore asks a question.
                         form.BeginInvoke((Action)Get<Button>(form, button).PerformClick);
                     }
-                    else if (yes != null)
-                        yes.PerformClick();
-                    return dialog == form || yes != null;
+                    return true;
                 });
                 return status;
             };
