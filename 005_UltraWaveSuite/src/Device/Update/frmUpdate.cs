@@ -355,7 +355,7 @@ namespace UltraWave_Suite.Device.Update
                     lbl_UpdateStatus.Text = string.Format("Uploading archive {0}", updateResponse.updateImages[0].fileName);
                     lbl_UpdateStatus.Invalidate();
 
-                    transfer.AddUploadScpFile(_UpdateFolder + updateResponse.updateImages[0].fileName, "/home/" + updateResponse.updateImages[0].fileName);
+                    transfer.AddUploadScpFile(_UpdateFolder + "updatePackage.self", "/home/" + updateResponse.updateImages[0].fileName);
                     transfer.ShowDialog();
 
                     if (transfer.p_result == false)
