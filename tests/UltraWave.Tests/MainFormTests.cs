@@ -505,6 +505,57 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
+        /// Readings of a point clicked in the tree: Edit Measurement saves a new value from frmMeasurement; the Delete
+        /// key, answered No, keeps the other reading, answered Yes, removes it.
+        /// </summary>
+        [Fact]
+        public void EditAndDeleteOfAReading_SaveTheNewValueAndRemoveItOnlyWhenConfirmed()
+        {
+            int[] ids = StoreAreaWithPoint("Area of readings", "Point of readings", SensorBusinessLogic.SensorGroups.Tempreture);
+            MeasurementBusinessLogic readings = new MeasurementBusinessLogic(ids[1]);
+            Assert.True(readings.SaveMeasurement(new DateTime(2024, 5, 1, 8, 0, 0), 41.5, false, true, null));
+            Assert.True(readings.SaveMeasurement(new DateTime(2024, 5, 3, 8, 0, 0), 47.25, false, true, null));
+            MainForm form = Open();
+            try
+            {
+                UltraTree tree = Get<UltraTree>(form, "utMainTree");
+                tree.GetNodeByKey(ids[0].ToString()).Expanded = true;
+                Mouse(tree, ids[1]);
+                UltraGrid list = Get<UltraGrid>(form, "ugMeasurementList");
+                // The reading of that value, made the only selected and the active row of the list.
+                Func<string, object> pick = value =>
+                {
+                    UltraGridRow[] rows = list.Rows[0].ChildBands.SelectMany(band => band.Rows).ToArray();
+                    foreach (UltraGridRow row in rows) row.Selected = (string)row.Cells["MeasuredPrimeValue"].Value == value;
+                    list.ActiveRow = rows.Single(row => row.Selected);
+                    return list.ActiveRow.Cells["MeasurementID"].Value;
+                };
+                object edited = pick("41.5");
+                RunWithDialogs(() => Get<ToolStripMenuItem>(form, "cntMeasureEdit").PerformClick(), dialog =>
+                {
+                    if (!(dialog is frmMeasurement)) return false;
+                    Get<UltraNumericEditor>(dialog, "txtVal1").Value = 44.75;
+                    // After this tick: a save that fails would ask about the changes on closing.
+                    dialog.BeginInvoke((Action)Get<UltraButton>(dialog, "cmdSave").PerformClick);
+                    return true;
+                });
+                Assert.Equal(44.75, m_Db.Scalar("select mes_rms from {schema}.tbl_tran_measur_tempbasic where mes_id=@p0", edited));
+
+                object deleted = pick("47.25");
+                Action delete = () => typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { new KeyEventArgs(Keys.Delete) });
+                RunWithDialogs(delete, dialog => Answer(dialog, "No"));
+                Assert.NotNull(m_Db.Scalar("select mes_id from {schema}.tbl_tran_measur_tempbasic where mes_id=@p0", deleted));
+                RunWithDialogs(delete, dialog => Answer(dialog, "Yes"));
+                Assert.Null(m_Db.Scalar("select mes_id from {schema}.tbl_tran_measur_tempbasic where mes_id=@p0", deleted));
+                Assert.Empty(m_UnexpectedDialogs);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        /// <summary>
         /// J12: two system settings changed in frmDefaultSettings and saved are there when it is opened again.
         /// </summary>
         [Fact]
