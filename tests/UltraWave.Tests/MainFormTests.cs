@@ -170,13 +170,18 @@ namespace UltraWave.Tests
                 Action clickPlus = () => RunWithDialogs(() => typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Left, 1, list.RowHeadersWidth / 2, row.Y + row.Height / 2, 0) }), dialog => false);
                 clickPlus();
-                Assert.Equal(new object[] { "47.25", "41.5" }, list.Rows.Cast<DataGridViewRow>().Skip(1).Select(r => r.Cells["MeasuredPrimeValue"].Value));
+                // Under the point row, a line with the readings' captions heads the readings.
+                Assert.Equal(((UltraGrid)list).DisplayLayout.Bands.Single(b => b.Key == "TemperatureFullViewList").Columns["MeasuredPrimeValue"].Header.Caption, list.Rows[1].Cells["MeasuredPrimeValue"].Value);
+                Assert.Equal(new object[] { "47.25", "41.5" }, list.Rows.Cast<DataGridViewRow>().Skip(2).Select(r => r.Cells["MeasuredPrimeValue"].Value));
+                // Each shown text (the point's name, the readings' values, dates and times, the captions) fits its cell.
+                foreach (DataGridViewCell cell in list.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).Where(c => c.Visible && c.FormattedValue is string))
+                    Assert.True(TextRenderer.MeasureText((string)cell.FormattedValue, cell.InheritedStyle.Font).Width <= cell.OwningColumn.Width, cell.FormattedValue + " in " + cell.OwningColumn.Width);
 
                 // Collapsed, a reading comes in; expanded again, the row shows it.
                 clickPlus();
                 Assert.True(readings.SaveMeasurement(new DateTime(2024, 5, 5, 8, 0, 0), 52, false, true, null));
                 clickPlus();
-                Assert.Equal(new object[] { "52", "47.25", "41.5" }, list.Rows.Cast<DataGridViewRow>().Skip(1).Select(r => r.Cells["MeasuredPrimeValue"].Value));
+                Assert.Equal(new object[] { "52", "47.25", "41.5" }, list.Rows.Cast<DataGridViewRow>().Skip(2).Select(r => r.Cells["MeasuredPrimeValue"].Value));
                 Assert.Empty(m_UnexpectedDialogs);
             }
             finally

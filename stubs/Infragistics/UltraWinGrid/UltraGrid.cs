@@ -1,5 +1,6 @@
 // Stand-in for Infragistics (Infragistics.Win.UltraWinGrid.UltraGrid) over a DataGridView: the rows of all bands
-// are shown in one list (a row's children below it while it is expanded, row header +/- toggles), and what the user
+// are shown in one list, each band in columns of its own (a row's children below it while it is expanded, under a line
+// with their band's captions; row header +/- toggles), and what the user
 // selects and activates there is what Selected.Rows and ActiveRow report.
 using System;
 using System.Collections.Generic;
@@ -120,66 +121,84 @@ namespace Infragistics.Win.UltraWinGrid
                 base.Rows.Clear();
                 Columns.Clear();
                 UltraGridOverride o = DisplayLayout.Override;
-                foreach (UltraGridBand band in DisplayLayout.Bands)
-                    foreach (UltraGridColumn c in band.Columns.OrderBy(c => c.Header.VisiblePosition))
-                    {
-                        DataGridViewColumn dc = Columns[c.Key];
-                        if (dc == null)
-                        {
-                            bool image = c.Property != null && typeof(Image).IsAssignableFrom(c.Property.PropertyType);
-                            dc = image ? (DataGridViewColumn)new DataGridViewImageColumn { DefaultCellStyle = { NullValue = null } } : new DataGridViewTextBoxColumn();
-                            dc.Name = c.Key; dc.HeaderText = c.Header.Caption ?? c.Key; dc.Visible = false;
-                            dc.SortMode = DataGridViewColumnSortMode.Programmatic;
-                            if (c.Width > 0) dc.Width = c.Width;
-                            Columns.Add(dc);
-                        }
-                        dc.Visible |= !c.Hidden;
-                    }
-                ColumnHeadersVisible = DisplayLayout.Bands.Any(b => b.ColHeadersVisible);
+                ColumnHeadersVisible = DisplayLayout.Bands.Count > 0 && DisplayLayout.Bands[0].ColHeadersVisible;
                 RowHeadersVisible = o.RowSelectors != DefaultableBoolean.False || DisplayLayout.Bands.Count > 1;
                 MultiSelect = o.SelectTypeRow == SelectType.Default;
                 SelectionMode = o.CellClickAction == CellClickAction.CellSelect ? DataGridViewSelectionMode.CellSelect : DataGridViewSelectionMode.FullRowSelect;
-                AutoSizeColumnsMode = DisplayLayout.AutoFitStyle == AutoFitStyle.ResizeAllColumns ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+                if (DisplayLayout.Bands.Count > 0) AddColumns(DisplayLayout.Bands[0]);
                 if (Columns.Count > 0)
-                    foreach (UltraGridRow r in DisplayLayout.Rows) AddRow(r, 0);
+                    foreach (UltraGridRow r in DisplayLayout.Rows.Where(x => !x.Hidden)) AddRow(r);
+                if (DisplayLayout.AutoFitStyle == AutoFitStyle.ResizeAllColumns) AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
                 ShowCurrent();
                 ClearSelection();
-                foreach (DataGridViewRow g in base.Rows) g.Selected = ((UltraGridRow)g.Tag).selected;
+                foreach (DataGridViewRow g in base.Rows) g.Selected = g.Tag is UltraGridRow r && r.selected;
             }
             finally { syncing = false; }
         }
 
-        private void AddRow(UltraGridRow r, int depth)
+        /// <summary>A band's own columns, those the data has, in their visible order and at the width the program gives
+        /// them (ResizeAllColumns widens one whose texts need more). Band 0's captions head the list.</summary>
+        private void AddColumns(UltraGridBand band)
         {
-            if (r.Hidden) return;
-            DataGridViewRow g = base.Rows[base.Rows.Add()];
-            g.Tag = r;
+            foreach (UltraGridColumn c in band.Columns.Where(c => c.Property != null).OrderBy(c => c.Header.VisiblePosition))
+            {
+                bool image = typeof(Image).IsAssignableFrom(c.Property.PropertyType);
+                DataGridViewColumn dc = image ? (DataGridViewColumn)new DataGridViewImageColumn { DefaultCellStyle = { NullValue = null } } : new DataGridViewTextBoxColumn();
+                dc.Name = c.Key; dc.Tag = c; dc.Visible = !c.Hidden;
+                dc.HeaderText = band.Index == 0 ? c.Header.Caption ?? c.Key : "";
+                dc.SortMode = DataGridViewColumnSortMode.Programmatic;
+                if (c.Width > 0) dc.Width = dc.MinimumWidth = c.Width;
+                Columns.Add(dc);
+            }
+        }
+
+        /// <summary>A row in its band's columns, then, while it is expanded, each child band's rows under a line with the band's captions.</summary>
+        private void AddRow(UltraGridRow r)
+        {
+            DataGridViewRow g = AddLine(r.Band, r, c => r.Cells[c.Key].Value);
             g.HeaderCell.Value = r.Band.ChildBands.Count == 0 ? "" : r.Expanded ? "-" : "+";
-            if (depth > 0) g.DefaultCellStyle.Padding = new Padding(depth * 16, 0, 0, 0);
             if (r.Activation == Activation.Disabled) g.DefaultCellStyle.ForeColor = SystemColors.GrayText;
-            foreach (UltraGridColumn c in r.Band.Columns)
-                if (!c.Hidden) g.Cells[c.Key].Value = r.Cells[c.Key].Value;
             if (r.Expanded)
                 foreach (UltraGridChildBand cb in r.ChildBands)
-                    foreach (UltraGridRow child in cb.Rows) AddRow(child, depth + 1);
+                {
+                    bool header = cb.Band.ColHeadersVisible;
+                    foreach (UltraGridRow child in cb.Rows.Where(x => !x.Hidden))
+                    {
+                        if (header) AddLine(cb.Band, cb.Band, c => c.Header.Caption ?? c.Key).DefaultCellStyle.BackColor = SystemColors.Control;
+                        header = false;
+                        AddRow(child);
+                    }
+                }
+        }
+
+        /// <summary>A line holding <paramref name="tag"/> (a row, or the band for its header line) that shows texts in the band's columns,
+        /// which are added when the band shows its first line.</summary>
+        private DataGridViewRow AddLine(UltraGridBand band, object tag, Func<UltraGridColumn, object> text)
+        {
+            if (!Columns.Cast<DataGridViewColumn>().Any(dc => ((UltraGridColumn)dc.Tag).Band == band)) AddColumns(band);
+            DataGridViewRow g = base.Rows[base.Rows.Add()];
+            g.Tag = tag;
+            foreach (DataGridViewColumn dc in Columns)
+                if (dc.Tag is UltraGridColumn c && c.Band == band && !c.Hidden) g.Cells[dc.Index].Value = text(c);
+            return g;
         }
 
         private void ShowCurrent()
         {
             DataGridViewRow g = base.Rows.Cast<DataGridViewRow>().FirstOrDefault(x => x.Tag == activeRow);
-            DataGridViewCell cell = g?.Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible);
+            DataGridViewCell cell = g?.Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible && ((UltraGridColumn)c.OwningColumn.Tag).Band == activeRow.Band);
             bool was = syncing;
             syncing = true;
             try { CurrentCell = cell; }
             finally { syncing = was; }
         }
 
-        private UltraGridRow RowAt(int index) => index >= 0 && index < base.Rows.Count ? (UltraGridRow)base.Rows[index].Tag : null;
+        private UltraGridRow RowAt(int index) => index >= 0 && index < base.Rows.Count ? base.Rows[index].Tag as UltraGridRow : null;
 
         protected override void OnCurrentCellChanged(EventArgs e)
         {
             base.OnCurrentCellChanged(e);
-            if (!syncing && CurrentRow != null) Activate((UltraGridRow)CurrentRow.Tag, false);
+            if (!syncing && CurrentRow?.Tag is UltraGridRow r) Activate(r, false);
         }
 
         protected override void OnSelectionChanged(EventArgs e)
@@ -187,8 +206,8 @@ namespace Infragistics.Win.UltraWinGrid
             base.OnSelectionChanged(e);
             if (syncing) return;
             foreach (UltraGridRow r in DisplayLayout.AllRows()) r.selected = false;
-            foreach (DataGridViewRow g in SelectedRows) ((UltraGridRow)g.Tag).selected = true;
-            foreach (DataGridViewCell c in SelectedCells) ((UltraGridRow)c.OwningRow.Tag).selected = true;
+            foreach (DataGridViewRow g in SelectedRows) if (g.Tag is UltraGridRow r) r.selected = true;
+            foreach (DataGridViewCell c in SelectedCells) if (c.OwningRow.Tag is UltraGridRow r) r.selected = true;
         }
 
         /// <summary>A click on a row's header (+/-) expands or collapses it (Mono raises no RowHeaderMouseClick).</summary>
