@@ -43,7 +43,7 @@ namespace UltraWave.Tests
 
         /// <summary>
         /// A measurement point with two stored readings, on a factory RPM sensor in a database of its own made the
-        /// default for the while: the matrix shows a row for each reading, newest first.
+        /// default for the while: the matrix shows a row for each reading, newest first, each text in full.
         /// </summary>
         [Fact]
         public void ReadingsMatrix_PointWithReadings_ShowsThem()
@@ -65,6 +65,7 @@ namespace UltraWave.Tests
                 MeasurementBusinessLogic.RefershMeasurementViews();
 
                 MatrixPanel matrix = new MatrixPanel();
+                matrix.Size = new System.Drawing.Size(450, 250); // about its tile's size
                 matrix.LoadMatrix(nodes.RetrieveAllCategories(area, true));
 
                 DataGridView grid = matrix.Controls.OfType<DataGridView>().Single();
@@ -72,6 +73,9 @@ namespace UltraWave.Tests
                 Assert.Equal("Bearing", grid.Rows[0].Cells[0].Value);
                 Assert.Contains("1480", (string)grid.Rows[0].Cells[1].Value);
                 Assert.Contains("1475.5", (string)grid.Rows[1].Cells[1].Value);
+                // Each text fits its cell.
+                foreach (DataGridViewCell cell in grid.Rows.Cast<DataGridViewRow>().SelectMany(row => row.Cells.Cast<DataGridViewCell>()))
+                    Assert.True(TextRenderer.MeasureText((string)cell.FormattedValue, cell.InheritedStyle.Font).Width <= cell.Size.Width, (string)cell.FormattedValue);
             }
             finally
             {

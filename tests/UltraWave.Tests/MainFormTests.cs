@@ -105,6 +105,9 @@ namespace UltraWave.Tests
                 Assert.Same(tree.Nodes[0], area.Parent);
                 Assert.Equal("Point shown", tree.GetNodeByKey(ids[1].ToString()).Text);
                 Assert.Same(area, tree.GetNodeByKey(ids[1].ToString()).Parent);
+                // The live tiles, without a wave yet, show their graphs as widgets: no tool strip row.
+                Assert.All(new[] { "m_TimeDomainPanel", "m_FrequencyDomainPanel" }, graph => Assert.Equal(0f,
+                    ((TableLayoutPanel)Get<Control>(Get<Form>(form, "_LiveTileViewForm"), graph).Controls["tableLayoutPanel1"]).RowStyles[0].Height));
                 Assert.Empty(m_UnexpectedDialogs);
             }
             finally

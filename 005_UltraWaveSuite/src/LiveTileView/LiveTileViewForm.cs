@@ -51,6 +51,8 @@ namespace UltraWave_Suite.LiveTileView
         public LiveTileViewForm()
         {
             InitializeComponent();
+            m_TimeDomainPanel.ShowAsWidget();
+            m_FrequencyDomainPanel.ShowAsWidget();
             m_MatrixPanel.m_MeasurementNodeSelected += MatrixPanel_MeasurementNodeSelected;
         }
 

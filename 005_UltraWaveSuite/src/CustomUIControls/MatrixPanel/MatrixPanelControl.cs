@@ -52,6 +52,8 @@ namespace UltraWave_Suite.CustomUIControls.MatrixPanel
                     dgvMatrix.Rows.Add(line.Measurement.NodeName, IndicatorText(line.Indicator1), IndicatorText(line.Indicator2),
                         IndicatorText(line.Indicator3), IndicatorText(line.Indicator4), IndicatorText(line.Indicator5));
                 }
+                // Each column as wide as its widest text, so every text shows in full.
+                dgvMatrix.AutoResizeColumns();
             }
             finally
             {
@@ -121,7 +123,6 @@ namespace UltraWave_Suite.CustomUIControls.MatrixPanel
             // 
             this.dgvMatrix.AllowUserToAddRows = false;
             this.dgvMatrix.AllowUserToDeleteRows = false;
-            this.dgvMatrix.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dgvMatrix.BackgroundColor = System.Drawing.Color.White;
             this.dgvMatrix.ColumnCount = 6;
             this.dgvMatrix.ColumnHeadersVisible = false;
