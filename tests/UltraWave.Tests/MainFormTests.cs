@@ -505,14 +505,16 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
-        /// J12: two system settings changed in frmDefaultSettings and saved are there when it is opened again.
+        /// J12: two system settings changed in frmDefaultSettings, and a proxy port typed into its empty field, saved
+        /// are there when it is opened again.
         /// </summary>
         [Fact]
         public void DefaultSettings_SavedValuesAreShownWhenReopened()
         {
-            // The temperature unit converts the readings of other tests: both values are put back afterwards.
+            // The temperature unit converts the readings of other tests, the proxy serves their FTP: all are put back afterwards.
             SysConfigBusinessLogic settings = new SysConfigBusinessLogic();
             string[] before = { settings.RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.TDNumberOfPoints), settings.RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.TemperatureUnit) };
+            ProxySetting proxy = settings.ProxySetting;
             MainForm form = Open();
             try
             {
@@ -526,6 +528,14 @@ namespace UltraWave.Tests
                     points = trackBar.Value = trackBar.Value == trackBar.Maximum ? trackBar.Minimum : trackBar.Maximum;
                     units.SelectedIndex = units.SelectedIndex == 0 ? 1 : 0;
                     unit = units.Value;
+                    Get<TabControl>(dialog, "utabDefaults").SelectedTab = Get<TabPage>(dialog, "ultraTabPageControl6");
+                    Get<CheckBox>(dialog, "ucApplyProxySettings").Checked = true;
+                    var port = Get<UltraNumericEditor>(dialog, "txtPort");
+                    // With the X pointer and keyboard (xdotool): a click into the empty port field, the port typed, a click into the address.
+                    Point at = port.PointToScreen(new Point(8, port.Height / 2)), away = Get<Control>(dialog, "txtAddress").PointToScreen(new Point(8, 8));
+                    foreach (string script in new[] { "mousemove " + at.X + " " + at.Y + " click 1 sleep 0.3 type 3128", "sleep 0.3 mousemove " + away.X + " " + away.Y + " click 1 sleep 0.5" })
+                        using (System.Diagnostics.Process xdotool = System.Diagnostics.Process.Start("xdotool", script))
+                            while (!xdotool.HasExited) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
                     Get<Button>(dialog, "cmdSave").PerformClick();
                     return true;
                 });
@@ -533,11 +543,11 @@ namespace UltraWave.Tests
                 RunWithDialogs(() => Get<ToolStripMenuItem>(form, "mnuDefaultSettings").PerformClick(), dialog =>
                 {
                     if (dialog.GetType().Name != "frmDefaultSettings") return false;
-                    shown = new[] { Get<TrackBar>(dialog, "utbTdPoints").Value, Get<Infragistics.Win.UltraWinEditors.UltraComboEditor>(dialog, "cmbTempUnits").Value };
+                    shown = new[] { Get<TrackBar>(dialog, "utbTdPoints").Value, Get<Infragistics.Win.UltraWinEditors.UltraComboEditor>(dialog, "cmbTempUnits").Value, Get<UltraNumericEditor>(dialog, "txtPort").Text };
                     dialog.Close();
                     return true;
                 });
-                Assert.Equal(new[] { points, unit }, shown);
+                Assert.Equal(new[] { points, unit, "3128" }, shown);
                 Assert.Empty(m_UnexpectedDialogs);
             }
             finally
@@ -545,6 +555,7 @@ namespace UltraWave.Tests
                 form.Dispose();
                 settings.UpdateSystemSetting(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.Default_Settings, SysConfigBusinessLogic.DefaultSettings.TDNumberOfPoints, before[0]));
                 settings.UpdateSystemSetting(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.Default_Settings, SysConfigBusinessLogic.DefaultSettings.TemperatureUnit, before[1]));
+                settings.SaveProxySetting(proxy ?? new ProxySetting());
                 settings.ClearCache();
             }
         }

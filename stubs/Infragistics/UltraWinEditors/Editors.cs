@@ -65,9 +65,11 @@ namespace Infragistics.Win.UltraWinEditors
 
         public void SelectAll() => Select(0, Text.Length);
 
+        /// <summary>Text the user typed into the empty field becomes the Value before the field shows it again.</summary>
         protected override void UpdateEditText()
         {
-            if (isNull) Text = NullText ?? string.Empty; else base.UpdateEditText();
+            if (isNull && UserEdit) ValidateEditText();
+            else if (isNull) Text = NullText ?? string.Empty; else base.UpdateEditText();
         }
 
         protected override void ValidateEditText()

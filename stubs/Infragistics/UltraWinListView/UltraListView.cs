@@ -67,22 +67,23 @@ namespace Infragistics.Win.UltraWinListView
         public new UltraListViewStyle View
         {
             get => view;
-            set
-            {
-                view = value;
-                base.View = value == UltraListViewStyle.Details ? System.Windows.Forms.View.Details : value == UltraListViewStyle.List ? System.Windows.Forms.View.List
-                    : value == UltraListViewStyle.Tiles ? System.Windows.Forms.View.Tile : System.Windows.Forms.View.LargeIcon;
-                Apply();
-            }
+            set { view = value; Apply(); }
         }
 
         private ViewSettings Current => view == UltraListViewStyle.Details ? ViewSettingsDetails : view == UltraListViewStyle.List ? ViewSettingsList
             : view == UltraListViewStyle.Icons ? ViewSettingsIcons : view == UltraListViewStyle.Tiles ? ViewSettingsTiles : ViewSettingsThumbnails;
 
-        /// <summary>Check boxes and full-row selection follow the settings of the current view.</summary>
+        /// <summary>Check boxes and full-row selection follow the settings of the current view. The list view's columns are
+        /// ColumnWidth wide (Mono's list takes the width of the main column); without MultiColumn the list is one column
+        /// (details without headers).</summary>
         internal void Apply()
         {
             if (ViewSettingsTiles == null) return;
+            bool list = view == UltraListViewStyle.List, single = list && !ViewSettingsList.MultiColumn;
+            base.View = view == UltraListViewStyle.Details || single ? System.Windows.Forms.View.Details : list ? System.Windows.Forms.View.List
+                : view == UltraListViewStyle.Tiles ? System.Windows.Forms.View.Tile : System.Windows.Forms.View.LargeIcon;
+            HeaderStyle = single ? ColumnHeaderStyle.None : ColumnHeaderStyle.Clickable;
+            if (list && ViewSettingsList.ColumnWidth > 0) MainColumn.Width = ViewSettingsList.ColumnWidth;
             CheckBoxes = view != UltraListViewStyle.Tiles && Current.CheckBoxStyle == CheckBoxStyle.CheckBox;
             FullRowSelect = ViewSettingsDetails.FullRowSelect;
         }
@@ -116,6 +117,8 @@ namespace Infragistics.Win.UltraWinListView
         private readonly UltraListView owner;
         private CheckBoxStyle checkBoxStyle;
         private bool fullRowSelect;
+        private int columnWidth;
+        private bool multiColumn = true;
         internal ViewSettings(UltraListView owner) { this.owner = owner; }
 
         public CheckBoxStyle CheckBoxStyle { get => checkBoxStyle; set { checkBoxStyle = value; owner.Apply(); } }
@@ -125,8 +128,8 @@ namespace Infragistics.Win.UltraWinListView
         public Size ColumnHeaderImageSize { get; set; }
         public HeaderStyle ColumnHeaderStyle { get; set; }
         public Size ImageSize { get; set; }
-        public int ColumnWidth { get; set; }
-        public bool MultiColumn { get; set; }
+        public int ColumnWidth { get => columnWidth; set { columnWidth = value; owner.Apply(); } }
+        public bool MultiColumn { get => multiColumn; set { multiColumn = value; owner.Apply(); } }
     }
 
     public class UltraListViewItemSettings

@@ -114,9 +114,10 @@ namespace Infragistics.Win.UltraWinTree
             AfterSelect?.Invoke(this, new SelectEventArgs());
         }
 
-        /// <summary>A click activates and selects only the node; with extended selection Ctrl+click toggles it in the selection, Shift+click adds it.</summary>
+        /// <summary>The selected nodes are marked again for the new SelectedNode. A click activates and selects only the node; with extended selection Ctrl+click toggles it in the selection, Shift+click adds it.</summary>
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
+            foreach (UltraTreeNode n in SelectedNodes) n.Mark(true);
             if (byCode || !(e.Node is NodeItem item)) return;
             Activate(item.Node);
             if (settings.SelectionType == SelectType.Extended && (ModifierKeys & Keys.Control) != 0) Select(item.Node, !item.Node.selected);
@@ -213,7 +214,8 @@ namespace Infragistics.Win.UltraWinTree
         {
             selected = on;
             Item.BackColor = on ? SystemColors.Highlight : Color.Empty;
-            Item.ForeColor = on ? SystemColors.HighlightText : Color.Empty;
+            // The tree's own SelectedNode Mono draws on the highlight with the focus and on a pale grey without: its text keeps the tree's colour.
+            Item.ForeColor = on && Item.TreeView?.SelectedNode != Item ? SystemColors.HighlightText : Color.Empty;
         }
 
         internal void ShowImage()
