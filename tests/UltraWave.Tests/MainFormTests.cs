@@ -338,7 +338,7 @@ namespace UltraWave.Tests
 
         /// <summary>
         /// With the X pointer (xdotool): a click on node <paramref name="from"/>, or a drag of it onto node
-        /// <paramref name="to"/>; the form handles its messages until xdotool is done.
+        /// <paramref name="to"/>.
         /// </summary>
         private void Mouse(UltraTree tree, int from, int to = 0)
         {
@@ -355,11 +355,14 @@ namespace UltraWave.Tests
             string script = "mousemove " + a.X + " " + a.Y + " sleep 0.3 " + (to == 0 ? "click 1" : "mousedown 1 sleep 0.2 mousemove " + (a.X + 10) + " " + a.Y);
             for (int i = 1; to != 0 && i <= 6; i++)
                 script += " sleep 0.2 mousemove " + (a.X + (b.X - a.X) * i / 6) + " " + (a.Y + (b.Y - a.Y) * i / 6);
-            RunWithDialogs(() =>
-            {
-                using (System.Diagnostics.Process xdotool = System.Diagnostics.Process.Start("xdotool", script + (to == 0 ? "" : " sleep 0.4 mouseup 1") + " sleep 0.5"))
-                    while (!xdotool.HasExited) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
-            }, dialog => false);
+            RunWithDialogs(() => Xdotool(script + (to == 0 ? "" : " sleep 0.4 mouseup 1") + " sleep 0.5"), dialog => false);
+        }
+
+        /// <summary>Runs the xdotool script; the windows handle their messages until it is done.</summary>
+        private static void Xdotool(string script)
+        {
+            using (System.Diagnostics.Process xdotool = System.Diagnostics.Process.Start("xdotool", script))
+                while (!xdotool.HasExited) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
         }
 
         /// <summary>
@@ -564,14 +567,18 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
-        /// J12: two system settings changed in frmDefaultSettings and saved are there when it is opened again.
+        /// J12: two system settings changed in frmDefaultSettings, and a proxy port typed into its empty field, saved
+        /// are there when it is opened again.
         /// </summary>
         [Fact]
         public void DefaultSettings_SavedValuesAreShownWhenReopened()
         {
-            // The temperature unit converts the readings of other tests: both values are put back afterwards.
+            // The temperature unit converts the readings of other tests, the proxy serves their FTP: all are put back afterwards.
             SysConfigBusinessLogic settings = new SysConfigBusinessLogic();
             string[] before = { settings.RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.TDNumberOfPoints), settings.RetrieveDefaultSetting(SysConfigBusinessLogic.DefaultSettings.TemperatureUnit) };
+            ProxySetting proxy = settings.ProxySetting;
+            // The folder of ProxyConfig.xml, which the program's start makes.
+            Directory.CreateDirectory(BLShared.GetUASFolder().Replace('\\', Path.DirectorySeparatorChar));
             MainForm form = Open();
             try
             {
@@ -585,6 +592,13 @@ namespace UltraWave.Tests
                     points = trackBar.Value = trackBar.Value == trackBar.Maximum ? trackBar.Minimum : trackBar.Maximum;
                     units.SelectedIndex = units.SelectedIndex == 0 ? 1 : 0;
                     unit = units.Value;
+                    Get<TabControl>(dialog, "utabDefaults").SelectedTab = Get<TabPage>(dialog, "ultraTabPageControl6");
+                    Get<CheckBox>(dialog, "ucApplyProxySettings").Checked = true;
+                    var port = Get<UltraNumericEditor>(dialog, "txtPort");
+                    // With the X pointer and keyboard (xdotool): a click into the empty port field, the port typed, a click into the address.
+                    Point at = port.PointToScreen(new Point(8, port.Height / 2)), away = Get<Control>(dialog, "txtAddress").PointToScreen(new Point(8, 8));
+                    Xdotool("mousemove " + at.X + " " + at.Y + " click 1 sleep 0.3 type 3128");
+                    Xdotool("sleep 0.3 mousemove " + away.X + " " + away.Y + " click 1 sleep 0.5");
                     Get<Button>(dialog, "cmdSave").PerformClick();
                     return true;
                 });
@@ -592,11 +606,11 @@ namespace UltraWave.Tests
                 RunWithDialogs(() => Get<ToolStripMenuItem>(form, "mnuDefaultSettings").PerformClick(), dialog =>
                 {
                     if (dialog.GetType().Name != "frmDefaultSettings") return false;
-                    shown = new[] { Get<TrackBar>(dialog, "utbTdPoints").Value, Get<Infragistics.Win.UltraWinEditors.UltraComboEditor>(dialog, "cmbTempUnits").Value };
+                    shown = new[] { Get<TrackBar>(dialog, "utbTdPoints").Value, Get<Infragistics.Win.UltraWinEditors.UltraComboEditor>(dialog, "cmbTempUnits").Value, Get<UltraNumericEditor>(dialog, "txtPort").Text };
                     dialog.Close();
                     return true;
                 });
-                Assert.Equal(new[] { points, unit }, shown);
+                Assert.Equal(new[] { points, unit, "3128" }, shown);
                 Assert.Empty(m_UnexpectedDialogs);
             }
             finally
@@ -604,6 +618,7 @@ namespace UltraWave.Tests
                 form.Dispose();
                 settings.UpdateSystemSetting(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.Default_Settings, SysConfigBusinessLogic.DefaultSettings.TDNumberOfPoints, before[0]));
                 settings.UpdateSystemSetting(new SysConfig(SysConfigBusinessLogic.SysConfigTypes.Default_Settings, SysConfigBusinessLogic.DefaultSettings.TemperatureUnit, before[1]));
+                settings.SaveProxySetting(proxy ?? new ProxySetting());
                 settings.ClearCache();
             }
         }
