@@ -353,7 +353,7 @@ namespace ZalnoVio
                 if (_Second == 0)
                 {
                     if (tscTimer != null)
-                        tscTimer.SetResult(true);
+                        tscTimer.TrySetResult(true);
 
                     break;
                 }
@@ -392,10 +392,10 @@ namespace ZalnoVio
                     if (isDeviceConnected(host, user, pwd))
                     {
                         if (tsc != null)
-                            tsc.SetResult(true);
+                            tsc.TrySetResult(true);
 
                         if (tscTimer != null)
-                            tscTimer.SetResult(false);
+                            tscTimer.TrySetResult(false);
                         break;
                     }
                     if (tscTimer.Task.IsCompleted)
