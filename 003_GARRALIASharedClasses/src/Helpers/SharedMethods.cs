@@ -573,7 +573,7 @@ namespace GARRALIA.SharedClasses.Helpers
             // including one from a null list, is swallowed.
             try
             {
-                for (int i = 0; i < listThread.Count; i++)
+                for (int i = listThread.Count - 1; i >= 0; i--)
                     AbortThread(listThread[i], ref listThread);
 
             }
@@ -700,7 +700,7 @@ namespace GARRALIA.SharedClasses.Helpers
                     foreach (string value in values)
                     {
                         byte fieldvalue = Convert.ToByte(value);
-                        if (!(fieldvalue < 255))
+                        if (!(fieldvalue <= 255))
                         {
                             ipIsOk = false;
                             // These exceptions are caught by this method's own handlers and never
