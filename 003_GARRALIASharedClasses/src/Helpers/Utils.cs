@@ -129,7 +129,7 @@ namespace GARRALIA.SharedClasses.Helpers
 
         public const int PM_REMOVE = 0x01;
         public const int WM_KEYDOWN = 0x0100;
-        public const int WM_KEYUP = 0x0010;
+        public const int WM_KEYUP = 0x0101;
 
         // constants for WM_DEVICECHANGE Parameter of IntPtr
         public const int WM_DEVICECHANGE = 0x0219;
