@@ -136,7 +136,7 @@ namespace GARRALIA.SharedClasses.Helpers
                 {
                     if (!_openDoc)
                     {
-                        WordApp.Quit(ref objOptional, ref objOptional, ref objOptional);
+                        WordApp.Quit(ref objFalse, ref objOptional, ref objOptional);
                     }
                     else
                     {
@@ -395,7 +395,7 @@ namespace GARRALIA.SharedClasses.Helpers
                     ref objMissing, ref objMissing, ref objMissing, ref objMissing, ref objMissing, ref objMissing,
                     ref objMissing);
 
-                oDoc.Close(ref objMissing, ref objMissing, ref _filePath);
+                oDoc.Close(ref objFalse, ref objMissing, ref objMissing);
                 
                 WordApp.ActivePrinter = initialPrinter;
                 WordApp.Quit(ref objMissing, ref objMissing, ref objMissing);
@@ -408,6 +408,12 @@ namespace GARRALIA.SharedClasses.Helpers
             }
             finally
             {
+                try
+                {
+                    WordApp.Quit(ref objFalse, ref objMissing, ref objMissing);
+                }
+                catch (Exception)
+                { }
                 oDoc = null;
                 WordApp = null;
             }
@@ -446,7 +452,7 @@ namespace GARRALIA.SharedClasses.Helpers
 
         public void RemoveBookmarks()
         {
-            foreach (Bookmark bookmark in oDoc.ActiveWindow.Document.Bookmarks)
+            foreach (Bookmark bookmark in oDoc.ActiveWindow.Document.Bookmarks.Cast<Bookmark>().ToList())
             {
                 bookmark.Delete();
             }
