@@ -20,7 +20,7 @@ namespace UltraWave_Suite.Alarm
             // The table is dropped before its sequence because the ah_id default uses
             // seq_alarmheader. PostgreSQL refuses to drop a sequence that a column default still
             // depends on.
-            string str = "DROP TABLE IF EXISTS tbl_mast_alarmheader;" +
+            string str = "DROP TABLE IF EXISTS tbl_mast_alarmheader CASCADE;" +
             "DROP SEQUENCE IF EXISTS seq_alarmheader;";
 
 
