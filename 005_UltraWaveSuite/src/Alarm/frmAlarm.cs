@@ -1297,6 +1297,7 @@ namespace UltraWave_Suite.Alarm
 				// per trigger field and sensor and one from the old sensor would not apply.
 				optPreviousValue.Checked = true;
 				txtReferenceValue.Text = string.Empty;
+				txtReferenceValue.Tag = null;
 
 				LoadUnit();
                 // Set last so a sensor change counts as an unsaved edit for the close
