@@ -402,7 +402,7 @@ namespace UltraWave_Suite.BackupRestore
                     // the process is handed on to be started.
                     RestoreProcess.EnableRaisingEvents = true;
                     RestoreProcess.Exited += new EventHandler(RestoreProcess_Exited);
-                    this._BRManager.RestoreEntireDatabase(this.txtRestoreFilePath.Text.Trim(), RestoreProcess);
+                    this._BRManager.RestoreEntireDatabase((string)this.Invoke(new Func<string>(() => this.txtRestoreFilePath.Text.Trim())), RestoreProcess);
                 }
                 else if (this._CurrentMode == BacResBusinessLogic.OperationModes.Backup)
                 {
@@ -410,7 +410,7 @@ namespace UltraWave_Suite.BackupRestore
                     BackupProcess.EnableRaisingEvents = true;
                     BackupProcess.Exited += new EventHandler(BackupProcess_Exited);
                     // Unlike restore, the backup call also passes the session schema.
-                    this._BRManager.CreateEntireDatabaseBackup(this.txtBackupFilePath.Text.Trim(), Database.DAShared.SessionSchema, BackupProcess);
+                    this._BRManager.CreateEntireDatabaseBackup((string)this.Invoke(new Func<string>(() => this.txtBackupFilePath.Text.Trim())), Database.DAShared.SessionSchema, BackupProcess);
                 }
                 
    
