@@ -882,7 +882,7 @@ namespace UltraWave_Suite.Base_Classes
                 if ((Num.Length == 2) && (Convert.ToInt32(Num.Substring(1, 1)) > 5))
                 {
                     RndedNum = Convert.ToString(Convert.ToInt32(Num.Substring(0, 1)) + 1);
-                    RndedNum = RndedNum.PadRight(Num.Length, '0');
+                    RndedNum = RndedNum.PadRight(Num.Length + RndedNum.Length - 1, '0');
                 }
                 else if ((Num.Length == 2) && (Convert.ToInt32(Num.Substring(1, 1)) < 5))
                 {
@@ -898,7 +898,7 @@ namespace UltraWave_Suite.Base_Classes
                     else if (Convert.ToInt32(Num.Substring(2, 1)) > 0)
                     {
                         RndedNum = Convert.ToString(Convert.ToInt32(Num.Substring(0, 2)) + 1);
-                        RndedNum = RndedNum.PadRight(Num.Length, '0');
+                        RndedNum = RndedNum.PadRight(Num.Length + RndedNum.Length - 2, '0');
                     }
 
                 }
