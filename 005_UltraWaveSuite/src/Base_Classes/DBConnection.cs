@@ -151,7 +151,7 @@ namespace UltraWave_Suite.Base_Classes
                 " host: " + ServerHost +
                 " port: " + ServerPort +
                 " username: " + UserName +
-                " password: " + Password +
+                " password: " + (String.IsNullOrEmpty(Password) ? "" : "****") +
                 " db: " + Database +
                 " sqldb: " + SQLiteDatabase;
         }
