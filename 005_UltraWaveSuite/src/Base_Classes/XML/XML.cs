@@ -207,7 +207,7 @@ namespace UltraWave_Suite.Base_Classes.XML
                             {
                                 XmlNode replacement = m_xmlDoc.CreateNode(XmlNodeType.Element, newName, eq.NamespaceURI);
                                 foreach (XmlAttribute attr in eq.Attributes)               
-                                    replacement.Attributes.Append(attr);   
+                                    replacement.Attributes.Append((XmlAttribute)attr.Clone());   
                                 foreach (XmlNode child in eq.ChildNodes)
                                     replacement.AppendChild(child); 
                                 replacement.InnerText = newValue;           
@@ -273,7 +273,6 @@ namespace UltraWave_Suite.Base_Classes.XML
                     tmp.Add(attributes[i], value);
                 }
                 values.Add(tmp);
-                if (j == 1) break;
             }
             return values;
         }
@@ -507,12 +506,13 @@ namespace UltraWave_Suite.Base_Classes.XML
             try
             {
                 XmlElement root = m_xmlDoc.DocumentElement;
-                XmlNode node = m_xmlDoc.SelectSingleNode(m_rootElement);
+                XmlNode node = root.SelectSingleNode(elementName);
 
                 if (node == null) // if there is no node, create one
                 {
                     XmlElement e = m_xmlDoc.CreateElement(elementName);
                     root.InsertAfter(e, root.LastChild);
+                    node = e;
                 }
 
                 node.InnerXml = value;
@@ -549,9 +549,10 @@ namespace UltraWave_Suite.Base_Classes.XML
                 if(m_configFileName != null)
                 {
 
-                    if (!Directory.Exists(m_configFileName))
+                    string dir = Path.GetDirectoryName(m_configFileName);
+                    if (!string.IsNullOrEmpty(dir) && !Directory.Exists(dir))
                     {
-                        Directory.CreateDirectory(Path.GetDirectoryName(m_configFileName));
+                        Directory.CreateDirectory(dir);
                     }
 
                     m_xmlDoc.Save(m_configFileName);
