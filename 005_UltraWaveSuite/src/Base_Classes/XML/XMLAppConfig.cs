@@ -103,7 +103,7 @@ namespace UltraWave_Suite.Base_Classes.XML
 				WriteSubElement(m_databaseElement, m_databaseHost, db.ServerHost);
 				WriteSubElement(m_databaseElement, m_databaseHostPort, db.ServerPort);
 				WriteSubElement(m_databaseElement, m_databaseUser, db.UserName);
-				WriteSubElement(m_databaseElement, m_databasePassword, db.Password);
+				WriteSubElement(m_databaseElement, m_cryptedDatabasePassword, Protect(db.Password));
 				WriteSubElement(m_databaseElement, m_databaseDatabaseName, db.Database);
 				WriteSubElement(m_databaseElement, m_databaseSchemaName, db.Schema);
 				Log.Instance.LogMsg("Storing database configuration parameters: " + db.ToString(), Log.Level.Verbose);
