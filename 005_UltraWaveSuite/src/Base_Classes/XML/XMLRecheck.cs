@@ -219,12 +219,13 @@ namespace UltraWave_Suite.Base_Classes.XML
             try
             {
                 XmlElement root = m_xmlDoc.DocumentElement;
-                XmlNode node = m_xmlDoc.SelectSingleNode(m_rootElement);
+                XmlNode node = root.SelectSingleNode(elementName);
 
                 if (node == null) // if there is no node, create one
                 {
                     XmlElement e = m_xmlDoc.CreateElement(elementName);
                     root.InsertAfter(e, root.LastChild);
+                    node = e;
                 }
 
                 node.InnerXml = value;
