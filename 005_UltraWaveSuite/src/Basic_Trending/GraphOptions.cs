@@ -520,22 +520,27 @@ namespace UltraWave_Suite.Basic_Trending
 		/// </summary>
 		private void btn_previous_Click(object sender, System.EventArgs e)
 		{
+			btn_next.Visible = true;
+			cmdApplySetting.Visible = false;
 			if (panel_Hum.Visible)
 			{
 				panel_Hum.Visible = false;
 				if (m_hasVib)
 				{
 					panel_Vib.Visible = true;
+					ultraLabel1.Text = _ResManager.GetString("String41", Base_Classes.BLShared.CurrentUICulture);
 					return;
 				}
 				else if (m_hasUS)
 				{
 					panel_US.Visible = true;
+					ultraLabel1.Text = _ResManager.GetString("String40", Base_Classes.BLShared.CurrentUICulture);
 					return;
 				}
 				else if (m_hasLube)
 				{
 					panel_LubeSense.Visible = true;
+					ultraLabel1.Text = _ResManager.GetString("String39", Base_Classes.BLShared.CurrentUICulture);
 					return;
 				}
 				else
@@ -558,11 +563,13 @@ namespace UltraWave_Suite.Basic_Trending
 				if (m_hasUS)
 				{
 					panel_US.Visible = true;
+					ultraLabel1.Text = _ResManager.GetString("String40", Base_Classes.BLShared.CurrentUICulture);
 					return;
 				}
 				else if (m_hasLube)
 				{
 					panel_LubeSense.Visible = true;
+					ultraLabel1.Text = _ResManager.GetString("String39", Base_Classes.BLShared.CurrentUICulture);
 					return;
 				}
 				else
@@ -585,6 +592,7 @@ namespace UltraWave_Suite.Basic_Trending
 				if (m_hasLube)
 				{
 					panel_LubeSense.Visible = true;
+					ultraLabel1.Text = _ResManager.GetString("String39", Base_Classes.BLShared.CurrentUICulture);
 					return;
 				}
 				else
