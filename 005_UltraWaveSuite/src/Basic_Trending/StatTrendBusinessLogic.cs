@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using UltraWave_Suite.Database;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.SystemConfig;
@@ -255,12 +256,14 @@ namespace UltraWave_Suite.Basic_Trending
                 #endregion
             }
             
-            // The maximum and minimum are computed but not stored, so MaximumDateTime and
-            // MinimumDateTime keep their reset values after this call.
+            // The maximum and minimum of this layer widen the stored pair read by MaximumDateTime
+            // and MinimumDateTime.
             if (DataTable != null && DataTable.Rows.Count > 0)
             {
-                Convert.ToDateTime(DataTable.Compute("Max(MeasureDate)", ""));
-                Convert.ToDateTime(DataTable.Compute("Min(MeasureDate)", ""));
+                DateTime _LayerMax = Convert.ToDateTime(DataTable.Compute("Max(MeasureDate)", ""));
+                DateTime _LayerMin = Convert.ToDateTime(DataTable.Compute("Min(MeasureDate)", ""));
+                if (_LayerMax > _MaxDate) _MaxDate = _LayerMax;
+                if (_LayerMin < _MinDate) _MinDate = _LayerMin;
             }
             return DataTable;
         }
@@ -282,14 +285,14 @@ namespace UltraWave_Suite.Basic_Trending
         }
 
         /// <summary>
-        /// Formats the date as text and parses it back, which removes fractions of a second; the
-        /// parse follows the current culture, so it relies on that culture reading day/month order.
+        /// Formats the date as text and parses it back, which removes fractions of a second; both
+        /// steps use the invariant culture with the same fixed pattern.
         /// </summary>
         public DateTime MaximumDateTime
         {
             get
             {
-                return Convert.ToDateTime(_MaxDate.ToString("dd/MM/yyyy HH:mm:ss"));
+                return DateTime.ParseExact(_MaxDate.ToString("dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture), "dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
             }
         }
         public DateTime MinimumDateTime
