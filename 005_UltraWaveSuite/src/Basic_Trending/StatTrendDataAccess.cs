@@ -51,14 +51,14 @@ namespace UltraWave_Suite.Basic_Trending
                     DateTime _EndDate = DateTime.ParseExact(LimitValue.Substring(LimitValue.IndexOf(",") +1), @"dd/MMM/yyyy HH:mm:ss", null);
                     // Only the day part is compared, and both ends are included, so the times of
                     // day given in the range are dropped.
-                    FilterCondition = "and date(mes_datetime) >='" + _StartDate.ToString("dd/MMM/yyyy") + "' and date(mes_datetime) <= '" + _EndDate.ToString("dd/MMM/yyyy") + "' order by mes_datetime";
+                    FilterCondition = "and date(mes_datetime) >='" + _StartDate.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "' and date(mes_datetime) <= '" + _EndDate.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "' order by mes_datetime";
                     break;
                 case MesParaBusinessLogic.MeasurementLimits.From_Event:
                     EventBusinessLogic EventManager = new EventBusinessLogic();
                     UltraWave_Suite.Event.Event _SelectedEvent = EventManager.RetrieveEvent(Convert.ToInt32(LimitValue));
                     // The comparison is strictly after the event's day, so readings taken later on
                     // the same day as the event are left out.
-                    FilterCondition = "and date(mes_datetime) >'" + _SelectedEvent.EventDateTime.ToString("dd/MMM/yyyy") + "' order by mes_datetime";
+                    FilterCondition = "and date(mes_datetime) >'" + _SelectedEvent.EventDateTime.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "' order by mes_datetime";
                     break;
                 default:
                     FilterCondition = "order by mes_datetime";
@@ -171,9 +171,8 @@ namespace UltraWave_Suite.Basic_Trending
                     // gun would fail at the next line.
                     GreaseGun.GreaseGun _UsedGun = GreaseGunBusinessLogic.FindGreaseGun(Convert.ToInt32(_MeasurmentList[i].GreaseGun.GreaseGunID));
                     // Number of shots times the amount per half stroke, for example 4 shots at 3
-                    // gives 12. The amount is converted to an integer first, so any fraction is
-                    // dropped before multiplying.
-                    NewRow[StatTrendBusinessLogic.LayerDataColumns.GreaseQty.ToString()] = Math.Round(_MeasurmentList[i].NbGreaseShot.Value * Convert.ToInt32(_UsedGun.AmountOfGreaseHalfStroke), 2);
+                    // gives 12. The product is rounded to two decimals.
+                    NewRow[StatTrendBusinessLogic.LayerDataColumns.GreaseQty.ToString()] = Math.Round(Convert.ToDouble(_MeasurmentList[i].NbGreaseShot.Value) * Convert.ToDouble(_UsedGun.AmountOfGreaseHalfStroke), 2);
                 }
                 LayerData.Rows.Add(NewRow);
             }
