@@ -201,11 +201,13 @@ namespace UltraWave_Suite.Basic_Trending
                 {
                     double USMaxRMSValue = double.MaxValue;
 
-                    // Reading stops at the first row with an empty USMaxRMS cell; rows after it
-                    // are not read.
+                    // A row with an empty USMaxRMS cell is skipped; rows after it are still
+                    // read. The skipped row still gets its date if this layer writes the dates.
                     if (LayerData.Rows[i][Convert.ToString(StatTrendBusinessLogic.LayerDataColumns.USMaxRMS)].ToString() == string.Empty)
                     {
-                        break;
+                        if (_GraphManager.OverlayCategoryList.Count == 0 && !_XlDateAdded)
+                            myExcelData[i, 0] = Convert.ToDateTime(Convert.ToDateTime(LayerData.Rows[i][Convert.ToString(StatTrendBusinessLogic.LayerDataColumns.MeasureDate)]).ToString("dd/MMM/yyyy HH:mm:ss"));
+                        continue;
                     }
 
                     USMaxRMSValue = Convert.ToDouble(LayerData.Rows[i][Convert.ToString(StatTrendBusinessLogic.LayerDataColumns.USMaxRMS)]);
