@@ -83,6 +83,10 @@ namespace UltraWave_Suite.Basic_Trending
                             }
                         }
                     }
+                    else if ((_GraphManager.OverlayCategoryList.Count == 0) && (_XlDateAdded == false))
+                    {
+                        myExcelData[i, 0] = Convert.ToDateTime(Convert.ToDateTime(LayerData.Rows[i][StatTrendBusinessLogic.LayerDataColumns.MeasureDate.ToString()]).ToString("dd/MMM/yyyy HH:mm:ss"));
+                    }
                 }
 
                 // Set after the loop rather than inside it, so every row of this layer still gets
