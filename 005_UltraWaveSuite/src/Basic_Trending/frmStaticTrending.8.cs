@@ -494,7 +494,7 @@ namespace UltraWave_Suite.Basic_Trending
                                             overlayKey = categoryNode.NodeID.ToString() + "-USMaxRMS";
                                         }
 
-                                        AddOverlayUSMaxRMSLayer(overlayKey, dtOverlayData, xAxisFormat, categoryNode, overlaySettings);
+                                        AddOverlayLubeSenseMaxRMSLayer(overlayKey, dtOverlayData, xAxisFormat, categoryNode, overlaySettings);
                                     }
 
                                     if (dtOverlayData.Columns.Contains(StatTrendBusinessLogic.LayerDataColumns.USPeak.ToString()) &&
@@ -549,7 +549,7 @@ namespace UltraWave_Suite.Basic_Trending
                                             overlayKey = categoryNode.NodeID.ToString() + "-USPeak";
                                         }
 
-                                        AddOverlayUSPeakLayer(overlayKey, dtOverlayData, xAxisFormat, categoryNode, overlaySettings);
+                                        AddOverlayLubeSensePeakLayer(overlayKey, dtOverlayData, xAxisFormat, categoryNode, overlaySettings);
                                     }
 
                                     if (dtOverlayData.Columns.Contains(StatTrendBusinessLogic.LayerDataColumns.USRMS.ToString()) &&
@@ -604,7 +604,7 @@ namespace UltraWave_Suite.Basic_Trending
                                             overlayKey = categoryNode.NodeID.ToString() + "-USCrest";
                                         }
 
-                                        AddOverlayUSCrestLayer(overlayKey, dtOverlayData, xAxisFormat, categoryNode, overlaySettings);
+                                        AddOverlayLubeSenseCrestLayer(overlayKey, dtOverlayData, xAxisFormat, categoryNode, overlaySettings);
                                     }
 
                                     if (dtOverlayData.Columns.Contains(StatTrendBusinessLogic.LayerDataColumns.USRMS.ToString()) &&
@@ -1115,7 +1115,7 @@ namespace UltraWave_Suite.Basic_Trending
                                     break;
                                 default:
                                     if (dtOverlayData.Columns.Contains(StatTrendBusinessLogic.LayerDataColumns.TemperatureValue.ToString()) &&
-                                        _ShowTemperatureLayer)
+                                        _ShowOverlayTemperatureLayer)
                                     {
                                         if (_IsXAxisSynchronized)
                                         {
@@ -1157,7 +1157,7 @@ namespace UltraWave_Suite.Basic_Trending
                                     break;
                                 default:
                                     if (dtOverlayData.Columns.Contains(StatTrendBusinessLogic.LayerDataColumns.RPMValue.ToString()) &&
-                                        _ShowRPMLayer)
+                                        _ShowOverlayRPMLayer)
                                     {
                                         if (_IsXAxisSynchronized)
                                         {
@@ -1200,7 +1200,7 @@ namespace UltraWave_Suite.Basic_Trending
                                     break;
                                 default:
                                     if (dtOverlayData.Columns.Contains(StatTrendBusinessLogic.LayerDataColumns.MFLValue.ToString()) &&
-                                        _ShowMFLLayer)
+                                        _ShowOverlayMFLLayer)
                                     {
                                         if (_IsXAxisSynchronized)
                                         {
