@@ -441,7 +441,8 @@ namespace UltraWave_Suite.Basic_Trending
             {
                 // An empty FileName is treated as the user cancelling the dialog.
                 saveFileDialog1.Filter = "CSV files (*.csv)|*.csv";
-                saveFileDialog1.ShowDialog();
+                if (saveFileDialog1.ShowDialog() != DialogResult.OK)
+                    return;
                 if (saveFileDialog1.FileName == string.Empty)
                     return;
                 m_CSVWriter = new StreamWriter(saveFileDialog1.FileName);
