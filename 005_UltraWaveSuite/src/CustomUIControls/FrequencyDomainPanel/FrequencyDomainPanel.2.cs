@@ -607,6 +607,15 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                     }
                     m_markersCoord.Add(coord);
                 }
+                else
+                {
+                    labelValue = m_markerCounter + 1;
+                    marker1Index = m_vertLinesCounter;
+                    isNewLineCursor = true;
+
+                    vertLinesIndex.Add("M" + labelValue, marker1Index);
+                    m_markersCoord.Add(coord);
+                }
                 
                 DrawVertLine(m_markerTxt, coord.X, marker1Index);
                 m_addingMarker = false;
