@@ -96,8 +96,8 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
         /// <summary>
         /// Builds the RMS spectrum and axis scaling for one measurement. The parameters arrive as
         /// object and are cast inside. A wrong type, or a non-numeric unit string reaching
-        /// Convert.ToInt32, throws into the empty catch below. That leaves the chart partly
-        /// configured and skips the queued StopLoading and Refresh.
+        /// Convert.ToInt32, throws into the catch below. That leaves the chart partly
+        /// configured; the catch logs the error and queues StopLoading and Refresh.
         /// </summary>
         public void CreateChart(Stream waveFileStream, object dynamicMeasurementNode, object measurementId, object numberOfSamples, object velocityUnitType, object accelerationUnitType, object frequencyUnitType, object velocityUnitValue, object accelerationUnitValue, object specialFFTFunction)
         {
@@ -369,8 +369,24 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 var m_TimeLeft = DateTime.Now.Subtract(m_timeSpend).TotalSeconds;
 
             }
-            catch (Exception)
+            catch (System.Threading.ThreadAbortException)
             {
+                // StopThread_CreateChart aborted the build on purpose; nothing to report.
+            }
+            catch (Exception ex)
+            {
+                Log.Instance.LogMsg(ex.Message, Log.Level.Error);
+                try
+                {
+                    if (pesgo1 != null && !pesgo1.IsDisposed)
+                    {
+                        this.BeginInvoke(new MethodInvoker(StopLoading));
+                        this.BeginInvoke(new MethodInvoker(pesgo1.Refresh));
+                    }
+                }
+                catch (Exception)
+                {
+                }
             }
         }       
 
@@ -450,7 +466,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 // gravity in mm/s². Bin 0 keeps coef 1, which avoids a division by zero.
                 if (tempSpecialFFTFunction == SpecialFFTFunction.VibrationVelocity && i > 0)
                 {
-                    coef = 9806.7 / (2 * Math.PI * (samplerate / length) * i);
+                    coef = 9806.7 / (2 * Math.PI * freqStep * i);
                 }
 
                 double yVal = _Result2[index] * coef * _VelocityUnitCoef;
@@ -517,7 +533,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                 }
                 else
                 {
-                    if ((m_dynamicMeasurementNode.IsUltraSonic && FreqX <= 2500 * m_FrequencyUnitCoef) || !m_dynamicMeasurementNode.IsUltraSonic)
+                    if ((m_dynamicMeasurementNode.IsUltraSonic && FreqX <= 2500) || !m_dynamicMeasurementNode.IsUltraSonic)
                     {
                         if (MyYData[i] > 0)
                         {
