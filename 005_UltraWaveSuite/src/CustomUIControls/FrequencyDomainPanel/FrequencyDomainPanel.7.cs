@@ -102,9 +102,9 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             float[] YDataFourier = new float[n];
             float[] YDataFourierXAxis = new float[n];
             int NFFT = n;
-            // Frequency step per bin, taken from the unpadded sample count: 8192 samples per
-            // second over 4096 samples gives 2 per bin.
-            pointsec = samplerate / length;
+            // Frequency step per bin, taken from the padded FFT size n: 8192 samples per
+            // second over 4096 points gives 2 per bin.
+            pointsec = (double)samplerate / n;
 
             fWindow = new double [n];
             Make_Window_Wave(n); // make window
@@ -197,7 +197,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                         }
                     }
                     else if ((Math.Abs(YDataFourier[index]) > Math.Abs(YDataFourier[index - 1])) && 
-                            (Math.Abs(YDataFourier[index]) > Math.Abs(YDataFourier[index + 1])))
+                            (Math.Abs(YDataFourier[index]) > Math.Abs((float)ConvertedBinValue(dataz, index + 1, conversionVelo, specialfftfunction, NFFT))))
                     {
                         isHighestPeak = true;
                     }
@@ -317,6 +317,16 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             this.BeginInvoke((MethodInvoker)ShowAsWidget);
         }
 		#endregion Create
+
+		private double ConvertedBinValue(double[] dataz, int index, double conversionVelo, SpecialFFTFunction fftFunction, int NFFT)
+		{
+			if (!((float)pointsec * index < NFFT && (float)pointsec * index >= 10))
+				return 0;
+			double conversion = 1;
+			if (fftFunction == SpecialFFTFunction.VibrationVelocity && index > 0)
+				conversion = 9806.7 / (2 * Math.PI * pointsec * index);
+			return (float)(dataz[index] * conversion * conversionVelo);
+		}
 
 		#region Remove Cursor
 
