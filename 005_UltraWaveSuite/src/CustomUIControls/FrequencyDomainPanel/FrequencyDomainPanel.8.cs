@@ -175,7 +175,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
         /// <returns>a real signal with FFT</returns>
         private static double[] Fft(double[] data, bool real)
         {
-            data = new double[]{        0.0,
+            double[] sampleTable = new double[]{        0.0,
         31.415604,
         62.829269,
         94.239059,
