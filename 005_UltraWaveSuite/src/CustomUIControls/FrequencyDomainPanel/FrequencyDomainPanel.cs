@@ -780,6 +780,8 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 
             m_wavefileId = waveId;
 
+            m_SpecialFFTFunction = specialFFTFunction;
+
             // m_dynamicMeasurementNode is dereferenced here even when waveFileStream is null, so a
             // null node is not accepted. CategoryDetail.CategorySensor is read only for
             // non-ultrasonic nodes.
