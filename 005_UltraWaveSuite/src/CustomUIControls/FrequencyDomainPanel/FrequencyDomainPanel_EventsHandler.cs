@@ -157,7 +157,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             if (textBox_deltaCursor_deltaF_value.Text != string.Empty)
             {
                 double deltaTwoXValue = (pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex]) + Convert.ToDouble(textBox_deltaCursor_deltaF_value.Text);
-                textBox_deltaCursor_deltaF_value.Text = this.SetDeltaCursorPositionX("D2", deltaTwoXValue.ToString());
+                textBox_deltaCursor_deltaF_value.Text = Math.Abs(Convert.ToDouble(this.SetDeltaCursorPositionX("D2", deltaTwoXValue.ToString())) - pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex]).ToString("0.###");
             }
         }
         #endregion
@@ -415,7 +415,11 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 
             int pointNb;
 
-            double stringValue = Convert.ToDouble(positionString);
+            double stringValue;
+            if (!double.TryParse(positionString, out stringValue))
+            {
+                return pesgo1.PeAnnotation.Line.XAxis[(int)vertLinesIndex[cursorName]].ToString("0.###");
+            }
             // pointNb is the typed position divided by pointsec, truncated toward zero. The typed
             // value is then compared against points pointNb and pointNb + 1. With pointsec 0.5 and
             // input 10.3, pointNb is 20. If those points sit at 10.0 and 10.5, the distances are
