@@ -269,6 +269,8 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                        }
                 }
 
+                _NewWindow = chkNewWindow.Checked;
+
                 Close();
             }
             catch (Exception ex)
