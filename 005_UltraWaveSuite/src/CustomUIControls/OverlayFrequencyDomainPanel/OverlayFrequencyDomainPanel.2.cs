@@ -96,11 +96,14 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
             P.Y = Y;
           }
 
-          m_markersCoord.Add(P);
-
           // Marker text carries a single-digit id at position 3. Only ids 1 to 3 have readout
           // boxes; others update nothing.
           int lLabelID = Convert.ToInt32(pesgo1.PeAnnotation.Line.XAxisText[nDragIndexA].Substring(3, 1));
+          // The marker's own entry is updated. A marker placed on the data cross has no entry yet.
+          if (lLabelID <= m_markersCoord.Count)
+            m_markersCoord[lLabelID - 1] = P;
+          else
+            m_markersCoord.Add(P);
           if (lLabelID == 1)
           {
             textBox_marker1_valueX.Text = pesgo1.PeAnnotation.Line.XAxis[nDragIndexA].ToString("0.###");
@@ -358,8 +361,8 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
       Point P = pesgo1.PeUserInterface.Cursor.LastMouseMove;
       // GetNearestPoint fills the point number. It is reset to -1 first, so a failed lookup leaves
       // -1 rather than a stale index.
-      m_D1PointNb = -1;
-      PointF V = GetNearestPoint(P.X, P.Y, ref m_D1PointNb);
+      int lPointNb = -1;
+      PointF V = GetNearestPoint(P.X, P.Y, ref lPointNb);
 
       // Several pending modes can fire on one click. Each takes the next m_vertLinesCounter value,
       // in the order marker, annotation, delta, periodic.
@@ -387,6 +390,7 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
 
       if (m_addingDeltaCursor == true)
       {
+        m_D1PointNb = lPointNb;
         m_D2PointNb = -1;
         // D2 starts at the data point nearest 150 pixels right of the click.
         PointF V2 = GetNearestPoint(P.X + 150, P.Y, ref m_D2PointNb);
@@ -639,9 +643,10 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
 
     private void textBox_deltaCursor_deltaF_value_Leave(object sender, EventArgs e)
     {
-      if (textBox_deltaCursor_deltaF_value.Text != string.Empty)
+      double lDeltaF;
+      if (textBox_deltaCursor_deltaF_value.Text != string.Empty && double.TryParse(textBox_deltaCursor_deltaF_value.Text, out lDeltaF))
       {
-        double lD2 = pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex] + Convert.ToDouble(textBox_deltaCursor_deltaF_value.Text);
+        double lD2 = pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex] + lDeltaF;
         // Unlike Enter, leaving the box also writes the result back into it.
         textBox_deltaCursor_deltaF_value.Text = SetDeltaCursorPositionX("D2", lD2.ToString());
       }
