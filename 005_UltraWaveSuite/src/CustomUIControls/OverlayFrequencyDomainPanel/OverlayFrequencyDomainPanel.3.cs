@@ -19,7 +19,10 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
 				{
 					double Position;
 					int PointNb;
-					Position = pesgo1.PeAnnotation.Line.XAxis[m_periodicOneIndex] + System.Convert.ToDouble(textBox_periodicCursor_deltaF_value.Text);
+					double typedGap;
+					if (!double.TryParse(textBox_periodicCursor_deltaF_value.Text, out typedGap))
+						return;
+					Position = pesgo1.PeAnnotation.Line.XAxis[m_periodicOneIndex] + typedGap;
 					// PointNb is the index of the sample at or below Position, assuming samples
 					// pointsec apart. With pointsec 0.5 and Position 10.3 it is 20, so the values
 					// compared are those of points 20 and 21.
@@ -68,7 +71,10 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
 			{
 				// Here the typed value becomes the gap as it stands, without the nearest-point
 				// search done on Return.
-				m_periodicGap = (System.Single)System.Convert.ToDouble(textBox_periodicCursor_deltaF_value.Text);
+				double typedGap;
+				if (!double.TryParse(textBox_periodicCursor_deltaF_value.Text, out typedGap))
+					return;
+				m_periodicGap = (System.Single)typedGap;
 				MovePeriodicCursors();
 				pesgo1.PeFunction.ReinitializeResetImage();
 				pesgo1.Refresh();
