@@ -377,8 +377,7 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
                 if (fs != null)
                 {
                     saveFileDialog1.Filter = "Wave Files (*.wav)|*.wav";
-                    saveFileDialog1.ShowDialog();
-                    if (saveFileDialog1.FileName != string.Empty)
+                    if (saveFileDialog1.ShowDialog() == DialogResult.OK && saveFileDialog1.FileName != string.Empty)
                     {
                         string fileName = saveFileDialog1.FileName.ToString();
 
@@ -834,7 +833,7 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
                 Api.PEvgetcellW(pesgo1.PeSpecial.HObject, PropertyYData, index + 1, ref yValue);
                 point.X = pvalue2;
                 point.Y = yValue;
-                pointNb = index;
+                pointNb = index + 1;
                 return point;
             }
         }
