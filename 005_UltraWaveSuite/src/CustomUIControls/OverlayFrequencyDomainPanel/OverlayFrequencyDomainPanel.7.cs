@@ -32,6 +32,10 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
             MeasurementNode measurementNode = (MeasurementNode)dynamicMeasurementNode;
             xDataList.Add(sourceXValues);
             yDataList.Add(sourceYValues);
+            if (yDataList[0].Count > m_maxSize)
+            {
+                m_maxSize = yDataList[0].Count;
+            }
             for (int i = 0; i < streamToOverlayList.Count; i++)
             {
                 // Each overlay uses its own category ID but the sensor group of the current node.
@@ -42,9 +46,9 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
 
                 GenerateFFT(streamToOverlayList[i].WaveFileStream, ref xDataList, ref yDataList, dynamicMeasurementNode, Convert.ToInt32(streamToOverlayList[i].MeasurementID), Convert.ToInt32(streamToOverlayList[i].NumberOfSamples), amplification, manualMeasurement, velocityUnitType, accelerationUnitType, velocityUnitValue, accelerationUnitValue, specialFFTFunction);
 
-                if (yDataList[i].Count > m_maxSize)
+                if (yDataList[i + 1].Count > m_maxSize)
                 {
-                    m_maxSize = yDataList[i].Count;
+                    m_maxSize = yDataList[i + 1].Count;
                 }
             }
 
@@ -330,7 +334,7 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
             {
                 if (isManual)
                 {
-                    origData[i] = Math.Abs(r.ReadInt16()) * fWindow[i];
+                    origData[i] = Math.Abs((int)r.ReadInt16()) * fWindow[i];
                 }
                 else
                 {
@@ -604,6 +608,7 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
                     }
                     break;
                 case "BLACKMAN":
+                case "BLACKMAN-HARRIS":
                     for (c = 0; c < length; c++)
                     {
                         fWindow[c] = 0.42f - 0.5f * (float)Math.Cos(2 * Math.PI * c * tmp_n) + 0.08f * (float)Math.Cos(4 * Math.PI * c * tmp_n);
@@ -671,7 +676,7 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
                     break;
                 case "FLAT_TOP":
                 case "RAISED_SIN":
-                    m_cpgCoef = 1;
+                    m_cpgCoef = 2;
                     m_enbwCoef = 3.7706;
                     break;
                 case "TRIANGLE":
@@ -679,8 +684,8 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
                     m_enbwCoef = 1.33;
                     break;
                 default:
-                    m_cpgCoef = 1;
-                    m_enbwCoef = 1;
+                    m_cpgCoef = 2;
+                    m_enbwCoef = 1.5;
                     break;
             }
         }
