@@ -445,8 +445,12 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
 
             if (_LayerData != null && _LayerData.Rows.Count > 0)
             {
-                DateTime _MaxDate = Convert.ToDateTime(_LayerData.Compute("Max(MeasureDate)", ""));
-                DateTime _MinDate = Convert.ToDateTime(_LayerData.Compute("Min(MeasureDate)", ""));
+                DateTime _LayerMaxDate = Convert.ToDateTime(_LayerData.Compute("Max(MeasureDate)", ""));
+                DateTime _LayerMinDate = Convert.ToDateTime(_LayerData.Compute("Min(MeasureDate)", ""));
+                if (_LayerMaxDate > _MaxDate)
+                    _MaxDate = _LayerMaxDate;
+                if (_LayerMinDate < _MinDate)
+                    _MinDate = _LayerMinDate;
             }
             return _LayerData;
         }
