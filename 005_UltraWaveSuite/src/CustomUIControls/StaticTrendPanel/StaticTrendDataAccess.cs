@@ -52,17 +52,17 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                     DateTime StartDate;
                     DateTime EndDate;
                     // LimitValue must hold "start,end", both in "dd/MMM/yyyy HH:mm:ss" with
-                    // invariant-culture month names, split at the first comma. Without a comma,
+                    // current-culture month names, split at the first comma. Without a comma,
                     // Substring(0, -1) throws ArgumentOutOfRangeException, and a null LimitValue
                     // throws before parsing.
-                    if (DateTime.TryParseExact(LimitValue.Substring(0, LimitValue.IndexOf(",")), "dd/MMM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out StartDate)
-                        && DateTime.TryParseExact(LimitValue.Substring(LimitValue.IndexOf(",") + 1), "dd/MMM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out EndDate))
+                    if (DateTime.TryParseExact(LimitValue.Substring(0, LimitValue.IndexOf(",")), "dd/MMM/yyyy HH:mm:ss", System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None, out StartDate)
+                        && DateTime.TryParseExact(LimitValue.Substring(LimitValue.IndexOf(",") + 1), "dd/MMM/yyyy HH:mm:ss", System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None, out EndDate))
                     {
                         // Only the calendar dates are compared, so both end days are whole. For
                         // example, "01/Jan/2020 08:00:00,03/Jan/2020 10:00:00" selects every
                         // reading on 01 to 03 Jan 2020, including 03 Jan at 23:59. This is the
                         // only filter that starts with a condition; the others only set ordering.
-                        FilterCondition = "and date(mes_datetime) >='" + StartDate.ToString("dd/MMM/yyyy") + "' and date(mes_datetime) <= '" + EndDate.ToString("dd/MMM/yyyy") + "' order by mes_datetime";
+                        FilterCondition = "and date(mes_datetime) >='" + StartDate.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "' and date(mes_datetime) <= '" + EndDate.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "' order by mes_datetime";
                     }
                     break;
                 default:
