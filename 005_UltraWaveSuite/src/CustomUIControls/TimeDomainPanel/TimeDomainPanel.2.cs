@@ -542,6 +542,14 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                     }
                     m_markersCoord.Add(nearestPoint);
                 }
+                else
+                {
+                    markerIndex = m_markerCounter + 1;
+                    vertLinkeIndex = m_vertLinesCounter;
+                    incrementCounter = true;
+                    vertLinesIndex.Add("M" + markerIndex.ToString(), vertLinkeIndex);
+                    m_markersCoord.Add(nearestPoint);
+                }
 
                 DrawVertLine(m_markerTxt, nearestPoint.X, vertLinkeIndex);
                 m_addingMarker = false;
