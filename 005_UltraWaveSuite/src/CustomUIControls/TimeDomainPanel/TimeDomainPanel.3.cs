@@ -595,7 +595,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                 // 2·sin(a)·sin(b) = cos(a−b) − cos(a+b), so a 40000 Hz component mixed at 38800 Hz
                 // yields 1200 Hz and 78800 Hz, and the factor 2 keeps the difference tone at the
                 // input's amplitude.
-                float mixingSignal = (short)((float)(2 * Math.Sin(mixing * x * 2 * Math.PI)) * data);
+                float mixingSignal = (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, (float)(2 * Math.Sin(mixing * x * 2 * Math.PI)) * data));
                 double heterodyned = IIRFilterBiquadForm1(
                     mixingSignal, a0, a1, a2, b0, b1, b2, ref a00, ref a10, ref a20, ref b00);
                 // The filter runs on every input sample and only every samplesToSkip-th output is
