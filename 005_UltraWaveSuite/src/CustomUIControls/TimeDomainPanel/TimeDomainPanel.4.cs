@@ -286,9 +286,10 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 
         private void textBox_deltaCursor_deltaT_value_Enter(object sender, EventArgs e)
         {
-            if (textBox_deltaCursor_deltaT_value.Text != string.Empty)
+            double typedGap;
+            if (double.TryParse(this.textBox_deltaCursor_deltaT_value.Text, out typedGap))
             {
-                this.m_cursorTextBoxValue = Convert.ToDouble(this.textBox_deltaCursor_deltaT_value.Text);
+                this.m_cursorTextBoxValue = typedGap;
             }
         }
 
@@ -301,9 +302,14 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                     // m_cursorTextBoxValue is saved before placing D2 and restored after it, so
                     // Escape still restores the Δt value captured on Enter.
                     double deltaOneXOldValue = this.m_cursorTextBoxValue;
+                    double typedGap;
+                    if (!double.TryParse(this.textBox_deltaCursor_deltaT_value.Text, out typedGap))
+                    {
+                        return;
+                    }
                     // D2 is placed at D1's X plus the typed Δt. For example, with D1 at 0.5 and Δt
                     // 0.2, D2 goes to 0.7.
-                    double Ds2 = (pesgo1.PeAnnotation.Line.XAxis[this.m_deltaOneIndex] + Convert.ToDouble(this.textBox_deltaCursor_deltaT_value.Text));
+                    double Ds2 = (pesgo1.PeAnnotation.Line.XAxis[this.m_deltaOneIndex] + typedGap);
                     string Ds2s = SetDeltaCursorPositionX("D2", Ds2.ToString());
                     this.m_cursorTextBoxValue = deltaOneXOldValue;
                 }
@@ -318,7 +324,12 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
         {
             if (textBox_deltaCursor_deltaT_value.Text != string.Empty)
             {
-                double Ds2 = (pesgo1.PeAnnotation.Line.XAxis[this.m_deltaOneIndex] + Convert.ToDouble(this.textBox_deltaCursor_deltaT_value.Text));
+                double typedGap;
+                if (!double.TryParse(textBox_deltaCursor_deltaT_value.Text, out typedGap))
+                {
+                    return;
+                }
+                double Ds2 = (pesgo1.PeAnnotation.Line.XAxis[this.m_deltaOneIndex] + typedGap);
                 string DsString = SetDeltaCursorPositionX("D2", Ds2.ToString());
 
                 // The box is rewritten as D2's returned position minus D1, so it shows the gap
@@ -332,9 +343,10 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 
         private void textBox_periodicCursor_deltaT_value_Enter(object sender, EventArgs e)
         {
-            if (textBox_periodicCursor_deltaT_value.Text != string.Empty)
+            double typedGap;
+            if (double.TryParse(this.textBox_periodicCursor_deltaT_value.Text, out typedGap))
             {
-                this.m_cursorTextBoxValue = Convert.ToDouble(this.textBox_periodicCursor_deltaT_value.Text);
+                this.m_cursorTextBoxValue = typedGap;
             }
         }
 
@@ -348,7 +360,12 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                     // gives the sample index at or before the target, and the chart's X values are
                     // then read at that index and the next one. For example, with pointsec 0.001
                     // and a target of 0.0237, the index is 23.
-                    double Xd1 = pesgo1.PeAnnotation.Line.XAxis[this.m_periodicOneIndex] + Convert.ToDouble(this.textBox_periodicCursor_deltaT_value.Text);
+                    double typedGap;
+                    if (!double.TryParse(this.textBox_periodicCursor_deltaT_value.Text, out typedGap))
+                    {
+                        return;
+                    }
+                    double Xd1 = pesgo1.PeAnnotation.Line.XAxis[this.m_periodicOneIndex] + typedGap;
                     int Id1 = (int)(Xd1 / this.pointsec);
                     double Xi1 = 0;
                     double Xi2 = 0;
@@ -390,7 +407,12 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
             {
                 // Unlike Return, leaving the box uses the typed gap as is, without snapping it to
                 // a sample.
-                this.m_periodicGap = (float)Convert.ToDouble(textBox_periodicCursor_deltaT_value.Text);
+                double typedGap;
+                if (!double.TryParse(textBox_periodicCursor_deltaT_value.Text, out typedGap))
+                {
+                    return;
+                }
+                this.m_periodicGap = (float)typedGap;
                 MovePeriodicCursors();
                 pesgo1.PeFunction.ReinitializeResetImage();
                 pesgo1.Refresh();
