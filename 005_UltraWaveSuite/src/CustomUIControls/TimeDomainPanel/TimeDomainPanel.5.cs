@@ -31,9 +31,9 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
             // pointsec 0.5 and an input of 1.2, index is 2 and cells 2 and 3 are compared.
             int index = (int)(temporaryPosition / pointsec);
 
-            // Both cells come from the chart's YDATA buffer, read at index and index + 1.
-            Api.PEvgetcellW(pesgo1.PeSpecial.HObject, (int)pegetbuffers.YDATA, index, ref yValue0);
-            Api.PEvgetcellW(pesgo1.PeSpecial.HObject, (int)pegetbuffers.YDATA, index + 1, ref yValue1);
+            // Both cells are X values (XDataCellProperty), read at index and index + 1.
+            Api.PEvgetcellW(pesgo1.PeSpecial.HObject, XDataCellProperty, index, ref yValue0);
+            Api.PEvgetcellW(pesgo1.PeSpecial.HObject, XDataCellProperty, index + 1, ref yValue1);
             int vertLineIndex = (int)vertLinesIndex[cursorName];
             // The strict comparison sends a tie to the second cell.
             if ((temporaryPosition - yValue0) < (yValue1 - temporaryPosition))
@@ -203,8 +203,8 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
             {
                 index = (int)(temporaryPosition / pointsec);
                
-                Api.PEvgetcellW(pesgo1.PeSpecial.HObject, (int)pegetbuffers.YDATA, index, ref yValue0);
-                Api.PEvgetcellW(pesgo1.PeSpecial.HObject, (int)pegetbuffers.YDATA, index + 1, ref yValue1);
+                Api.PEvgetcellW(pesgo1.PeSpecial.HObject, XDataCellProperty, index, ref yValue0);
+                Api.PEvgetcellW(pesgo1.PeSpecial.HObject, XDataCellProperty, index + 1, ref yValue1);
                 if ((temporaryPosition - yValue0) < (yValue1 - temporaryPosition))
                 {
                     pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex] = yValue0;
@@ -230,8 +230,8 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
             else if (cursorName.Contains("D2"))
             {
                 index = (int)(temporaryPosition / pointsec);
-                Api.PEvgetcellW(pesgo1.PeSpecial.HObject, (int)pegetbuffers.YDATA, index, ref yValue0);
-                Api.PEvgetcellW(pesgo1.PeSpecial.HObject, (int)pegetbuffers.YDATA, index + 1, ref yValue1);
+                Api.PEvgetcellW(pesgo1.PeSpecial.HObject, XDataCellProperty, index, ref yValue0);
+                Api.PEvgetcellW(pesgo1.PeSpecial.HObject, XDataCellProperty, index + 1, ref yValue1);
                 if ((temporaryPosition - yValue0) < (yValue1 - temporaryPosition))
                 {
                     // The gap is measured from D1's current line position. m_deltaGap is a float,
