@@ -366,13 +366,14 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
         }
 
         /// <summary>
-        /// Reads the Y cell one sample before the truncated quotient. With pointsec 0.1, an X of
-        /// 0.55 gives a quotient of 5 and index 4.
+        /// Reads the Y cell of the sample at XValue. Sample i is stamped at the end of its
+        /// interval, X = (i + 1) * pointsec, so the rounded quotient minus one is its index. With
+        /// pointsec 0.1, an X of 0.5 gives index 4; any X below 1.5 pointsec gives index 0.
         /// </summary>
         private float GetYValue(double XValue)
         {
             float _yValue = 0;
-            int _xIndex = (int)(XValue / pointsec) - 1;
+            int _xIndex = Math.Max(0, (int)Math.Round(XValue / pointsec) - 1);
             PEvgetcellW(pesgo1.PeSpecial.HObject, 2140, _xIndex, ref _yValue);
             return _yValue;
         }
