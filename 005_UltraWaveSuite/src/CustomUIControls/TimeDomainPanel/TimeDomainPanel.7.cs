@@ -228,11 +228,12 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
             MyYData = new float[(int)dataLength];
             MyXData = new double[(int)dataLength];
 
-            while (fs.Position <= fs.Length - 2)
+            while (fs.Position <= fs.Length - 2 && i < MyYData.Length)
             {
-                // Every value is read as one 16-bit sample. Interleaved channels are not
-                // separated, so each channel's samples become consecutive points.
+                // Every frame is read as one 16-bit sample of the first channel; the samples of
+                // any further channels are skipped.
                 double x = r.ReadInt16();
+                fs.Position += (numberOfchannels - 1) * 2;
 
                 // Each time stamp marks the end of its sample, so sample 0 is placed at pointsec,
                 // not at 0.
@@ -268,19 +269,19 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                     minY = MyYData[i];
 
                 bool IsLocalMaximalePeakFront = false;
-                // This range keeps both i - 1 and i + 1 inside the array.
-                if (i > 1 && i < MyYData.Length - 2)
+                // Sample i - 1 is checked once sample i is filled, so both its neighbours are set.
+                if (i > 2 && i < MyYData.Length - 1)
 				{
-                    if (MyYData[i] > 0)
+                    if (MyYData[i - 1] > 0)
                     {//positive peak
-                        if (MyYData[i]> MyYData[i - 1] && MyYData[i] > MyYData[i + 1])
+                        if (MyYData[i - 1]> MyYData[i - 2] && MyYData[i - 1] > MyYData[i])
                         {
                             IsLocalMaximalePeakFront = true;
                         }
                     }
                     else
                     { //negative peak
-                        if (MyYData[i]< MyYData[i - 1] && MyYData[i] < MyYData[i + 1])
+                        if (MyYData[i - 1]< MyYData[i - 2] && MyYData[i - 1] < MyYData[i])
                         {
                             IsLocalMaximalePeakFront = true;
                         }
@@ -289,7 +290,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 
                 if(IsLocalMaximalePeakFront)
 				{
-                    BuildHighestPeak(MyYData[i], MyXData[i]);
+                    BuildHighestPeak(MyYData[i - 1], MyXData[i - 1]);
 				}
 
                 i += 1;
@@ -324,9 +325,10 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
             MyYData = new float[(int)dataLength];
             MyXData = new double[(int)dataLength];
 
-            while (fs.Position <= fs.Length - 2)
+            while (fs.Position <= fs.Length - 2 && indexOnRawFile < realDatalength)
             {
                 short x = r.ReadInt16();
+                fs.Position += (numberOfchannels - 1) * 2;
 
                 // Only the last sample of each group of maxCountPerSample raw samples is plotted.
                 // With 6, raw indices 5, 11, 17 and so on are kept; with 1, every sample is kept.
@@ -378,18 +380,18 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                         minY = MyYData[indexOnOptimizedChart];
 
                     bool IsLocalMaximalePeakFront = false;
-                    if (indexOnOptimizedChart > 1 && indexOnOptimizedChart < MyYData.Length - 2)
+                    if (indexOnOptimizedChart > 2 && indexOnOptimizedChart < MyYData.Length - 1)
 					{
-                        if (MyYData[indexOnOptimizedChart] > 0)
+                        if (MyYData[indexOnOptimizedChart - 1] > 0)
                         {//positive peak
-                            if (MyYData[indexOnOptimizedChart] > MyYData[indexOnOptimizedChart - 1] && MyYData[indexOnOptimizedChart] > MyYData[indexOnOptimizedChart + 1])
+                            if (MyYData[indexOnOptimizedChart - 1] > MyYData[indexOnOptimizedChart - 2] && MyYData[indexOnOptimizedChart - 1] > MyYData[indexOnOptimizedChart])
                             {
                                 IsLocalMaximalePeakFront = true;
                             }
                         }
                         else
                         { //negative peak
-                            if (MyYData[indexOnOptimizedChart] < MyYData[indexOnOptimizedChart - 1] && MyYData[indexOnOptimizedChart] < MyYData[indexOnOptimizedChart + 1])
+                            if (MyYData[indexOnOptimizedChart - 1] < MyYData[indexOnOptimizedChart - 2] && MyYData[indexOnOptimizedChart - 1] < MyYData[indexOnOptimizedChart])
                             {
                                 IsLocalMaximalePeakFront = true;
                             }
@@ -398,7 +400,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
 
                     if (IsLocalMaximalePeakFront)
                     {
-                        BuildHighestPeak(MyYData[indexOnOptimizedChart], MyXData[indexOnOptimizedChart]);
+                        BuildHighestPeak(MyYData[indexOnOptimizedChart - 1], MyXData[indexOnOptimizedChart - 1]);
                     }
 
                     indexOnOptimizedChart += 1;
@@ -437,7 +439,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
         public void CreateChart(WaveFile waveFile, MeasurementNode dynamicMeasurementNode, bool withRawValues)
         {
             // Any exception, including header errors rethrown by ReadWaveData, is swallowed by the
-            // last catch. If it happens before the BeginInvoke calls, HideLoading is never queued.
+            // last catch, which still queues HideLoading.
             try
             {
                 m_timeSpend = DateTime.Now;
@@ -631,6 +633,16 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
             }
             catch (Exception)
             {
+                try
+                {
+                    if (pesgo1 != null && !pesgo1.IsDisposed)
+                    {
+                        this.BeginInvoke(new MethodInvoker(HideLoading));
+                    }
+                }
+                catch (Exception)
+                {
+                }
             }
         }
 
