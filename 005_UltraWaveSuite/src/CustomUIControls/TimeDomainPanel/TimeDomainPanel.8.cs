@@ -400,7 +400,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                             samplesTreated = 0;
                         }
 
-                        if (MyYData[i] > peakFull)
+                        if (Math.Abs(MyYData[i]) > peakFull)
                         {
                             peakFull = Math.Abs(MyYData[i]);
                         }
