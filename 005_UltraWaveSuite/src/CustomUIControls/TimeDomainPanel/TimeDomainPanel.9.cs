@@ -194,6 +194,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                             if (rms > tmpRms)
                                 tmpRms = rms;
                             cptSamples = 0;
+                            rms = 0;
                         }
                         double tmpMax = MyYData[i];
                         // max only rises on a positive sample, so it ends as the largest positive
