@@ -92,6 +92,12 @@ namespace UltraWave_Suite.Database
                 // message.
                 throw new Exception(_ResManager.GetString("String8", BLShared.CurrentUICulture) + e);
             }
+            finally
+            {
+                //Dispose method of the command object is required for the database 
+                //to be able to unlock after the transaction.
+                cmd.Dispose();
+            }
             
         }
 
