@@ -99,10 +99,10 @@ namespace UltraWave_Suite.Database
             {
                 // Verification of the connection object
                 if (_DatabaseConnection.State != ConnectionState.Open)
-                    _DatabaseConnection.Open();
+                    OpenConnection();
 
-                // The connection is opened directly here, so the PostgreSQL string is not rebuilt
-                // as it is in OpenConnection.
+                // The connection is opened through OpenConnection, so the PostgreSQL string is
+                // rebuilt from the current schema.
                 _OnGoingTransaction = _DatabaseConnection.BeginTransaction();
                 Result = true;
             }
