@@ -402,8 +402,11 @@ namespace UltraWave_Suite.DatabaseSetup
                 }
 
                 //Get the directory name only, including the process name data
-                if (value != String.Empty)
-                    value = Path.GetDirectoryName(value.Substring(0, (value.IndexOf("exe") + 3)));
+                if (!String.IsNullOrEmpty(value))
+                {
+                    value = value.TrimStart('"');
+                    value = Path.GetDirectoryName(value.Substring(0, (value.IndexOf("exe", StringComparison.OrdinalIgnoreCase) + 3)));
+                }
             }
             catch (Exception Exc)
             {
