@@ -274,7 +274,7 @@ namespace UltraWave_Suite.Device
                 if (countDown == 0)
                 {
                     if (tscTimer != null)
-                        tscTimer.SetResult(true);
+                        tscTimer.TrySetResult(true);
 
                     break;
                 }
@@ -297,7 +297,7 @@ namespace UltraWave_Suite.Device
                 if (_WaitMainCallback != null) _WaitMainCallback();
             }
 
-            return tsc.Task.Result;
+            return tsc.Task.Status == TaskStatus.RanToCompletion && tsc.Task.Result;
         }
 
         private static void _waitForDevice(TaskCompletionSource<bool> tsc, TaskCompletionSource<bool> tscTimer, string host, string pwd)
@@ -309,9 +309,9 @@ namespace UltraWave_Suite.Device
                     if (isDeviceConnected(host, pwd))
                     {
                         if (tsc != null)
-                            tsc.SetResult(true);
+                            tsc.TrySetResult(true);
                         if (tscTimer != null)
-                            tscTimer.SetResult(false);
+                            tscTimer.TrySetResult(false);
                         break;
                     }
 
@@ -321,7 +321,7 @@ namespace UltraWave_Suite.Device
                     if (_Cancel)
                     {
                         if (tscTimer != null)
-                            tscTimer.SetResult(true);
+                            tscTimer.TrySetResult(true);
                         break;
                     }
 
