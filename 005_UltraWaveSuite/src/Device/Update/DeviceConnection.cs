@@ -61,7 +61,7 @@ namespace UltraWave_Suite.Device.Update
                 if (i == 0)
                 {
                     if (tscTimer != null)
-                        tscTimer.SetResult(true);
+                        tscTimer.TrySetResult(true);
                     break;
                 }
             }
