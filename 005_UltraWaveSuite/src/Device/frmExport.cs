@@ -784,7 +784,7 @@ namespace UltraWave_Suite.Device
 				}
 				else if (e.KeyCode == Keys.Return)
 				{
-					this.Export();
+					this.button1_Click(this.button1, EventArgs.Empty);
 				}
 			}
 			catch (Exception ex)
