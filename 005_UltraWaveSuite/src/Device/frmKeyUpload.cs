@@ -27,7 +27,9 @@ namespace UltraWave_Suite.Device
 
             if (dialog.ShowDialog() == DialogResult.OK)
             {
-                using (BinaryReader _reader = new BinaryReader(File.Open(dialog.FileName, FileMode.Open)))
+                try 
+                {
+                using (BinaryReader _reader = new BinaryReader(File.Open(dialog.FileName, FileMode.Open, FileAccess.Read)))
                 {
                     int _lenght = (int)_reader.BaseStream.Length;
                     key = _reader.ReadBytes(_lenght);
@@ -38,8 +40,6 @@ namespace UltraWave_Suite.Device
                     throw new Exception(_ResManager.GetString("String56", Base_Classes.BLShared.CurrentUICulture).Replace(@"\n", "\n"));
                 }
 
-                try 
-                {
                     if (btn_USB.Checked)
                     {
                         ipaddress = "192.168.210.1";
