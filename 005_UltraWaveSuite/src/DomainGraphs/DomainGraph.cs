@@ -46,14 +46,16 @@ namespace UltraWave_Suite.DomainGraphs
 
         public static List<FormTimeDomain> FindAllTimeDomainGraphs(int NodeID)
         {
-            // Matches on the loaded wave file's CategoryID, so a window whose panel or wave file
-            // is null makes the lookup throw.
-            return m_TimeDomainList.FindAll(Obj => (Obj.TimeDomainPanel.CurrentWaveFile.CategoryID == NodeID));
+            // Matches on the loaded wave file's CategoryID, skipping any window whose panel or
+            // wave file is null.
+            return m_TimeDomainList.FindAll(Obj => (Obj.TimeDomainPanel != null) && (Obj.TimeDomainPanel.CurrentWaveFile != null) &&
+                                                 (Obj.TimeDomainPanel.CurrentWaveFile.CategoryID == NodeID));
         }
 
         public static FormTimeDomain FindTimeDomainGraph(int NodeID, int MeasurementID)
         {
-            return m_TimeDomainList.Find(Obj => (Obj.TimeDomainPanel.CurrentWaveFile.CategoryID == NodeID) &&
+            return m_TimeDomainList.Find(Obj => (Obj.TimeDomainPanel != null) && (Obj.TimeDomainPanel.CurrentWaveFile != null) &&
+                                              (Obj.TimeDomainPanel.CurrentWaveFile.CategoryID == NodeID) &&
                                               (Obj.TimeDomainPanel.CurrentWaveFile.MeasurementID == MeasurementID));
         }
     }
