@@ -500,7 +500,7 @@ namespace UltraWave_Suite.DomainGraphs
                 _sSQL = "insert into tbl_trans_wavepeakcomments (wave_id, peak_x, peak_y, comm_x, comm_y, comm_text, special_fft_function) values " +
                         "({0},{1},{2},{3},{4},'{5}',{6});";
 
-                _sSQL = string.Format(_sSQL, new object[] { CurrentComment.WaveID, 
+                _sSQL = string.Format(BLShared.NumberFormatInfo_P, _sSQL, new object[] { CurrentComment.WaveID, 
                                                             CurrentComment.PeakXCordinate,
                                                             CurrentComment.PeakYCordinate,
                                                             CurrentComment.CommentXCordinate,
