@@ -554,7 +554,7 @@ namespace UltraWave_Suite.DomainGraphs
 			int samples = datalength / (_WaveFile.BitsPerSample.Value / 8);
 			for (int i = 0; i < samples; i++)
 			{
-				short val = (short)((double)br.ReadInt16() * 3.3);
+				short val = (short)Math.Max((double)short.MinValue, Math.Min((double)short.MaxValue, (double)br.ReadInt16() * 3.3));
 				bw.Write(val);
 			}
 			byte[] data = new byte[outstream.Length];
@@ -571,8 +571,8 @@ namespace UltraWave_Suite.DomainGraphs
 			// Format tag 1 is plain PCM. The next value, also 1, marks a single channel.
 			obw.Write((short)1);
 			obw.Write((short)1);
-			// Scaling by 3.3 turns a sample of 1000 into 3300. The result is cast back to short,
-			// so large samples end up outside the 16-bit range.
+			// Scaling by 3.3 turns a sample of 1000 into 3300. The result is clipped to the
+			// 16-bit range before it is cast back to short.
 			obw.Write(Convert.ToInt32(_WaveFile.SampleRate));
 			// Byte rate is sample rate times bytes per sample. For example, 8000 Hz at 16 bits
 			// gives 8000 * 2 = 16000 bytes per second.
