@@ -45,10 +45,10 @@ namespace UltraWave_Suite.DomainGraphs
                 if (stream != null)
                 {
                     saveFileDialog1.Filter = "Wave Files (*.wav)|*.wav";
-                    saveFileDialog1.ShowDialog();
-                    // A cancelled dialog leaves FileName as it was, so an earlier chosen name
-                    // would be written again; only an empty name stops the export.
-                    if (saveFileDialog1.FileName != string.Empty)
+                    DialogResult saveResult = saveFileDialog1.ShowDialog();
+                    // A cancelled dialog leaves FileName as it was, so the export runs only when
+                    // the dialog is confirmed with a non-empty name.
+                    if (saveResult == DialogResult.OK && saveFileDialog1.FileName != string.Empty)
                     {
                         string s = saveFileDialog1.FileName.ToString();
                         // The stream may have been read before, so it is rewound to copy the whole
