@@ -385,8 +385,9 @@ namespace UltraWave_Suite.DomainGraphs
                     }  
      
                 }
-                // Both the current and the previous title entries are removed, even though ZoomOut
-                // steps back by one level.
+                // Both the current and the previous title entries are removed: ZoomOut raises
+                // ZoomEvent, whose handler adds the previous level's entry again with the title
+                // now shown (Hashtable.Add throws on a key that is still there).
                 _ZoomTitleStack.Remove(count);
                 _ZoomTitleStack.Remove(count - 1);
                 zedGraphControl.ZoomOut(myPane);
@@ -480,8 +481,11 @@ namespace UltraWave_Suite.DomainGraphs
         {
             try
             {
-                pageSetupDialog1.PageSettings = printDialog1.PrinterSettings.DefaultPageSettings;
-                pageSetupDialog1.ShowDialog();
+                pageSetupDialog1.PageSettings = printGraph.DefaultPageSettings;
+                // Set back through the property, so that Print and Preview, which assign new
+                // PrinterSettings to the document, keep these page settings.
+                if (pageSetupDialog1.ShowDialog() == DialogResult.OK)
+                    printGraph.DefaultPageSettings = pageSetupDialog1.PageSettings;
             }
             catch (Exception exc)
             {
@@ -501,13 +505,13 @@ namespace UltraWave_Suite.DomainGraphs
                 if (_WaveFile == null) return;
 
                 saveFileDialog1.Filter = "Emf Format (*.emf)|*.emf|PNG Format (*.png)|*.png|Gif Format (*.gif)|*.gif|Jpeg Format (*.jpg)|*.jpg|Tiff Format (*.tif)|*.tif|Bmp Format (*.bmp)|*.bmp";
-                saveFileDialog1.ShowDialog();
-                // A cancelled dialog leaves FileName as it was. A name chosen on an earlier save
-                // is therefore saved again, and Save picks PNG for a path with no matching codec.
+                if (saveFileDialog1.ShowDialog() != DialogResult.OK)
+                    return;
+                // The image format follows the filter chosen in the dialog.
                 if (saveFileDialog1.FileName != string.Empty)
                 {
                     Cursor = Cursors.WaitCursor;
-                    GetGraphImage().Save(saveFileDialog1.FileName);
+                    GetGraphImage().Save(saveFileDialog1.FileName, GetSaveImageFormat(saveFileDialog1.FilterIndex));
                     Cursor = Cursors.Default;
                 }
             }
@@ -515,6 +519,19 @@ namespace UltraWave_Suite.DomainGraphs
             {
                 Log.Instance.LogMsg(exc.Message, Log.Level.Error);
                 MessageBox.Show(exc.Message, _ResManager.GetString("String8", BLShared.CurrentUICulture), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        private System.Drawing.Imaging.ImageFormat GetSaveImageFormat(int filterIndex)
+        {
+            switch (filterIndex)
+            {
+                case 1: return System.Drawing.Imaging.ImageFormat.Emf;
+                case 3: return System.Drawing.Imaging.ImageFormat.Gif;
+                case 4: return System.Drawing.Imaging.ImageFormat.Jpeg;
+                case 5: return System.Drawing.Imaging.ImageFormat.Tiff;
+                case 6: return System.Drawing.Imaging.ImageFormat.Bmp;
+                default: return System.Drawing.Imaging.ImageFormat.Png;
             }
         }
 
