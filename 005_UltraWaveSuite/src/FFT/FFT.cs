@@ -291,7 +291,7 @@ namespace UltraWave_Suite.FFT
                     // remaining samples.
                     if ((WaveData.Length % iFFTLength) > 0 && itr == iTimes - 1)
                     {
-                        if (i < (WaveData.Length % iFFTLength))
+                        if (i + (itr * iFFTLength) < WaveData.Length)
                             fFFT[i] = (double)WaveData[i + (itr * iFFTLength)];
                         else
                             fFFT[i] = 0;
