@@ -162,6 +162,9 @@ namespace UltraWave_Suite.GARRALIA170.DLFrames
             this.Rest[8] = (byte)(nbSec >> 16);
             this.Rest[9] = (byte)(nbSec >> 8);
             this.Rest[10] = (byte)(nbSec);
+            this.dirtyFlag = this.DirtyFlag();
+            this.MFLType = this.GetMFLType();
+            this.measure = this.Measure();
         }
 
 
@@ -423,6 +426,7 @@ namespace UltraWave_Suite.GARRALIA170.DLFrames
                 case 0x11:
                     if ((Rest[5] & 0xE0) == 0x00)
                     {
+                        f1 = (Single)((Rest[5] & 0x07) << 8 | Rest[6]);
                         if ((Rest[5] & 0x10) == 0x10)
                         {
                             f1 = (Single)(f1 / 10.0);
@@ -470,7 +474,7 @@ namespace UltraWave_Suite.GARRALIA170.DLFrames
                     break;
                 case 0x18:
                     // Hundredths, negated when bit 0x08 of Rest[5] is set.
-                    f1 = (Single)(((Single)((l1.H << 8) | l1.L)) / 100.0);
+                    f1 = (Single)(((Single)(((l1.H & 0x17) << 8) | l1.L)) / 100.0);
                     if ((Rest[5] & 0x08) == 0x08)
                     {
                         f1 = (Single)(f1 * -1.0);
