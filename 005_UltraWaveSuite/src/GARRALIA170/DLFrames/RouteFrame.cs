@@ -79,8 +79,8 @@ namespace UltraWave_Suite.GARRALIA170.DLFrames
             {
                 this.Rest[i] = 0x00;
             }
-            // Rest is zeroed only here. Write ORs fields into FirstByte and Rest rather than
-            // clearing them first.
+            // Rest starts zeroed. Write clears the field bits in FirstByte and Rest before ORing
+            // the new values in.
             this.FirstByte = 0x20;
             this.FMemN = MemN;
             this.FRouteN = RouteN;
@@ -95,7 +95,7 @@ namespace UltraWave_Suite.GARRALIA170.DLFrames
         {
             // E.g. route 37: FirstByte |= 37>>2 = 9 (0x29), and Rest[0] gets (37&3)<<6 = 0x40.
             // RouteNumber() gives 0x2940>>6 & 0x7F = 37.
-            FirstByte |= (byte)((FRouteN >> 2) & 0x1F);
+            FirstByte = (byte)((FirstByte & 0xE0) | ((FRouteN >> 2) & 0x1F));
 
             Rest[0] = (byte)((FRouteN << 6) & 0xC0);
             // The top 6 bits of the memory number go into the low 6 bits of Rest[0], and the low 4
@@ -106,6 +106,11 @@ namespace UltraWave_Suite.GARRALIA170.DLFrames
             // Characters past the twelfth are ignored. An empty name leaves the bits zero, which
             // decodes to spaces and trims to "".
             int length = FName.Length;
+            for (int i = 2; i < 10; i++)
+            {
+                Rest[i] = 0x00;
+            }
+            Rest[10] = (byte)(Rest[10] & 0x0F);
             if (length > 0)
             {
                 Rest[1] = (byte)(Rest[1] | (byte)((Convert.ToInt32(FName[0]) - 32) >> 2));
