@@ -165,7 +165,7 @@ namespace UltraWave_Suite.GARRALIA170
                     // from the form), or on an empty line. Every failure breaks out, so one bad
                     // row rolls back the whole file.
                     while (((sucess && m_form.p_result) 
-                                && ((reader.Peek() >= 0) 
+                                && ((trail != null) 
                                 && (trail.Length > 0))))
                     {
                         posInFile = (posInFile + trail.Length);
@@ -219,9 +219,9 @@ namespace UltraWave_Suite.GARRALIA170
                             break;
                         }
                         string actualPointID = dataAux;
-                        // Point nodes follow the same rule as routes: a new node only when the ID
-                        // differs from the previous row's.
-                        if ((actualPointID != oldPointID))
+                        // Point nodes follow the same rule as routes: a new node when the ID
+                        // differs from the previous row's, or when the route changed.
+                        if ((actualPointID != oldPointID) || (actualRouteID != oldRouteID))
                         {
                             actualPointNodeID = CreateNode(actualPointID, actualPointID, (int)actualRouteNodeID, useTrans);
                             if (actualPointNodeID == null)
