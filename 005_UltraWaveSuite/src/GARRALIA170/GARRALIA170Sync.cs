@@ -184,10 +184,9 @@ namespace UltraWave_Suite.GARRALIA170
                 for (j = 1; j <= SurveyLists.Count; j++)
                 {
                     RouteName = SurveyLists[j-1].SurverListName;
-                    // Casting the item count to byte before widening keeps only its low 8 bits.
-                    // For example, 300 items are written as a count of 44.
+                    // The item count is written as a 16-bit value.
                     RouteFrame rFrame = new RouteFrame(
-                        (ushort)((byte)SurveyLists[j-1].SurveyListItems.Count),
+                        (ushort)SurveyLists[j-1].SurveyListItems.Count,
                         (byte)j,
                         RouteName);
 
@@ -202,10 +201,9 @@ namespace UltraWave_Suite.GARRALIA170
                     for (int i = 0; i < SurveyLists[j-1].SurveyListItems.Count; i++)
                     {
                         SurveyListItem sli = SurveyLists[j-1].SurveyListItems[i];
-                        // The point number and the route number are also truncated to a byte.
-                        // Point 257 becomes 1 and route 256 becomes 0.
+                        // The route number is truncated to a byte, so route 256 becomes 0.
                         PointFrame pFrame = new PointFrame(
-                            (ushort)((byte)(i + 1)),
+                            (ushort)(i + 1),
                             (byte)j,
                             sli.TreeNodeName);
                         pFrame.Write(fStream);
