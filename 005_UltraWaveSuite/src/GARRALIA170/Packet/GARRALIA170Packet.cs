@@ -171,14 +171,17 @@ namespace UltraWave_Suite.GARRALIA170.Packet
                 throw new Exception("HexValue reply does not contain Main Version chars.");
             }
 
-            idx = str.LastIndexOf("MAIN Version");
+            idx = str.LastIndexOf("DEVICE Type");
             if (idx > 0)
             {
                 try
                 {
-                    // The device type is taken from the MAIN Version label, 30 characters past it,
-                    // so it depends on its fixed distance from that label.
-                    m_DeviceType = str.Substring(idx + 30, 4).Trim(new char[] { '\r', '\n', ' ', (char)0xff });
+                    // The device type is the rest of the DEVICE Type line after its label.
+                    int start = idx + "DEVICE Type".Length;
+                    int end = str.IndexOfAny(new char[] { '\r', '\n' }, start);
+                    if (end < 0)
+                        end = str.Length;
+                    m_DeviceType = str.Substring(start, end - start).Trim(new char[] { '\r', '\n', ' ', (char)0xff });
                 }
                 catch
                 {
