@@ -264,7 +264,7 @@ namespace UltraWave_Suite.GARRALIA170
 
 				for(int i=0; i<intTXL; i++)
 				{
-					if(txpacket[i] != rxPacket[i])
+					if(i >= rxPacket.Length || txpacket[i] != rxPacket[i])
 					{
 						Log.Instance.LogMsg("The flush content of the TX packet was not correctly: ", Log.Level.Verbose);
 						for(int j=0; j<intReceiveCount; j++)
@@ -317,7 +317,7 @@ namespace UltraWave_Suite.GARRALIA170
 
                 // A differing byte does not fail the call; the buffer is replaced by what was
                 // received, so the caller always gets the device's reply.
-                for (int i = 0; i < intRxL; i++)
+                for (int i = 0; i < intRxL && i < rxPacket.Length; i++)
                 {
                     ExpectRx = 0;
                     if (txpacket[i] != rxPacket[i])  //On laisse passer pour corriger
