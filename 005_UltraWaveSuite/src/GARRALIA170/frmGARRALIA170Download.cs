@@ -59,7 +59,7 @@ namespace UltraWave_Suite.GARRALIA170
             SystemConfig.SysConfigBusinessLogic sysConfigObj = new SystemConfig.SysConfigBusinessLogic();
             string strCom = sysConfigObj.RetrieveDefaultSetting(SystemConfig.SysConfigBusinessLogic.DefaultSettings.GARRALIA170COMPort);
             // FindString returns -1 when the saved port is not listed, leaving no selection; the
-            // click handlers then index Items with -1 and throw.
+            // click handler then returns without opening a port.
             int iIndex = this.combo_SerialPorts.FindString(strCom);
             this.combo_SerialPorts.SelectedIndex = iIndex;
 
@@ -77,6 +77,11 @@ namespace UltraWave_Suite.GARRALIA170
         {
             // Cleared first so IDs from an earlier download do not mix with this one.
             _CategoryIDs.Clear();
+
+            if (combo_SerialPorts.SelectedIndex < 0)
+            {
+                return;
+            }
 
             // Open the serial communication port
             this.m_garralia170.Open((string)combo_SerialPorts.Items[combo_SerialPorts.SelectedIndex]);
@@ -146,6 +151,7 @@ namespace UltraWave_Suite.GARRALIA170
                             // of surveys saved.
                             strNumberOfSurveys = syncObj.SaveDownloadedData(Sernum);
                             _CurrentStatus = BLShared.UIStatus.Completted;
+                            ImportComplete(_CategoryIDs);
                         }
 
                         MessageBox.Show(_ResManager.GetString("String12", BLShared.CurrentUICulture) + strNumberOfSurveys, _ResManager.GetString("String13", BLShared.CurrentUICulture), MessageBoxButtons.OK, MessageBoxIcon.Information);
