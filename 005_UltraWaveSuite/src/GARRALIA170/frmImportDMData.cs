@@ -266,7 +266,10 @@ namespace UltraWave_Suite.GARRALIA170
             }
             else if (e.KeyCode == Keys.Return)
             {
-                this.ImportData();
+                if (this.ultraButton2.Enabled)
+                {
+                    this.ImportData();
+                }
             }
             else if (((e.Control == true) 
                         && (e.KeyCode == Keys.F)))
