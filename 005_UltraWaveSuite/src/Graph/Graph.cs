@@ -378,7 +378,14 @@ namespace UltraWave_Suite.Graph
 
                         if (myCurve != null)
                         {
-                            myPane.YAxisList.RemoveAt(myCurve.YAxisIndex);
+                            int removedAxisIndex = myCurve.YAxisIndex;
+                            myPane.CurveList.Remove(myCurve);
+                            if (!myPane.CurveList.Exists(curve => curve.YAxisIndex == removedAxisIndex))
+                            {
+                                myPane.YAxisList.RemoveAt(removedAxisIndex);
+                                foreach (CurveItem item in myPane.CurveList)
+                                    if (item.YAxisIndex > removedAxisIndex) item.YAxisIndex--;
+                            }
 
                             // The new first axis mirrors its tics again, matching the rule in
                             // AddYAxis.
@@ -496,7 +503,7 @@ namespace UltraWave_Suite.Graph
                             else
                                 OrderedEventLabel.Location.Y = MovePercentage;
                         }
-                        else if (MoveOddNumbers == false && ConvertedCount > 0)
+                        else if (MoveOddNumbers == false && ConvertedCount != 0)
                         {
                             if (AddToExisting)
                                 OrderedEventLabel.Location.Y = OrderedEventLabel.Location.Y + MovePercentage;
@@ -701,7 +708,7 @@ namespace UltraWave_Suite.Graph
 
                 using (Graphics g = m_ZedGraphControl.CreateGraphics())
                 {
-                    m_ZedGraphControl.MasterPane.SetLayout(g, PaneLayout.SingleRow);
+                    m_ZedGraphControl.MasterPane.SetLayout(g, IsSyncX ? PaneLayout.SingleColumn : PaneLayout.SingleRow);
                     m_ZedGraphControl.IsSynchronizeXAxes = IsSyncX;
                     m_ZedGraphControl.AxisChange();
                 }
