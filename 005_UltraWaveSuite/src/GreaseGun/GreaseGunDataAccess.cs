@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Globalization;
 using System.Data;
 using System.Collections.Generic;
 
@@ -119,7 +120,7 @@ namespace UltraWave_Suite.GreaseGun
 
                 if (null != amountOfGreaseHalfStroke)
                 {
-                    sSQL += "Insert into tbl_mast_greasegun (greasegun_name, greasegun_order, amount_of_grease_half_stroke) values ('G001', 0, " + amountOfGreaseHalfStroke + ");";
+                    sSQL += "Insert into tbl_mast_greasegun (greasegun_name, greasegun_order, amount_of_grease_half_stroke) values ('G001', 0, " + amountOfGreaseHalfStroke.Value.ToString(CultureInfo.InvariantCulture) + ");";
                 }
                     
 
@@ -320,12 +321,12 @@ namespace UltraWave_Suite.GreaseGun
             if (preserveId)
             {
                 // Single quotes in the name are doubled so the name stays inside its SQL literal.
-                _sSQL = string.Format("Insert into tbl_mast_greasegun (greasegun_id, greasegun_name, greasegun_order, amount_of_grease_half_stroke) values ({0},'{1}', {2}, {3});",
+                _sSQL = string.Format(CultureInfo.InvariantCulture, "Insert into tbl_mast_greasegun (greasegun_id, greasegun_name, greasegun_order, amount_of_grease_half_stroke) values ({0},'{1}', {2}, {3});",
                     greaseGun.GreaseGunID, greaseGun.GreaseGunName.Replace("'", "''"), greaseGun.GreaseGunOrder, greaseGun.AmountOfGreaseHalfStroke);
            }
             else
             {
-                _sSQL = string.Format("Insert into tbl_mast_greasegun (greasegun_name, greasegun_order, amount_of_grease_half_stroke) values ('{0}', {1}, {2});",
+                _sSQL = string.Format(CultureInfo.InvariantCulture, "Insert into tbl_mast_greasegun (greasegun_name, greasegun_order, amount_of_grease_half_stroke) values ('{0}', {1}, {2});",
                 greaseGun.GreaseGunName.Replace("'", "''"), greaseGun.GreaseGunOrder, greaseGun.AmountOfGreaseHalfStroke);
             }
 
@@ -402,7 +403,7 @@ namespace UltraWave_Suite.GreaseGun
 
             sb.Append(@"update tbl_mast_greasegun set greasegun_name = '" + greaseGunName.Replace("'", "''") + "', " +
                 "greasegun_order = " + greaseGunOrder + ", " +
-                "amount_of_grease_half_stroke = " + amountOfGreaseHalfStroke + " where greasegun_id = " + greaseGunId + ";");
+                "amount_of_grease_half_stroke = " + amountOfGreaseHalfStroke.ToString(CultureInfo.InvariantCulture) + " where greasegun_id = " + greaseGunId + ";");
 
             try
             {
