@@ -160,6 +160,8 @@ namespace UltraWave_Suite.Listings
                     if (!Mbl.IsMeasurementAvailable())
                     {
                         // No measurements -> Missed
+                        if (!chkWithout.Checked)
+                        { continue; }
                         MesMissed Mm = new MesMissed();
 
                         Mm.NodeID = Convert.ToInt32(Nodes[i].NodeID);
@@ -203,7 +205,7 @@ namespace UltraWave_Suite.Listings
                         // category interval, is already past. For example, last measured 1 March
                         // with a 2-week interval gives a due date of 15 March, so on 20 March the
                         // point is listed.
-                        if (NextML < DateTime.Now)
+                        if (chkNotRespected.Checked && (NextML < DateTime.Now))
                         {
                             MesMissed Mm = new MesMissed();
                             Mm.NodeID = Convert.ToInt32(Nodes[i].NodeID);
