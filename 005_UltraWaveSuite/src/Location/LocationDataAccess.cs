@@ -60,8 +60,9 @@ namespace UltraWave_Suite.Location
 
         public int? SaveLocation(Location location)
         {
-            // Every save first creates a new plant row, so each location points at its own plant.
-            location.PlantId = SavePlant();
+            // A location without a plant first gets a new plant row of its own.
+            if (location.PlantId == null)
+                location.PlantId = SavePlant();
 
             int? id = null;
             IDataReader reader = null;
