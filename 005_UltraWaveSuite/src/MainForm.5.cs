@@ -730,7 +730,7 @@ namespace UltraWave_Suite
 
 			Process showMigration = new Process();
 			showMigration.StartInfo.FileName = filePath;
-			showMigration.StartInfo.UseShellExecute = false;
+			showMigration.StartInfo.UseShellExecute = true;
 			showMigration.StartInfo.Verb = "runas";
 
 			if (System.IO.File.Exists(showMigration.StartInfo.FileName))
