@@ -269,6 +269,8 @@ namespace UltraWave_Suite.Measurement
                 // Each sample is read as a signed 16-bit value into a double, so the divisions
                 // below are floating point, not integer division.
                 double sample = br.ReadInt16();
+                // Only the first channel of each frame is used; the other channels are skipped.
+                for (int c = 1; c < channelCount; c++) br.ReadInt16();
 
                 if (isManual)
                 {
@@ -517,10 +519,10 @@ namespace UltraWave_Suite.Measurement
 
                 if (originalLength % 2 == 0)
                 {
-                    magnitude[(originalLength - 1) / 2] = Math.Sqrt(Math.Abs(res[(originalLength - 1) * 2])
-                                             * Math.Abs(res[(originalLength - 1) * 2])
-                                             + Math.Abs(res[(originalLength - 1) * 2 + 1])
-                                             * Math.Abs(res[(originalLength - 1) * 2 + 1])) / (data.Length / 2);
+                    magnitude[(originalLength - 1) / 2] = 2 * Math.Sqrt(Math.Abs(res[(originalLength / 2 - 1) * 2])
+                                             * Math.Abs(res[(originalLength / 2 - 1) * 2])
+                                             + Math.Abs(res[(originalLength / 2 - 1) * 2 + 1])
+                                             * Math.Abs(res[(originalLength / 2 - 1) * 2 + 1])) / (data.Length / 2);
                 }
 
                 return magnitude;
