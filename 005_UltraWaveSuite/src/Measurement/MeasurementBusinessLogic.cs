@@ -346,7 +346,7 @@ namespace UltraWave_Suite.Measurement
                     else if (_CurrentType == SensorBusinessLogic.SensorGroups.Humidity_Temperature)
                     {
                         HumidityMeasurement _HumidityMeasurement = CurrentMeasurement as HumidityMeasurement;
-                        if (_HumidityMeasurement.MeasuredRelativeHumidityValue.HasValue)
+                        if (_HumidityMeasurement.MeasuredPrimeValue.HasValue)
                         {
                             _HumidityMeasurement.MeasuredPrimeValue = ConvertTemperatureValue(_HumidityMeasurement.MeasuredPrimeValue.Value, true);
                         }
