@@ -490,7 +490,7 @@ namespace UltraWave_Suite.Measurement
                         _oMeasurement.InstrumentLCDateTime = Convert.ToDateTime(_dr["mes_inslcdate"].ToString());
                     if (_Database.DbType == DAShared.DbTypes.PostGreSQL ||
                         // To avoid exception from second time onwards -> Because field is added in above version.
-                       (_Database.DbType == DAShared.DbTypes.SQLite && BLShared.DbInformationFromDeviceDB.DatabaseVersion >= 7))
+                       (_Database.DbType == DAShared.DbTypes.SQLite && (BLShared.DbInformationFromDeviceDB == null || BLShared.DbInformationFromDeviceDB.DatabaseVersion >= 7)))
                     {
                         if (_dr["mes_emissivity"].ToString() != string.Empty)
                             _oMeasurement.Emissivity = Convert.ToDouble(_dr["mes_emissivity"].ToString());
