@@ -339,12 +339,20 @@ namespace UltraWave_Suite.Measurement
             int? OperatorID = null;
 
             _sSQL = "select mes_id, node_id, mes_flag, mes_rms, mes_peak, mes_sensivity, mes_filter, mes_resonant, mes_mixer, mes_datetime, " +
-                    "mes_senserial, mes_instserial, mes_senlcdate, mes_inslcdate, mes_avgrpm, mes_realpeak, mes_recordtime ";
+                    "mes_senserial, mes_instserial, mes_senlcdate, mes_inslcdate, mes_avgrpm ";
+
+            //Device databases older than version 7 have no realpeak / recordtime
+            bool IsOldDeviceDatabase = _Database.DbType == DAShared.DbTypes.SQLite
+                                       && BLShared.DbInformationFromDeviceDB != null
+                                       && BLShared.DbInformationFromDeviceDB.DatabaseVersion < 7;
+
+            if (!IsOldDeviceDatabase)
+                _sSQL = this._sSQL + ", mes_realpeak, mes_recordtime ";
 
             if (LoadSensor)
                 _sSQL = this._sSQL + ", mes_softid";
 
-            if (LoadOperator)
+            if (LoadOperator && _Database.DbType != DAShared.DbTypes.SQLite)
                 _sSQL = this._sSQL + ", mes_op_id";
 
             _sSQL = this._sSQL + " from tbl_tran_measur_ultraextended where mes_id={0};";
@@ -423,12 +431,12 @@ namespace UltraWave_Suite.Measurement
                     if (Rdr["mes_avgrpm"].ToString() != string.Empty)
                         Measurement.AverageRPM = Convert.ToInt32(Rdr["mes_avgrpm"].ToString());
 
-                    if (Rdr["mes_realpeak"].ToString() != string.Empty)
+                    if (!IsOldDeviceDatabase && Rdr["mes_realpeak"].ToString() != string.Empty)
                         Measurement.RealPeakValue = Convert.ToDouble(Rdr["mes_realpeak"].ToString());
-                    if (Rdr["mes_recordtime"].ToString() != string.Empty)
+                    if (!IsOldDeviceDatabase && Rdr["mes_recordtime"].ToString() != string.Empty)
                         Measurement.RecordTime = Convert.ToInt32(Rdr["mes_recordtime"].ToString());
                     //Get Operator ID
-                    if (LoadOperator)
+                    if (LoadOperator && _Database.DbType != DAShared.DbTypes.SQLite && Rdr["mes_op_id"].ToString() != string.Empty)
                         OperatorID = Convert.ToInt32(Rdr["mes_op_id"].ToString()); ;
                 } //Read
 
@@ -439,7 +447,7 @@ namespace UltraWave_Suite.Measurement
                 if (Measurement != null)
                 {
                     //Get the operator
-                    if (LoadOperator)
+                    if (LoadOperator && OperatorID != null)
                         Measurement.Operator = OperatorBL.RetrieveOperator((int)OperatorID);
                     //Get the sensor
                     if (LoadSensor)
@@ -726,7 +734,7 @@ namespace UltraWave_Suite.Measurement
 
                     // version number update
                     if (_Database.DbType == DAShared.DbTypes.PostGreSQL
-                        || (_Database.DbType == DAShared.DbTypes.SQLite && BLShared.DbInformationFromDeviceDB.DatabaseVersion >= 7))
+                        || (_Database.DbType == DAShared.DbTypes.SQLite && (BLShared.DbInformationFromDeviceDB == null || BLShared.DbInformationFromDeviceDB.DatabaseVersion >= 7)))
                     {
                         if (rdr["mes_realpeak"].ToString() != string.Empty)
                             Measurement.RealPeakValue = Convert.ToDouble(rdr["mes_realpeak"].ToString());
