@@ -441,7 +441,7 @@ namespace UltraWave_Suite.Measurement
             // The optional columns are selected only when asked for. Reads of mes_softid and
             // mes_op_id below check the same flags, because the columns are otherwise absent.
             if (LoadSensor) _sSQL += ", mes_softid";
-            if (LoadOperator) _sSQL += ", mes_op_id";
+            if (LoadOperator && _Database.DbType != DAShared.DbTypes.SQLite) _sSQL += ", mes_op_id";
             _sSQL += " from tbl_tran_measur_acceleroextended where mes_id={0};";
             _sSQL = string.Format(_sSQL, MeasurementID);
             try
@@ -493,7 +493,8 @@ namespace UltraWave_Suite.Measurement
                         CurrentMeasurement.RecordTime = Convert.ToInt32(dr["mes_recordtime"].ToString());
                     if (dr["mes_speed"].ToString() != string.Empty)
                         CurrentMeasurement.Speed = Convert.ToDouble(dr["mes_speed"].ToString());
-                    if (LoadOperator) iOperatorID = Convert.ToInt32(dr["mes_op_id"].ToString());
+                    if (LoadOperator && _Database.DbType != DAShared.DbTypes.SQLite && dr["mes_op_id"].ToString() != string.Empty)
+                        iOperatorID = Convert.ToInt32(dr["mes_op_id"].ToString());
                 }
                 // The reader is closed before the related objects are loaded, since those loads
                 // run further calls of their own.
@@ -501,8 +502,8 @@ namespace UltraWave_Suite.Measurement
 
                 if (CurrentMeasurement != null)
                 {
-                    // iOperatorID was read above whenever LoadOperator is true.
-                    if (LoadOperator) CurrentMeasurement.Operator = OBL.RetrieveOperator(Convert.ToInt32(iOperatorID));
+                    // iOperatorID has a value only when the operator column was selected and filled.
+                    if (LoadOperator && iOperatorID.HasValue) CurrentMeasurement.Operator = OBL.RetrieveOperator(Convert.ToInt32(iOperatorID));
                     if (LoadSensor) CurrentMeasurement.Sensor = SBL.RetrieveSensor(sSensorSoftID);
                     if (LoadWaveFile)
                         CurrentMeasurement.AttachedWaveFile = GetWaveFile(
