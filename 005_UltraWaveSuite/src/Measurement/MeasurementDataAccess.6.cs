@@ -425,7 +425,7 @@ namespace UltraWave_Suite.Measurement
             _sSQL = "select mes_id, node_id, mes_flag, mes_dry, mes_relativehumidity, mes_datetime, mes_senserial, mes_instserial, mes_senlcdate, mes_inslcdate";
             if (LoadSensor)
                 _sSQL += ", mes_softid";
-            if (LoadOperator)
+            if (LoadOperator && _Database.DbType != DAShared.DbTypes.SQLite)
                 _sSQL += ", mes_op_id";
             _sSQL += " from tbl_tran_measur_humiditybasic where mes_id={0};";
 
@@ -459,8 +459,8 @@ namespace UltraWave_Suite.Measurement
                         objMeasurement.SensorLCDateTime = Convert.ToDateTime(dr["mes_senlcdate"].ToString());
                     if (dr["mes_inslcdate"].ToString() != string.Empty)
                         objMeasurement.InstrumentLCDateTime = Convert.ToDateTime(dr["mes_inslcdate"].ToString());
-                    // When operators are requested, a NULL mes_op_id makes this conversion throw.
-                    if (LoadOperator)
+                    // When operators are requested, a NULL or absent mes_op_id leaves nOpID unset.
+                    if (LoadOperator && _Database.DbType != DAShared.DbTypes.SQLite && dr["mes_op_id"].ToString() != string.Empty)
                         nOpID = Convert.ToInt32(dr["mes_op_id"].ToString());
                 }
                 // The reader is closed before the operator and sensor lookups run, so it is no
@@ -470,7 +470,7 @@ namespace UltraWave_Suite.Measurement
 
                 if (objMeasurement != null)
                 {
-                    if (LoadOperator)
+                    if (LoadOperator && nOpID != null)
                         objMeasurement.Operator = obl.RetrieveOperator(Convert.ToInt32(nOpID));
                     if (LoadSensor)
                         objMeasurement.Sensor = sbl.RetrieveSensor(sSoftID);
