@@ -732,6 +732,7 @@ namespace UltraWave_Suite.Measurement
                             CurrentWaveFile.SampleRate = Convert.ToInt32(IDReader["sample_rate"].ToString());
                             CurrentWaveFile.NumberOfSamples = Convert.ToInt32(IDReader["noof_samples"].ToString());
                             CurrentWaveFile.BitsPerSample = Convert.ToInt32(IDReader["bits_persample"].ToString());
+                            CurrentWaveFile.CategoryID = Convert.ToInt32(IDReader["node_id"].ToString());
                         }
                         IDReader.Close();
                     }
