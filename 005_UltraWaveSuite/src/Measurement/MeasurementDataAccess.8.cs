@@ -296,7 +296,7 @@ namespace UltraWave_Suite.Measurement
                     dr = ExecuteReader(_sSQL);
                     if (dr.Read())
                     {
-                        waveFile = (byte[])(dr["wave_data"]);
+                        waveFile = dr["wave_data"] as byte[];
                         if (waveFile != null)
                         {
                             wavFile = new WaveFile(waveFile, Convert.ToInt32(dr["bits_persample"].ToString()), Convert.ToInt32(dr["sample_rate"].ToString()), Convert.ToInt32(dr["node_id"].ToString()), Convert.ToBoolean(dr["compressed"]));
