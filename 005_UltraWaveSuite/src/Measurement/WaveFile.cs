@@ -362,6 +362,7 @@ namespace UltraWave_Suite.Measurement
 
             }
             _WaveFileStream = _WaveFileStreamNew;
+            tmpwf = _WaveFileStreamNew;
 
             byte[] vBWave = new byte[tmpwf.Length];
             tmpwf.Position = 0;
