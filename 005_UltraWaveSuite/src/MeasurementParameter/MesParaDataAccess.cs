@@ -315,6 +315,7 @@ namespace UltraWave_Suite.MeasurementParameter
                 (int)CurrentParameter.TemperatureColumnLimitType == (int)MesParaBusinessLogic.ColumnLimits.All &&
                 (int)CurrentParameter.SensorLimitType == (int)MesParaBusinessLogic.SensorLimits.All)
             {
+                ExecuteSQL(_sSQL);
                 return true;
             }
             else
