@@ -36,6 +36,12 @@ namespace UltraWave_Suite.Node {
             : base(node) {
             TreeNodeType = TreeNodeTypes.Database;
             ChildNodeType = ChildNodeTypes.TreeNode;
+            _Operators = node.Operators == null ? null : new List<Operator.Operator>(node.Operators);
+            _GARRALIA170Surveys = node.GARRALIA170Surveys == null ? null : new List<UltraWave_Suite.SurveyList.SurveyList>(node.GARRALIA170Surveys);
+            _GARRALIA270Surveys = node.GARRALIA270Surveys == null ? null : new List<UltraWave_Suite.SurveyList.SurveyList>(node.GARRALIA270Surveys);
+            _GreaseList = node.GreaseList == null ? null : new List<Grease.Grease>(node.GreaseList);
+            _GreaseGunList = node.GreaseGunList == null ? null : new List<GreaseGun.GreaseGun>(node.GreaseGunList);
+            _AmountGreaseHalfStroke = node.AmountGreaseHalfStroke;
         }
 
         public SysImage DatabaseIcon {
