@@ -32,6 +32,7 @@ namespace UltraWave_Suite.Node
         public MeasurementNode(MeasurementNode node)
             : base(node)
         {
+            _CategoryDetail = node._CategoryDetail;
             TreeNodeType = NodeBusinessLogic.TreeNodeTypes.Category;
             ChildNodeType = NodeBusinessLogic.ChildNodeTypes.None;
         }
