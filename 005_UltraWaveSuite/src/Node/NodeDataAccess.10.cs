@@ -527,7 +527,7 @@ namespace UltraWave_Suite.Node
                         {
                             if (NavigationPictureIDs.Contains(NormalNode.NavigationImage.ImageID.ToString()) == true)
                             {
-                                NormalNode.NavigationImage.ImageID = Convert.ToInt32(ImageIDs[NormalNode.NavigationImage.ImageID.ToString()]);
+                                NormalNode.NavigationImage.ImageID = Convert.ToInt32(NavigationPictureIDs[NormalNode.NavigationImage.ImageID.ToString()]);
                             }
                             else
                             {
@@ -537,19 +537,19 @@ namespace UltraWave_Suite.Node
                                 {
                                     if ((DuplicateImage.ImageID == NormalNode.NavigationImage.ImageID) && (DuplicateImage.ImageType == NormalNode.NavigationImage.ImageType))
                                     {
-                                        ImageIDs.Add(NormalNode.NavigationImage.ImageID.ToString(), NormalNode.NavigationImage.ImageID.ToString());
+                                        NavigationPictureIDs.Add(NormalNode.NavigationImage.ImageID.ToString(), NormalNode.NavigationImage.ImageID.ToString());
                                     }
                                     else
                                     {
                                         int? NewImageID = IBL.SaveImage(NormalNode.NavigationImage, Trans);
-                                        ImageIDs.Add(NormalNode.NavigationImage.ImageID.ToString(), NewImageID.ToString());
+                                        NavigationPictureIDs.Add(NormalNode.NavigationImage.ImageID.ToString(), NewImageID.ToString());
                                         NormalNode.NavigationImage.ImageID = NewImageID;
                                     }
                                 }
                                 else
                                 {
                                     int? NewImageID = IBL.SaveImage(NormalNode.NavigationImage, Trans);
-                                    ImageIDs.Add(NormalNode.NavigationImage.ImageID.ToString(), NewImageID.ToString());
+                                    NavigationPictureIDs.Add(NormalNode.NavigationImage.ImageID.ToString(), NewImageID.ToString());
                                     NormalNode.NavigationImage.ImageID = NewImageID;
                                 }
                             }
