@@ -214,14 +214,16 @@ namespace UltraWave_Suite.Node
 
                     // Add to element list
                     MeasurementNode pCategory = CurrentCategory.Clone() as MeasurementNode;
-                    // Unlike the SQLite branch, the clone is cached and returned even when no id
-                    // was read.
+                    // As in the SQLite branch, the clone is cached only when an id was read.
                     pCategory.NodeID = lReadGeneratedValue;
-                    if (_TreeNodeList.ContainsKey(lReadGeneratedValue))
+                    if (lReadGeneratedValue != null)
                     {
-                        _TreeNodeList.Remove(lReadGeneratedValue);
+                        if (_TreeNodeList.ContainsKey(lReadGeneratedValue))
+                        {
+                            _TreeNodeList.Remove(lReadGeneratedValue);
+                        }
+                        AddCategory(pCategory);
                     }
-                    AddCategory(pCategory);
 
                     return lReadGeneratedValue;
                 }
@@ -325,11 +327,14 @@ namespace UltraWave_Suite.Node
                     // Add to element list
                     MeasurementNode pCategory = CurrentCategory.Clone() as MeasurementNode;
                     pCategory.NodeID = lReadGeneratedValue;
-                    if (_TreeNodeList.ContainsKey(lReadGeneratedValue))
+                    if (lReadGeneratedValue != null)
                     {
-                        _TreeNodeList.Remove(lReadGeneratedValue);
+                        if (_TreeNodeList.ContainsKey(lReadGeneratedValue))
+                        {
+                            _TreeNodeList.Remove(lReadGeneratedValue);
+                        }
+                        AddCategory(pCategory);
                     }
-                    AddCategory(pCategory);
 
                     return pCategory;
                 }
@@ -769,7 +774,7 @@ namespace UltraWave_Suite.Node
                 StringBuilder sbSQL = new StringBuilder();
                 if (_Database.DbType == DAShared.DbTypes.SQLite)
                 {
-                    sbSQL.Append("select distinct tagid from location where parent is null;");
+                    sbSQL.Append("select distinct tagid as uid from location where parent is null;");
                 }
                 else
                 {
