@@ -917,10 +917,17 @@ namespace UltraWave_Suite.Node
                                     SaveNodeImage(CurrentDatabase.DatabaseIcon, Convert.ToInt32(nodeID), _Database.CurrentTransaction);
                             }
                         }
+
+                        _Database.CommitTransaction();
+
                         return nodeID;
                     }
                     catch (Exception e)
                     {
+                        _Database.RollBackTransaction();
+
+                        PersistenceFacade.GetInstance.ClearCache();
+
                         throw e;
                     }
                 }
