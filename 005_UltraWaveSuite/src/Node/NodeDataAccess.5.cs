@@ -90,7 +90,7 @@ namespace UltraWave_Suite.Node
 
                     if (_Database.DbType == DAShared.DbTypes.SQLite)
                     {
-                        if (BLShared.DbInformationFromDeviceDB.DatabaseVersion >= 7)
+                        if (!(BLShared.DbInformationFromDeviceDB?.DatabaseVersion < 7))
                         {
                             if (dr["emissivity"].ToString() != string.Empty)
                             {
@@ -135,7 +135,7 @@ namespace UltraWave_Suite.Node
                                 actualcategory_detail.Samplerate = Convert.ToInt32(dr["samplerate"].ToString());
                             }
                         }
-                        if (BLShared.DbInformationFromDeviceDB.DatabaseVersion >= 10)
+                        if (!(BLShared.DbInformationFromDeviceDB?.DatabaseVersion < 10))
                         {
                             if (dr["sensivity"].ToString() != string.Empty)
                             {
@@ -294,7 +294,7 @@ namespace UltraWave_Suite.Node
                             Log.Instance.LogMsg("CategoryDetail GetCategoryDetail(int CategoryID) exception: No soft_id for node " + CategoryID.ToString(), Log.Level.Error);
                         }
 
-                        if (BLShared.DbInformationFromDeviceDB.DatabaseVersion >= 7)
+                        if (!(BLShared.DbInformationFromDeviceDB?.DatabaseVersion < 7))
                         {
                             if (dr["emissivity"].ToString() != string.Empty)
                             {
@@ -334,7 +334,7 @@ namespace UltraWave_Suite.Node
                                 actualcategory_detail.Samplerate = Convert.ToInt32(dr["samplerate"].ToString());
                             }
                         }
-                        if (BLShared.DbInformationFromDeviceDB.DatabaseVersion >= 10)
+                        if (!(BLShared.DbInformationFromDeviceDB?.DatabaseVersion < 10))
                         {
                             if (dr["sensivity"].ToString() != string.Empty)
                             {
