@@ -273,7 +273,7 @@ namespace UltraWave_Suite.Node
                              from pointofmeasuredynamic A, pointofmeasuredyncalcconstantlist B, assetsensormodel C
                              where	B.pointofmeasuredynamic = A.id and
 	                                A.assetsensormodel = C.id
-                             order by A.sortorder;");
+                             order by A.sortorder, A.id;");
                 try
                 {
                     IDbCommand Command = _Database.GetCommand();
