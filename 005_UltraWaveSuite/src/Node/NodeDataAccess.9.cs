@@ -272,7 +272,7 @@ namespace UltraWave_Suite.Node
 						CopyCategory.NodeOrder = targetNode.NodeOrder + 1;
 						if (!NodeNameExsits(CopyCategory, BLShared.UIModes.NewEntry))
 						{
-							_sSQL = "update tbl_mast_nodes set node_order=node_order+1 where node_parentid={0} and node_order>={1};";
+							_sSQL = "update tbl_mast_nodes set node_order=node_order+1 where node_parentid={0} and node_order>{1};";
 							_sSQL = string.Format(_sSQL, targetParent.NodeID, targetNode.NodeOrder);
 							ExecuteSQL(_sSQL);
 							return SaveCategory(CopyCategory);
@@ -571,8 +571,8 @@ namespace UltraWave_Suite.Node
 						Log.Instance.LogMsg("Invalid paste. source node has invalid type.", Log.Level.Error);
 						return false;
 				}
-				_sSQL = "update tbl_mast_nodes set node_order=node_order+1 where node_parentid={0} and node_order>={1};";
-				_sSQL = string.Format(_sSQL, targetParent.NodeID, targetNode.NodeOrder);
+				_sSQL = "update tbl_mast_nodes set node_order=node_order+1 where node_parentid={0} and node_order>{1} and node_id<>{2};";
+				_sSQL = string.Format(_sSQL, targetParent.NodeID, targetNode.NodeOrder, SourceNodeID);
 				ExecuteSQL(_sSQL);
 
 				return true;
