@@ -38,7 +38,7 @@ namespace UltraWave_Suite.Node
         /// </summary>
         string CreateNodeMaster()
         {
-            string sSQLDrop = "DROP TABLE IF EXISTS tbl_mast_nodes;" + "DROP SEQUENCE IF EXISTS seq_nodeid;";
+            string sSQLDrop = "DROP TABLE IF EXISTS tbl_mast_alarminnode;" + "DROP TABLE IF EXISTS tbl_mast_categorydetail;" + "DROP TABLE IF EXISTS tbl_mast_nodeimages;" + "DROP TABLE IF EXISTS tbl_mast_nodes;" + "DROP SEQUENCE IF EXISTS seq_nodeid;";
             // The sequence allows the full bigint range, but node_id is integer, so ids stop
             // fitting at 2147483647. Values taken by nextval are not given back on rollback, so
             // ids can have gaps.
