@@ -341,7 +341,7 @@ namespace UltraWave_Suite.Node
                 }
                 if (_Node.CategoryDetail.GreaseQtyBeforeStart != null)
                 {
-                    txtGreaseQtyBeforeStart.Value = _Node.CategoryDetail.GreaseQtyBeforeStart;
+                    txtGreaseQtyBeforeStart.Value = MeasurementBusinessLogic.ConvertGreaseValue((double)_Node.CategoryDetail.GreaseQtyBeforeStart, false);
                 }
 
                 if (_Node.CategoryDetail.GreaseGunId != null)
