@@ -305,7 +305,7 @@ namespace UltraWave_Suite.Node
                     //call save 
                 else if (e.KeyCode == Keys.Enter)
                 {
-                    Save();
+                    cmdSave_Click(sender, e);
                 }
             }
             catch (Exception exc)
