@@ -91,7 +91,7 @@ namespace UltraWave_Suite.Node
         {
             // Uppercase A-Z is folded to lowercase; then only a-z, 0-9 and backspace (8) get
             // through. Pasted text does not raise KeyPress, so this filter does not cover it.
-            Int16 keyAscii = Convert.ToInt16(e.KeyChar);
+            Int32 keyAscii = Convert.ToInt32(e.KeyChar);
             if (keyAscii >= 65 && keyAscii <= 90)
             {
                 keyAscii = Convert.ToInt16((int)(keyAscii) + 32);
