@@ -458,7 +458,7 @@ namespace UltraWave_Suite.Node
                     this.Close();
                 else
                     if (e.KeyCode == Keys.Return)
-                        Save();
+                        cmdSave_Click(sender, EventArgs.Empty);
             }
             catch (Exception ex)
             {
@@ -491,7 +491,7 @@ namespace UltraWave_Suite.Node
             {
                 // Accepts only printable ASCII 32 to 126 and backspace (8). For example, 'é' (233)
                 // or Ctrl+V (22) is rejected by setting Handled.
-                int tmpKeyValue = Convert.ToInt16(e.KeyChar);
+                int tmpKeyValue = Convert.ToInt32(e.KeyChar);
 
                 if ((tmpKeyValue >= 32 && tmpKeyValue <= 126) || tmpKeyValue == 8)
                     e.Handled = false;
@@ -508,7 +508,7 @@ namespace UltraWave_Suite.Node
         {
             try
             {
-                int tmpKeyValue = Convert.ToInt16(e.KeyChar);
+                int tmpKeyValue = Convert.ToInt32(e.KeyChar);
                 // Lower-case a to z (97 to 122) is shifted down by 32 to upper case, for example
                 // 'b' 98 becomes 'B' 66, and the replaced KeyChar is what gets typed.
                 if (tmpKeyValue >= 97 && tmpKeyValue <= 122)
