@@ -2165,7 +2165,7 @@ namespace UltraWave_Suite.Node
 				// becomes "Pump1".
 				for (int i = 0; i < NodeNameArray.Length; i++)
 				{
-					int c = Convert.ToInt16(NodeNameArray[i]);
+					int c = (int)NodeNameArray[i];
 					
 					if (c >= 32 && c <= 126)
 					{
@@ -2184,7 +2184,7 @@ namespace UltraWave_Suite.Node
 				char[] NodeName170Array = Node.NodeName170.ToCharArray();
 				for (int i = 0; i < NodeName170Array.Length; i++)
 				{					
-					int c = Convert.ToInt16(NodeName170Array[i]);
+					int c = (int)NodeName170Array[i];
 
 					// Lowercase ASCII letters are shifted down by 32 to uppercase. This alone sets
 					// the translated flag, so an all-lowercase name counts as changed and is
