@@ -734,11 +734,11 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                             _nodeName170 = _databaseNode.NodeName170.Replace("'", "''");
                         }
                         _sqlString = "insert into {0} ( node_name, node_name_170, node_parentid, node_key, node_order, uid, active) values ('{1}','{2}',{3},{4},'{5}','{6}',{7});";
-                        _sqlString = String.Format(_sqlString, m_tableName, _databaseNode.NodeName.Replace("'", "''"), _nodeName170, _databaseNode.ParentID, _databaseNode.TreeNodeType.GetHashCode(), _databaseNode.NodeOrder, _databaseNode.Guid, _databaseNode.m_isActive);
+                        _sqlString = String.Format(_sqlString, m_tableName, _databaseNode.NodeName.Replace("'", "''"), _nodeName170, _databaseNode.ParentID, _databaseNode.TreeNodeType.GetHashCode(), _databaseNode.NodeOrder, _guid, _databaseNode.m_isActive);
                         m_dataAccess.ExecuteNonQuery(_sqlString, true);
                         Log.Instance.LogMsg("DatabaseNodeMapper - node inserted to DB " + m_dataAccess.p_Database.DbType.ToString() + " info " + _databaseNode.ToString(), Log.Level.Verbose);
 
-                        NodeBase _resultNode = (DatabaseNode)Get(_databaseNode.Guid);
+                        NodeBase _resultNode = (DatabaseNode)Get(_guid);
                         _databaseNode.NodeID = _resultNode.NodeID;
 
                         if (cacheList.ContainsKey(_resultNode.m_guid.ToString()))
