@@ -359,9 +359,10 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                 query += string.Format("node_order='{0}' ", obj.NodeOrder);
                 hasWhereToken = true;
             }
-            // Only m_guid narrows this query; Guid is not consulted here, unlike in the cache
+            // m_guid wins over Guid; Guid is used only when m_guid is empty, as in the cache
             // path.
-            if (obj.m_guid != Guid.Empty)
+            Guid filterGuid = obj.m_guid != Guid.Empty ? obj.m_guid : obj.Guid;
+            if (filterGuid != Guid.Empty)
             {
                 if (!hasWhereToken)
                 {
@@ -371,7 +372,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                 {
                     query += string.Format("and ");
                 }
-                query += string.Format("uid='{0}' ", obj.m_guid);
+                query += string.Format("uid='{0}' ", filterGuid);
                 hasWhereToken = true;
             }
 
@@ -737,11 +738,11 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                         query = string.Format(query, m_tableName, entity.NodeName.Replace("'", "''"),
                                 nodeName170,
                                     entity.ParentID, entity.TreeNodeType.GetHashCode(), entity.NodeOrder,
-                                    entity.Guid, entity.m_isActive);
+                                    guid, entity.m_isActive);
                         m_dataAccess.ExecuteNonQuery(query, true);
                         Log.Instance.LogMsg("MeasurementNodeMapper - node inserted to DB " + m_dataAccess.p_Database.DbType.ToString() + " info " + entity.ToString(), Log.Level.Verbose);
 
-                        MeasurementNode obj_n = (MeasurementNode)Get(entity.Guid);
+                        MeasurementNode obj_n = (MeasurementNode)Get(guid);
                         entity.NodeID = obj_n.NodeID;
 
                         // Replace Index of object on cache
