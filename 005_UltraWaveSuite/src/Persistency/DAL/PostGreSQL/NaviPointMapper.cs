@@ -587,7 +587,16 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                     instruction = "insert into {0} ( node_id, link_node_id, point_x, point_y, uid, active) values ('{1}','{2}','{3}','{4}','{5}',{6});";
                     instruction = string.Format(instruction, m_tableName, columns.NodeID, columns.LinkedNodeID, columns.Location.X, columns.Location.Y, columns.m_guid, columns.m_isActive);
 
-                    m_dataAccess.ExecuteNonQuery(instruction, true);
+                    try
+                    {
+                        m_dataAccess.ExecuteNonQuery(instruction, true);
+                    }
+                    catch
+                    {
+                        // Nothing was stored, so the object stays new and a later Set inserts again.
+                        columns.m_guid = Guid.Empty;
+                        throw;
+                    }
 
                     // The sequence default assigns point_id, so the row is read back by its new
                     // guid to learn the id, and the caller's object gets that id.
