@@ -182,7 +182,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
       // While m_data_sync is false, the cache may hold only part of the table, so the database is
       // queried instead.
       bool fromCache = false;
-      if ( this.m_data_sync )
+      if ( this.m_data_sync && sysImage.m_isActive != false )
       {
         // Each set field of the entity narrows the result (logical AND). An entity with an empty
         // guid, a null ImageID and a null ImageType returns every cached image.
@@ -232,8 +232,8 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
         }
       }
 
-      // Reached only while m_data_sync is false, because the branch above either returns or
-      // throws.
+      // Reached only while m_data_sync is false or inactive images are requested, because the
+      // branch above either returns or throws.
       if ( !fromCache )
       {
         return this.GetFromStorage( entity, filterObj1, filterObj2 );
@@ -244,7 +244,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
     }
 
     /// <summary>
-    /// Looks up a single image by guid and adds it to the cache. If several rows match, the last
+    /// Looks up a single image by guid and adds it to the cache when active. If several rows match, the last
     /// one read is kept. Returns null when no row matches, and the cache is then left untouched.
     /// </summary>
     public override object GetFromStorage( Guid guid )
@@ -255,6 +255,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
 
       // data object
       SystemImage.SysImage mySystemImage = null;
+      bool isActiveRow = true;
 
       // increase the lazyness level
       PersistenceFacade.GetInstance.CallDepth++;
@@ -277,6 +278,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
           mySystemImage.m_guid = new Guid( dataReader["uid"].ToString() );
           mySystemImage.ImageID = Convert.ToInt32( dataReader["img_id"].ToString() );
           mySystemImage.ImageType = (SystemImage.ImageBusinessLogic.ImageTypes)Convert.ToInt32( dataReader["img_type"].ToString() );
+          isActiveRow = !false.Equals( dataReader["active"] );
 
         }
         // close the reader from the data access layer
@@ -318,9 +320,9 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
       }
 
       // only set the cache list
-      if (mySystemImage != null)
+      if (mySystemImage != null && isActiveRow && !this.cacheList.ContainsKey( mySystemImage.m_guid.ToString() ))
       {
-        // Uses Add, not an indexer, so an entry already cached under this guid is not replaced.
+        // An entry already cached under this guid is kept, not replaced.
         this.cacheList.Add( mySystemImage.m_guid.ToString(), new SystemImage.SysImage(mySystemImage) );
       }
 
@@ -356,6 +358,8 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
         throw new Exception( "Passed entity object is not of SysImage type" );
 
       }
+
+      bool cacheRows = sysImage.m_isActive != false;
 
       // checking for existing ID
       if ( sysImage.ImageID != null )
@@ -468,7 +472,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
           // we have to add each object to the result list
           resultValues.Add( sysImage );
           // Update the cache
-          if ( !cacheList.ContainsKey( sysImage.m_guid.ToString()))
+          if ( cacheRows && !cacheList.ContainsKey( sysImage.m_guid.ToString()))
           {
             cacheList.Add( sysImage.m_guid.ToString(), new SystemImage.SysImage(sysImage));
           }
