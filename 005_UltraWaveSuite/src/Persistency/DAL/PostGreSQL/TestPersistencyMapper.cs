@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
+using System.Globalization;
 
 using UltraWave_Suite.Persistency.Model;
 using UltraWave_Suite.Database;
@@ -184,7 +185,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                 else
                     query += string.Format("and ");
 
-                query += string.Format("someFloat='{0}' ", par.m_someFloat);
+                query += string.Format(CultureInfo.InvariantCulture, "someFloat='{0}' ", par.m_someFloat);
                 wasConditionPreviously = true;
             }
             if (par.m_someString != null)
@@ -236,7 +237,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
             {
                 dataReader = m_dataAccess.ExecuteReader(query, true);
 
-                if (dataReader.Read())
+                while (dataReader.Read())
                 {
                     par = new TestPersistency();
 
@@ -341,7 +342,7 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
 
                 try
                 {
-                    query = string.Format(
+                    query = string.Format(CultureInfo.InvariantCulture,
 @"insert into {0} ( someInteger, someFloat, someString, guid, active) values ({1},{2},'{3}','{4}',{5});",
 m_tableName,
 par.m_someInteger,
@@ -368,7 +369,7 @@ par.m_isActive
             {
                 try
                 {
-                    query = string.Format(
+                    query = string.Format(CultureInfo.InvariantCulture,
 @"update {0} set someInteger='{1}', someFloat='{2}', someString='{3}', active={4} where guid='{5}';",
 m_tableName,
 par.m_someInteger,
