@@ -688,17 +688,17 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                         {
                             p_node_name_170 = p_node.NodeName170.Replace("'", "''");
                         }
-                        // A non-empty m_guid with no matching row is inserted under Guid, not
-                        // m_guid, and read back by that same value.
+                        // A non-empty m_guid with no matching row is inserted under Guid when it is
+                        // set, otherwise under m_guid, and read back by that same value.
                         query = "insert into {0} ( node_name, node_name_170, node_parentid, node_key, node_order, uid, active) " +
                             "values ('{1}','{2}',{3},{4},'{5}','{6}',{7});";
                         query = string.Format(query, m_tableName, p_node.NodeName.Replace("'", "''"), p_node_name_170,
                             p_node.ParentID, p_node.TreeNodeType.GetHashCode(),
-                            p_node.NodeOrder, p_node.Guid, p_node.m_isActive);
+                            p_node.NodeOrder, p_guid_obj, p_node.m_isActive);
                         m_dataAccess.ExecuteNonQuery(query, true);
                         Log.Instance.LogMsg("TreeNodeMapper - node inserted to DB " + m_dataAccess.p_Database.DbType.ToString() + " info " + p_node.ToString(), Log.Level.Verbose);
 
-                        TreeNode p_myNode = (TreeNode)Get(p_node.Guid);
+                        TreeNode p_myNode = (TreeNode)Get(p_guid_obj);
                         p_node.NodeID = p_myNode.NodeID;
                         if (cacheList.ContainsKey(p_myNode.m_guid.ToString()))
                         {
