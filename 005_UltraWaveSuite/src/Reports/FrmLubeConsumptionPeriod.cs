@@ -162,14 +162,14 @@ namespace UltraWave_Suite.Reports
                 // The date filter is passed as a SQL fragment that starts with "and", so the
                 // business logic must append it after an existing condition. Without the range it
                 // gets an empty string, which means all dates. Both bounds are formatted as
-                // dd/MMM/yyyy with the current culture's month abbreviation and no time part, so
-                // the upper bound compares against midnight of the "To" day.
+                // dd/MMM/yyyy with the invariant month abbreviation and no time part, and the
+                // upper bound is exclusive at midnight of the day after the "To" day.
                 if (chkDateRange.Checked)
                 {
                     //Filter the Date & Time between the specified range    
                     _LubeConsumptionList = _LubeConsumptionPeriodManager.GetOVerallLubeConsumptionByPeriodPerLubeType
-                        ("and mes_datetime >='" + Convert.ToDateTime((dtpFromDate.Value).ToString()).ToString("dd/MMM/yyyy") + "' " +
-                        "and mes_datetime <= '" + Convert.ToDateTime((dtpToDate.Value).ToString()).ToString("dd/MMM/yyyy") + "'", strCSVNodes);
+                        ("and mes_datetime >='" + Convert.ToDateTime((dtpFromDate.Value).ToString()).ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "' " +
+                        "and mes_datetime < '" + Convert.ToDateTime((dtpToDate.Value).ToString()).Date.AddDays(1).ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "'", strCSVNodes);
                 }
                 else
                 {
