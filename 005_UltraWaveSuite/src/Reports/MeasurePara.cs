@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
@@ -30,6 +31,7 @@ namespace UltraWave_Suite.Reports
         /// One report object lives for the life of the form and is reused by every view.
         /// </summary>
         repMeasureDetails Rep = new repMeasureDetails();
+        private Thread _BindThread;
         private ResourceManager _ResManager = new ResourceManager("UltraWave_Suite.Reports.ReportStrings", System.Reflection.Assembly.GetExecutingAssembly());
         #endregion
 
@@ -115,6 +117,10 @@ namespace UltraWave_Suite.Reports
         private bool CreateMeasurementList()
         {
             List<string> lstNodeIds = new List<string>();
+            if (_BindThread != null)
+            {
+                _BindThread.Join();
+            }
             // The shared list is cleared first so each run starts from an empty list; rows from an
             // earlier click are never carried over.
             _MesDetails.Clear();
@@ -169,12 +175,12 @@ namespace UltraWave_Suite.Reports
                             {
                                 // The range filter is appended to the query as text, with both
                                 // dates formatted as day/abbreviated-month/year, so 5 March 2016
-                                // becomes "05/Mar/2016". The time of day is dropped, so the upper
-                                // bound matches readings up to midnight at the start of the To
-                                // date.
+                                // becomes "05/Mar/2016". The time of day is dropped, and the upper
+                                // bound is midnight at the start of the day after the To date, so
+                                // every reading on the To date is included.
                                 ultrasoundBasicMesurement = _MeasureManager.RetrieveUltrasoundBasicMeasurements("and mes_datetime >='" +
-                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy") + "' and mes_datetime <= '" +
-                                Convert.ToDateTime(dtpToDate.Value.ToString()).ToString("dd/MMM/yyyy") + "' order by mes_datetime");
+                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' and mes_datetime < '" +
+                                Convert.ToDateTime(dtpToDate.Value.ToString()).AddDays(1).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' order by mes_datetime");
                             }
                             else
                             {
@@ -261,8 +267,8 @@ namespace UltraWave_Suite.Reports
                             if (chkDateRange.Checked)
                             {
                                 AccelerometerBasic = _MeasureManager.RetrieveAcceleroStaticMeasurements("and mes_datetime >='" +
-                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy") + "' and mes_datetime <= '" +
-                                Convert.ToDateTime(dtpToDate.Value.ToString()).ToString("dd/MMM/yyyy") + "' order by mes_datetime");
+                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' and mes_datetime < '" +
+                                Convert.ToDateTime(dtpToDate.Value.ToString()).AddDays(1).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' order by mes_datetime");
                             }
                             else
                             {
@@ -334,8 +340,8 @@ namespace UltraWave_Suite.Reports
                             if (chkDateRange.Checked)
                             {
                                 AcousticsBasic = _MeasureManager.RetrieveAcousticBasicMeasurements("and mes_datetime >='" +
-                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy") + "' and mes_datetime <= '" +
-                                Convert.ToDateTime(dtpToDate.Value.ToString()).ToString("dd/MMM/yyyy") + "'");
+                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' and mes_datetime < '" +
+                                Convert.ToDateTime(dtpToDate.Value.ToString()).AddDays(1).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "'");
                             }
                             else
                             {
@@ -379,8 +385,8 @@ namespace UltraWave_Suite.Reports
                             if (chkDateRange.Checked)
                             {
                                 HumidityMeasurement = _MeasureManager.RetrieveHumidityMeasurements("and mes_datetime >='" +
-                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy") + "' and mes_datetime <= '" +
-                                Convert.ToDateTime(dtpToDate.Value.ToString()).ToString("dd/MMM/yyyy") + "'");
+                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' and mes_datetime < '" +
+                                Convert.ToDateTime(dtpToDate.Value.ToString()).AddDays(1).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "'");
                             }
                             else
                             {
@@ -402,7 +408,7 @@ namespace UltraWave_Suite.Reports
 
                                 if (HumidityMeasurement[p].MeasuredPrimeValue.HasValue)
                                 {
-                                    cmdc.PrimeValue = Math.Round(HumidityMeasurement[p].MeasuredPrimeValue.Value, 2).ToString(BLShared.CurrentCulture);
+                                    cmdc.PrimeValue = Math.Round(MeasurementBusinessLogic.ConvertTemperatureValue(HumidityMeasurement[p].MeasuredPrimeValue.Value, false), 2).ToString(BLShared.CurrentCulture);
                                 }
 
                                 if (HumidityMeasurement[p].MeasuredRelativeHumidityValue.HasValue)
@@ -435,8 +441,8 @@ namespace UltraWave_Suite.Reports
                             if (chkDateRange.Checked)
                             {
                                 TemperatureMeasurement = _MeasureManager.RetrieveTemperatureMeasurements("and mes_datetime >='" +
-                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy") + "' and mes_datetime <= '" +
-                                Convert.ToDateTime(dtpToDate.Value.ToString()).ToString("dd/MMM/yyyy") + "'");
+                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' and mes_datetime < '" +
+                                Convert.ToDateTime(dtpToDate.Value.ToString()).AddDays(1).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "'");
                             }
                             else
                             {
@@ -454,8 +460,8 @@ namespace UltraWave_Suite.Reports
                                 {
                                     double val = TemperatureMeasurement[p].MeasuredPrimeValue.Value;
                                     // This check is always true inside the Tempreture case, so
-                                    // every temperature reading here is converted; humidity rows,
-                                    // by contrast, show the stored temperature unconverted.
+                                    // every temperature reading here is converted; humidity rows
+                                    // convert their temperature the same way.
                                     if (sensorGroup.SensorGroupType == SensorBusinessLogic.SensorGroups.Tempreture)
                                     {
                                         val = MeasurementBusinessLogic.ConvertTemperatureValue(val, false);
@@ -489,8 +495,8 @@ namespace UltraWave_Suite.Reports
                             if (chkDateRange.Checked)
                             {
                                 RPMMeasurement = _MeasureManager.RetrieveRPMMeasurements("and mes_datetime >='" +
-                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy") + "' and mes_datetime <= '" +
-                                Convert.ToDateTime(dtpToDate.Value.ToString()).ToString("dd/MMM/yyyy") + "'");
+                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' and mes_datetime < '" +
+                                Convert.ToDateTime(dtpToDate.Value.ToString()).AddDays(1).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "'");
                             }
                             else
                             {
@@ -538,8 +544,8 @@ namespace UltraWave_Suite.Reports
                             if (chkDateRange.Checked)
                             {
                                 MassMeasurement = _MeasureManager.RetrieveMassFlowMeasurements("and mes_datetime >='" +
-                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy") + "' and mes_datetime <= '" +
-                                Convert.ToDateTime(dtpToDate.Value.ToString()).ToString("dd/MMM/yyyy") + "'");
+                                Convert.ToDateTime(dtpFromDate.Value.ToString()).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "' and mes_datetime < '" +
+                                Convert.ToDateTime(dtpToDate.Value.ToString()).AddDays(1).ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "'");
                             }
                             else
                             {
@@ -624,7 +630,8 @@ namespace UltraWave_Suite.Reports
             SetMinimumDate();
             // The first data source assignment runs on a background thread so the form shows
             // before the report engine finishes loading; at that point the list is still empty.
-            new Thread(new ThreadStart(SetDataSource)) { Name = "REP", Priority = ThreadPriority.Normal }.Start();
+            _BindThread = new Thread(new ThreadStart(SetDataSource)) { Name = "REP", Priority = ThreadPriority.Normal };
+            _BindThread.Start();
         }
         /// <summary>
         /// Binds the report to the shared row list; runs on the background thread started on load.
