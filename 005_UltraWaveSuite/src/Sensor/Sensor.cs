@@ -419,9 +419,7 @@ namespace UltraWave_Suite.Sensor
         /// </summary>
         public static bool IsSensorDynamicHeterodyned(string softId)
         {
-            // This list is not the same as the one in IsDynamicHeterodyned. 0x0230, 0x0232, 0x0330
-            // and 0x0332 return true from the instance property but false here, so the two checks
-            // can disagree for those ids.
+            // This list is the same as the one in IsDynamicHeterodyned, so the two checks agree.
             switch (softId)
             {
                 case "0x0000":
@@ -437,6 +435,8 @@ namespace UltraWave_Suite.Sensor
                 case "0x0222":
                 case "0x0223":
                 case "0x0225":
+                case "0x0230":
+                case "0x0232":
                 case "0x0311":
                 case "0x0312":
                 case "0x0314":
@@ -448,6 +448,8 @@ namespace UltraWave_Suite.Sensor
                 case "0x0322":
                 case "0x0323":
                 case "0x0325":
+                case "0x0330":
+                case "0x0332":
                     return true;
                 default:
                     return false;
