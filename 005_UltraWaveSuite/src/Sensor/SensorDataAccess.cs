@@ -148,7 +148,7 @@ namespace UltraWave_Suite.Sensor
             {
                 // The types table must exist before tbl_mast_sensors, because fk_sensortypes
                 // references it.
-                _sSQL = CreateSensorGroup() + CreateSensor();
+                _sSQL = "DROP TABLE IF EXISTS tbl_mast_sensors;" + CreateSensorGroup() + CreateSensor();
 
                 base.ExecuteSQL(_sSQL);
 
