@@ -98,10 +98,10 @@ namespace UltraWave_Suite.Sensor
         public static bool SensorIsActive(string HardId)
         {
             // The == comparison is an exact ordinal match, so "0x3a" does not match "0x3A". With
-            // no matching row, Find returns null and reading Active throws NullReferenceException.
+            // no matching row, Find returns null and the method reports false.
             // Using the first match is enough, since all rows of one id share the same Active
             // value.
-            return GetSensorsParametersList().Find(sp => sp.SensorHardId == HardId).Active;
+            return GetSensorsParametersList().Find(sp => sp.SensorHardId == HardId)?.Active == true;
         }
     }
 }
