@@ -20,6 +20,7 @@ namespace UltraWave_Suite.SurveyList
             // sequence, and PostgreSQL refuses to drop a sequence that a column default still
             // uses.
             StringBuilder sb = new StringBuilder();
+            sb.Append("DROP TABLE IF EXISTS tbl_mast_survey_garralia170_nodes;");
             sb.Append("DROP TABLE IF EXISTS tbl_mast_survey_garralia170;");
             sb.Append("DROP SEQUENCE IF EXISTS seq_garralia170lists;");
             string sDelete = sb.ToString();
