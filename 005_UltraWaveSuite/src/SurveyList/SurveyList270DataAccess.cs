@@ -20,6 +20,7 @@ namespace UltraWave_Suite.SurveyList
         {
             // The table is dropped before the sequence that its lst_id default uses.
             StringBuilder sb = new StringBuilder();
+            sb.Append("DROP TABLE IF EXISTS tbl_mast_listnodes;");
             sb.Append("DROP TABLE IF EXISTS tbl_mast_lists;");
             sb.Append("DROP SEQUENCE IF EXISTS seq_lists;");
             string sDelete = sb.ToString();
