@@ -254,7 +254,7 @@ namespace UltraWave_Suite.SurveyList
         private void txtListName_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
             // Character code, for example 'a' = 97 becomes 65 ('A') in the GARRALIA170 branch.
-            int asc = Convert.ToInt16(e.KeyChar);
+            int asc = Convert.ToInt32(e.KeyChar);
 
             switch (_ListType)
             {
