@@ -1346,7 +1346,7 @@ namespace UltraWave_Suite.SystemConfig
                     string hostAddress = reader["client_addr"].ToString();
                     // Addresses containing "::" are skipped, so IPv6 clients such as ::1 never
                     // appear in the list.
-                    if (!hostAddress.Contains("::"))
+                    if (hostAddress != string.Empty && !hostAddress.Contains("::"))
                     {
                         // A loopback client runs on the server machine itself, so the configured
                         // server host name is shown in its place.
