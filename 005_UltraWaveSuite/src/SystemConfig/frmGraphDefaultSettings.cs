@@ -121,7 +121,11 @@ namespace UltraWave_Suite.SystemConfig
             {
                 // The round trip relies on the name written by GetGeneralSettings through
                 // Color.Name.
-                this.ucpBackColor.Value = Color.FromName(SetValue);
+                Color tmpColor = Color.FromName(SetValue);
+                int tmpArgb;
+                if (!tmpColor.IsKnownColor && int.TryParse(SetValue, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out tmpArgb))
+                    tmpColor = Color.FromArgb(tmpArgb);
+                this.ucpBackColor.Value = tmpColor;
                 SetValue = string.Empty;
             }
             SetValue = sb.RetrieveStaticTrendingDefaultSetting(SysConfigBusinessLogic.StaticTrendingDefaults.ShowCrossCursor);
@@ -164,15 +168,15 @@ namespace UltraWave_Suite.SystemConfig
             if (SetValue != string.Empty)
             {
                 DateTime tmpDate;
-                // The stored range is "from,to" in invariant "dd/MMM/yyyy HH:mm:ss", for example
-                // "05/Mar/2012 14:30:00,13/Mar/2012 00:00:00". The text before the comma is the
-                // From date.
-                if (DateTime.TryParseExact(SetValue.Substring(0, SetValue.IndexOf(",")), "dd/MMM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out tmpDate))
+                // The stored range is "from,to" in "dd/MMM/yyyy HH:mm:ss" of the current culture,
+                // as GetGeneralSettings writes it, for example "05/Mar/2012 14:30:00,13/Mar/2012
+                // 00:00:00". The text before the comma is the From date.
+                if (DateTime.TryParseExact(SetValue.Substring(0, SetValue.IndexOf(",")), "dd/MMM/yyyy HH:mm:ss", System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None, out tmpDate))
                 {
                     dtpMesFrom.Value = tmpDate;
                     // The To date and the DateRange option are applied only when the From part
                     // also parsed.
-                    if (DateTime.TryParseExact(SetValue.Substring(SetValue.IndexOf(",") + 1), "dd/MMM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out tmpDate))
+                    if (DateTime.TryParseExact(SetValue.Substring(SetValue.IndexOf(",") + 1), "dd/MMM/yyyy HH:mm:ss", System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.None, out tmpDate))
                     {
                         dtpMesTo.Value = tmpDate;
                         optDateRange.Checked = true;
