@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Data;
 using System.Windows.Forms;
 using static UltraWave_Suite.SystemConfig.SysConfigBusinessLogic;
@@ -67,6 +68,17 @@ namespace UltraWave_Suite.SystemConfig
             }
         }
 
+        private static Color ColorFromSetting(string strVal)
+        {
+            Color clr = Color.FromName(strVal);
+            int argb;
+            if (!clr.IsKnownColor && int.TryParse(strVal, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out argb))
+            {
+                return Color.FromArgb(argb);
+            }
+            return clr;
+        }
+
         private void LoadMainSettings()
         {
             SysConfigBusinessLogic objSharedLibConfigBusinessLogic = new SysConfigBusinessLogic();
@@ -81,7 +93,7 @@ namespace UltraWave_Suite.SystemConfig
             strVal = objSharedLibConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibAccRMSAxisLineColor);
             if(strVal != string.Empty)
             {
-                this.ucpVibAccRMSColor.Value = Color.FromName(strVal);
+                this.ucpVibAccRMSColor.Value = ColorFromSetting(strVal);
                 strVal = string.Empty;
             }
             strVal = objSharedLibConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibAccRMSAxisShowMajorGridLines);
@@ -113,7 +125,7 @@ namespace UltraWave_Suite.SystemConfig
             strVal = objSharedLibConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibPeakAxisLineColor);
             if (strVal != string.Empty)
             {
-                this.ucpVibAccPeakColor.Value = Color.FromName(strVal);
+                this.ucpVibAccPeakColor.Value = ColorFromSetting(strVal);
                 strVal = string.Empty;
             }
             strVal = objSharedLibConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibPeakAxisShowMajorGridLines);
@@ -145,7 +157,7 @@ namespace UltraWave_Suite.SystemConfig
             strVal = objSharedLibConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibCrestFacAxisLineColor);
             if (strVal != string.Empty)
             {
-                this.ucpVibAccCrestColor.Value = Color.FromName(strVal);
+                this.ucpVibAccCrestColor.Value = ColorFromSetting(strVal);
                 strVal = string.Empty;
             }
             strVal = objSharedLibConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibCrestFacAxisShowMajorGridLines);
@@ -177,7 +189,7 @@ namespace UltraWave_Suite.SystemConfig
             strVal = objSharedLibConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibVeloRMSAxisLineColor);
             if (strVal != string.Empty)
             {
-                this.ucpVibVeloRMSColor.Value = Color.FromName(strVal);
+                this.ucpVibVeloRMSColor.Value = ColorFromSetting(strVal);
                 strVal = string.Empty;
             }
             strVal = objSharedLibConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibVeloRMSAxisShowMajorGridLines);
@@ -215,7 +227,7 @@ namespace UltraWave_Suite.SystemConfig
             strVal = objSharedLibConfigBusinessLogic.RetrieveGraphOverlaySetting(this._CurrentConfigType, StaticTrendingOverlaySettings.VibAccRMSAxisLineColor);
             if (strVal != string.Empty)
             {
-                this.ucpVibAccRMSColor.Value = Color.FromName(strVal);
+                this.ucpVibAccRMSColor.Value = ColorFromSetting(strVal);
                 strVal = string.Empty;
             }
             strVal = objSharedLibConfigBusinessLogic.RetrieveGraphOverlaySetting(this._CurrentConfigType, StaticTrendingOverlaySettings.VibAccRMSAxisShowMajorGridLines);
@@ -247,7 +259,7 @@ namespace UltraWave_Suite.SystemConfig
             strVal = objSharedLibConfigBusinessLogic.RetrieveGraphOverlaySetting(this._CurrentConfigType, StaticTrendingOverlaySettings.VibPeakAxisLineColor);
             if (strVal != string.Empty)
             {
-                this.ucpVibAccPeakColor.Value = Color.FromName(strVal);
+                this.ucpVibAccPeakColor.Value = ColorFromSetting(strVal);
                 strVal = string.Empty;
             }
             strVal = objSharedLibConfigBusinessLogic.RetrieveGraphOverlaySetting(this._CurrentConfigType, StaticTrendingOverlaySettings.VibPeakAxisShowMajorGridLines);
@@ -279,7 +291,7 @@ namespace UltraWave_Suite.SystemConfig
             strVal = objSharedLibConfigBusinessLogic.RetrieveGraphOverlaySetting(this._CurrentConfigType, StaticTrendingOverlaySettings.VibCrestFacAxisLineColor);
             if (strVal != string.Empty)
             {
-                this.ucpVibAccCrestColor.Value = Color.FromName(strVal);
+                this.ucpVibAccCrestColor.Value = ColorFromSetting(strVal);
                 strVal = string.Empty;
             }
             strVal = objSharedLibConfigBusinessLogic.RetrieveGraphOverlaySetting(this._CurrentConfigType, StaticTrendingOverlaySettings.VibCrestFacAxisShowMajorGridLines);
@@ -311,7 +323,7 @@ namespace UltraWave_Suite.SystemConfig
             strVal = objSharedLibConfigBusinessLogic.RetrieveGraphOverlaySetting(this._CurrentConfigType, StaticTrendingOverlaySettings.VibVeloRMSAxisLineColor);
             if (strVal != string.Empty)
             {
-                this.ucpVibVeloRMSColor.Value = Color.FromName(strVal);
+                this.ucpVibVeloRMSColor.Value = ColorFromSetting(strVal);
                 strVal = string.Empty;
             }
             strVal = objSharedLibConfigBusinessLogic.RetrieveGraphOverlaySetting(this._CurrentConfigType, StaticTrendingOverlaySettings.VibVeloRMSAxisShowMajorGridLines);
