@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using System.Drawing.Printing;
+using System.Globalization;
 
 
 namespace UltraWave_Suite.SystemConfig
@@ -55,7 +56,7 @@ namespace UltraWave_Suite.SystemConfig
             {
                 // Colours round-trip by Color.Name, so this must stay paired with
                 // ucpRPMValueColor.Color.Name when saving.
-                ucpRPMValueColor.Value = System.Drawing.Color.FromName(_ConfigValue);
+                ucpRPMValueColor.Value = ColorFromStoredName(_ConfigValue);
                 _ConfigValue = String.Empty;
             }
 
@@ -103,7 +104,7 @@ namespace UltraWave_Suite.SystemConfig
             _ConfigValue = SCSector.RetrieveGraphOverlaySetting(_CurrentConfigType, SysConfigBusinessLogic.StaticTrendingOverlaySettings.RPMValueAxisLineColor);
             if (_ConfigValue != String.Empty)
             {
-                ucpRPMValueColor.Value = System.Drawing.Color.FromName(_ConfigValue);
+                ucpRPMValueColor.Value = ColorFromStoredName(_ConfigValue);
                 _ConfigValue = String.Empty;
             }
 
@@ -195,6 +196,15 @@ namespace UltraWave_Suite.SystemConfig
             if (_CurrentConfigType == SysConfigBusinessLogic.SysConfigTypes.StaticTrending_MainGraph)
                 return GetMainSettings();
             return GetOverlaySettings();
+        }
+
+        private static Color ColorFromStoredName(string name)
+        {
+            Color c = Color.FromName(name);
+            int argb;
+            if (!c.IsKnownColor && int.TryParse(name, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out argb))
+                c = Color.FromArgb(argb);
+            return c;
         }
     }
 }
