@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace UltraWave_Suite.SystemConfig
 {
@@ -28,6 +29,15 @@ namespace UltraWave_Suite.SystemConfig
             {
                 return _CurrentConfigType;
             }
+        }
+
+        private static Color ColorFromStored(string value)
+        {
+            Color c = Color.FromName(value);
+            int argb;
+            if (!c.IsKnownColor && int.TryParse(value, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out argb))
+                c = Color.FromArgb(argb);
+            return c;
         }
 
         /// <summary>
@@ -65,10 +75,10 @@ namespace UltraWave_Suite.SystemConfig
             _temp = bl.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USRMSAxisLineColor);
             if (_temp != String.Empty)
             {
-                // Colours are stored by Color.Name. On load they are rebuilt with Color.FromName,
-                // so a stored value must be a name that Color.FromName recognises, such as "Red",
-                // to come back as that colour.
-                ucpUSRMSColor.Value = Color.FromName(_temp);
+                // Colours are stored by Color.Name. On load a known name such as "Red" is rebuilt
+                // with Color.FromName, and any other name is read as the ARGB hex text that
+                // Color.Name gives for an unnamed colour.
+                ucpUSRMSColor.Value = ColorFromStored(_temp);
                 _temp = String.Empty;
             }
             _temp = bl.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USRMSAxisShowMajorGridLines);
@@ -102,7 +112,7 @@ namespace UltraWave_Suite.SystemConfig
             _temp = bl.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USMaxRMSAxisLineColor);
             if (_temp != String.Empty)
             {
-                ucpUSMaxRMSColor.Value = Color.FromName(_temp);
+                ucpUSMaxRMSColor.Value = ColorFromStored(_temp);
                 _temp = String.Empty;
             }
             _temp = bl.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USMaxRMSAxisShowMajorGridLines);
@@ -133,7 +143,7 @@ namespace UltraWave_Suite.SystemConfig
             _temp = bl.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USRealPeakAxisLineColor);
             if (_temp != String.Empty)
             {
-                ucpUSPeakColor.Value = Color.FromName(_temp);
+                ucpUSPeakColor.Value = ColorFromStored(_temp);
                 _temp = String.Empty;
             }
             _temp = bl.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USRealPeakAxisShowMajorGridLines);
@@ -164,7 +174,7 @@ namespace UltraWave_Suite.SystemConfig
             _temp = bl.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USCrestFacAxisLineColor);
             if (_temp != String.Empty)
             {
-                ucpUSCrestColor.Value = Color.FromName(_temp);
+                ucpUSCrestColor.Value = ColorFromStored(_temp);
                 _temp = String.Empty;
             }
             _temp = bl.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USCrestFacAxisShowMajorGridLines);
@@ -208,7 +218,7 @@ namespace UltraWave_Suite.SystemConfig
             _temp = bl.RetrieveGraphOverlaySetting(_CurrentConfigType, StaticTrendingOverlaySettings.USRMSAxisLineColor);
             if (_temp != String.Empty)
             {
-                ucpUSRMSColor.Value = Color.FromName(_temp);
+                ucpUSRMSColor.Value = ColorFromStored(_temp);
                 _temp = String.Empty;
             }
             _temp = bl.RetrieveGraphOverlaySetting(_CurrentConfigType, StaticTrendingOverlaySettings.USRMSAxisShowMajorGridLines);
@@ -239,7 +249,7 @@ namespace UltraWave_Suite.SystemConfig
             _temp = bl.RetrieveGraphOverlaySetting(_CurrentConfigType, StaticTrendingOverlaySettings.USMaxRMSAxisLineColor);
             if (_temp != String.Empty)
             {
-                ucpUSMaxRMSColor.Value = Color.FromName(_temp);
+                ucpUSMaxRMSColor.Value = ColorFromStored(_temp);
                 _temp = String.Empty;
             }
             _temp = bl.RetrieveGraphOverlaySetting(_CurrentConfigType, StaticTrendingOverlaySettings.USMaxRMSAxisShowMajorGridLines);
@@ -270,7 +280,7 @@ namespace UltraWave_Suite.SystemConfig
             _temp = bl.RetrieveGraphOverlaySetting(_CurrentConfigType, StaticTrendingOverlaySettings.USRealPeakAxisLineColor);
             if (_temp != String.Empty)
             {
-                ucpUSPeakColor.Value = Color.FromName(_temp);
+                ucpUSPeakColor.Value = ColorFromStored(_temp);
                 _temp = String.Empty;
             }
             _temp = bl.RetrieveGraphOverlaySetting(_CurrentConfigType, StaticTrendingOverlaySettings.USRealPeakAxisShowMajorGridLines);
@@ -301,7 +311,7 @@ namespace UltraWave_Suite.SystemConfig
             _temp = bl.RetrieveGraphOverlaySetting(_CurrentConfigType, StaticTrendingOverlaySettings.USCrestFacAxisLineColor);
             if (_temp != String.Empty)
             {
-                ucpUSCrestColor.Value = Color.FromName(_temp);
+                ucpUSCrestColor.Value = ColorFromStored(_temp);
                 _temp = String.Empty;
             }
             _temp = bl.RetrieveGraphOverlaySetting(_CurrentConfigType, StaticTrendingOverlaySettings.USCrestFacAxisShowMajorGridLines);
@@ -338,7 +348,7 @@ namespace UltraWave_Suite.SystemConfig
             SysConfig aSetting = new SysConfig(SysConfigTypes.StaticTrending_MainGraph, StaticTrendingGraphSettings.ShowUSRMSAxis, Convert.ToInt32(ucShowUSRMS.Checked).ToString());
             colSettings.Add(aSetting);
             // Only the colour's name is stored, for example "Red". The loaders turn it back into a
-            // colour with Color.FromName.
+            // colour with ColorFromStored.
             aSetting = new SysConfig(SysConfigTypes.StaticTrending_MainGraph, StaticTrendingGraphSettings.USRMSAxisLineColor, ucpUSRMSColor.Color.Name);
             colSettings.Add(aSetting);
             aSetting = new SysConfig(SysConfigTypes.StaticTrending_MainGraph, StaticTrendingGraphSettings.USRMSAxisShowMajorGridLines, Convert.ToInt32(ucUSRmsMajor.Checked).ToString());
