@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace UltraWave_Suite.SystemConfig
 {
@@ -26,8 +27,12 @@ namespace UltraWave_Suite.SystemConfig
             if (sSettingValue != string.Empty)
             {
                 // Color.FromName does not throw on an unknown name. It returns a colour that is
-                // not a known colour and has an ARGB value of zero.
-                ucpXLineColor.Value = Color.FromName(sSettingValue);
+                // not a known colour and has an ARGB value of zero, so a hex ARGB name is parsed instead.
+                Color oLineColor = Color.FromName(sSettingValue);
+                int iArgb;
+                if (!oLineColor.IsKnownColor && int.TryParse(sSettingValue, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out iArgb))
+                    oLineColor = Color.FromArgb(iArgb);
+                ucpXLineColor.Value = oLineColor;
                 sSettingValue = string.Empty;
             }
 
