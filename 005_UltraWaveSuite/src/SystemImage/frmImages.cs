@@ -218,8 +218,12 @@ namespace UltraWave_Suite.SystemImage
                     // or when the user declines, and the list item stays in those cases.
                     if (_ImageManager.DeleteImage(Convert.ToInt32(_SelectedImageID)))
                     {
-                        int Index = ultraListView1.Items[_SelectedImageID.ToString()].Index;
-                        ultraListView1.Items.RemoveAt(Index);
+                        if (ultraListView1.Items.Exists(_SelectedImageID.ToString()))
+                        {
+                            int Index = ultraListView1.Items[_SelectedImageID.ToString()].Index;
+                            ultraListView1.Items.RemoveAt(Index);
+                        }
+                        _SelectedImageID = null;
                     }
                     _CurrentStatus = BLShared.UIStatus.Completted;
                 }
