@@ -108,6 +108,13 @@ namespace UltraWave_Suite.UASUpdate
 
         public void UpdateProgressBar(object sender, DownloadProgressChangedEventArgs e)
         {
+            if (e.TotalBytesToReceive <= 0)
+            {
+                m_Count = e.BytesReceived;
+                lbl_TransferRate.Text = String.Format(_ResManager.GetString("String23", BLShared.CurrentCulture), getTransferRate());
+                return;
+            }
+
             this.progressBar.Maximum = Convert.ToInt32(e.TotalBytesToReceive);
             this.progressBar.Value = Convert.ToInt32(e.BytesReceived);
 
