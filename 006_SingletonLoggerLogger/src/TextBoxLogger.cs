@@ -70,9 +70,9 @@ namespace SingletonLogger.Logger
                 {
                     if (write_in_file)
                     {
-                        // text is used as a format string, so a brace in it throws; the catch then
-                        // drops the on-screen line as well.
-                        string message = TextBoxLogger.BuildMessage(text);
+                        // text is passed as an argument rather than as the format string, so braces
+                        // in it are written as they are.
+                        string message = TextBoxLogger.BuildMessage("{0}", text);
                         if (TextBoxLogger.logFileName != null && TextBoxLogger.logFileName != string.Empty)
                         {
                             // Opens the file in append mode, creating it if needed, once per line.
