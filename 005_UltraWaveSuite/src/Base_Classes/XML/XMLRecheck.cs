@@ -254,9 +254,10 @@ namespace UltraWave_Suite.Base_Classes.XML
                 // Add the root element node to the document that appends to the declaration.
                 m_xmlDoc.AppendChild(root);
 
-                if (!Directory.Exists(m_configFileName))
+                string dir = Path.GetDirectoryName(m_configFileName);
+                if (!string.IsNullOrEmpty(dir) && !Directory.Exists(dir))
                 {
-                    Directory.CreateDirectory(Path.GetDirectoryName(m_configFileName));
+                    Directory.CreateDirectory(dir);
                 }
 
                 m_xmlDoc.Save(m_configFileName);
