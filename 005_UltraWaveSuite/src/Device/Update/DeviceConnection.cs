@@ -120,9 +120,9 @@ namespace UltraWave_Suite.Device.Update
                     if (isDeviceConnected(host, pwd))
                     {
                         if (tsc != null)
-                            tsc.SetResult(true);
+                            tsc.TrySetResult(true);
                         if (tscTimer != null)
-                            tscTimer.SetResult(false);
+                            tscTimer.TrySetResult(false);
                         break;
                     }
                     if (tscTimer.Task.IsCompleted)
