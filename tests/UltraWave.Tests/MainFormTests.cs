@@ -404,6 +404,31 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
+        /// J1: the database settings stored again with a changed password (as frmDbSetup does) are read back with the new
+        /// password, not with the one stored before.
+        /// </summary>
+        [Fact]
+        public void StoredSettings_AChangedPasswordIsTheOneReadBack()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "uw-appconfig-" + Guid.NewGuid().ToString("N") + ".xml");
+            Type type = typeof(DAShared).Assembly.GetType("UltraWave_Suite.Base_Classes.XML.XMLAppConfig");
+            try
+            {
+                foreach (string password in new[] { "first-password", "second-password" })
+                {
+                    type.GetMethod("StoreDataBaseParameters").Invoke(Activator.CreateInstance(type, file), new object[] { new DBConnection { Provider = "PostGreSQL", Password = password } });
+                    object[] loaded = { new DBConnection() };
+                    type.GetMethod("LoadDataBaseParameters").Invoke(Activator.CreateInstance(type, file), loaded);
+                    Assert.Equal(password, ((DBConnection)loaded[0]).Password);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>
         /// J1: first start, the database settings form filled in and applied, with the host given as 127.0.0.1 (for
         /// "localhost" the form asks the Windows service manager): the settings are stored in AppConfig.xml, the schema
         /// is made and the database "UASlite" is set as the default. In a new database, and in an application domain of
