@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using UltraWave_Suite;
 using UltraWave_Suite.Base_Classes;
@@ -240,6 +241,17 @@ namespace UltraWave.Tests
                 File.Delete(local);
                 File.Delete(remoteTarget);
             }
+        }
+
+        /// <summary>
+        /// The program's wait for a GARRALIA340 (root login): a device that never answers gives false once the time is up.
+        /// </summary>
+        [Fact]
+        public void WaitForDevice_DeviceNeverAnswers_ReturnsFalseWhenTheTimeIsUp()
+        {
+            Task<bool> wait = Task.Run(() => UltraWave_Suite.Device.DeviceDetection.WaitForDevice(2, ZalnoVioSshServer.Host, "wrong-password"));
+            Assert.True(wait.Wait(30000), "still waiting after 30 s");
+            Assert.False(wait.Result);
         }
 
         [Fact]
