@@ -248,7 +248,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
 
         public DateTime MaximumDateTime
         {
-            get { return Convert.ToDateTime(_MaxDate.ToString("dd/MM/yyyy HH:mm:ss")); }
+            get { return DateTime.ParseExact(_MaxDate.ToString("dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), "dd/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture); }
         }
 
         public DateTime MinimumDateTime
