@@ -10,6 +10,7 @@ using UltraWave_Suite.Node;
 using UltraWave_Suite.Operator;
 using UltraWave_Suite.Sensor;
 using Xunit;
+using ZedGraph;
 
 namespace UltraWave.Tests
 {
@@ -81,6 +82,29 @@ namespace UltraWave.Tests
             {
                 Assert.True(nodes.SetDefaultDatabase(m_Db.DatabaseID, m_Db.Schema));
             }
+        }
+
+        /// <summary>
+        /// Two curves of one pane on the same Y axis (same key, as the static trend gives curves of one unit when
+        /// synchronised): removing one leaves the other on that axis.
+        /// </summary>
+        [Fact]
+        public void Graph_RemoveOneOfTwoCurvesOnAnAxis_KeepsTheAxisForTheOther()
+        {
+            UltraWave_Suite.Graph.Graph graph = new UltraWave_Suite.Graph.Graph();
+            UltraWave_Suite.Graph.Graph.AxisFormat x = new UltraWave_Suite.Graph.Graph.AxisFormat { Key = "X", Type = AxisType.Date };
+            UltraWave_Suite.Graph.Graph.AxisFormat y = new UltraWave_Suite.Graph.Graph.AxisFormat { Key = "dB-P1" };
+            PointPairList points = new PointPairList(new double[] { 1, 2 }, new double[] { 10, 20 });
+            graph.AddCurve("P1", "USRMS", points, x, y, SymbolType.None, System.Drawing.Color.Red, 1, System.Drawing.Drawing2D.DashStyle.Solid);
+            graph.AddCurve("P1", "USPeak", points, x, y, SymbolType.None, System.Drawing.Color.Blue, 1, System.Drawing.Drawing2D.DashStyle.Solid);
+
+            Assert.True(graph.RemoveCurve("P1", "USRMS"));
+
+            GraphPane pane = graph.p_ZedGraphControl.MasterPane.PaneList.Single();
+            CurveItem left = pane.CurveList.Single();
+            Assert.Equal("USPeak", left.Tag);
+            Assert.Single(pane.YAxisList);
+            Assert.Equal("dB-P1", pane.YAxisList[left.YAxisIndex].Tag);
         }
 
         private static RPMMeasurement Reading(MeasurementNode point, Sensor sensor, DateTime measured, double rpm)
