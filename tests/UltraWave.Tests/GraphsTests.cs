@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -105,6 +106,31 @@ namespace UltraWave.Tests
             Assert.Equal("USPeak", left.Tag);
             Assert.Single(pane.YAxisList);
             Assert.Equal("dB-P1", pane.YAxisList[left.YAxisIndex].Tag);
+        }
+
+        /// <summary>
+        /// The static trend of an ultrasound point with a greasing of 4 shots, by a gun giving 1.5 g a half stroke:
+        /// its grease quantity is 6 g.
+        /// </summary>
+        [Fact]
+        public void StaticTrendData_GreasingWithAFractionalGun_GivesShotsTimesAmount()
+        {
+            BLShared.CurrentCulture = new CultureInfo("en-US");
+            BLShared.PCCulture = new CultureInfo("en-US");
+            NodeBusinessLogic nodes = new NodeBusinessLogic();
+            int area = m_Db.NewArea("Greased", m_Db.Database("Graphs"));
+            Sensor sensor = m_Db.FactorySensor(SensorBusinessLogic.SensorGroups.Ultrasound_Basic);
+            MeasurementNode point = nodes.SaveAndRetrieveCategory("Bearing", area, sensor.SoftID, null, null, null, null, null, null, null, null);
+            int? gun = new UltraWave_Suite.GreaseGun.GreaseGunBusinessLogic().SaveGreaseGun(new UltraWave_Suite.GreaseGun.GreaseGun(null, "G15", 9, 1.5));
+            UltraWave_Suite.GreaseGun.GreaseGunBusinessLogic.RefreshGreaseGunListCache();
+            m_Db.Scalar("INSERT INTO {schema}.tbl_tran_measur_ultrabasic (node_id, mes_flag, mes_softid, mes_rms, mes_datetime, mes_op_id, mes_nb_grease_shot, mes_greasegun_id) " +
+                        "VALUES (@p0, 0, @p1, 20, '2024-03-01 10:00', @p2, 4, @p3);",
+                        point.NodeID.Value, sensor.SoftID, new OperatorBusinessLogic().RetrieveDefaultOperator().OperatorID.Value, gun.Value);
+
+            DataTable trend = new UltraWave_Suite.Basic_Trending.StatTrendDataAccess().GetGraphLayerData(SensorBusinessLogic.SensorGroups.Ultrasound_Basic,
+                point.NodeID.Value, UltraWave_Suite.MeasurementParameter.MesParaBusinessLogic.MeasurementLimits.All, "");
+
+            Assert.Equal(6.0, (double)trend.Rows.Cast<DataRow>().Single()[UltraWave_Suite.Basic_Trending.StatTrendBusinessLogic.LayerDataColumns.GreaseQty.ToString()]);
         }
 
         private static RPMMeasurement Reading(MeasurementNode point, Sensor sensor, DateTime measured, double rpm)
