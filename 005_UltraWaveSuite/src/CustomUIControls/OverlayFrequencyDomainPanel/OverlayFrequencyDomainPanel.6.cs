@@ -439,7 +439,7 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
                         }
 
                     }
-                    else if ((m_dynamicMeasurementNode.IsUltraSonic && myResult <= 2300 * m_FrequencyUnitCoef) || !m_dynamicMeasurementNode.IsUltraSonic) // else do normal operation
+                    else if ((m_dynamicMeasurementNode.IsUltraSonic && myResult <= 2300) || !m_dynamicMeasurementNode.IsUltraSonic) // else do normal operation
                     {
                         if (MyYData[i] > 0)
                         {
