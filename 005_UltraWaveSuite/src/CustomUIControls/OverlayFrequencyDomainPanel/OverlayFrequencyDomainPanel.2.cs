@@ -647,8 +647,8 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
       if (textBox_deltaCursor_deltaF_value.Text != string.Empty && double.TryParse(textBox_deltaCursor_deltaF_value.Text, out lDeltaF))
       {
         double lD2 = pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex] + lDeltaF;
-        // Unlike Enter, leaving the box also writes the result back into it.
-        textBox_deltaCursor_deltaF_value.Text = SetDeltaCursorPositionX("D2", lD2.ToString());
+        // Unlike Enter, leaving the box also writes the snapped gap back into it.
+        textBox_deltaCursor_deltaF_value.Text = Math.Abs(Convert.ToDouble(SetDeltaCursorPositionX("D2", lD2.ToString())) - pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex]).ToString("0.###");
       }
     }
 
