@@ -231,8 +231,7 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                     PointF coord = new PointF();
 
                     // The Y value is read at the same sample index the X was snapped to, so the
-                    // stored coordinate lies on the trace. A coordinate is appended to
-                    // m_markersCoord on every release.
+                    // stored coordinate lies on the trace.
                     xPointNb = (int)(pesgo1.PeAnnotation.Line.XAxis[nDragIndexA] / pointsec);
                     Gigasoft.ProEssentials.Api.PEvgetcellW(pesgo1.PeSpecial.HObject, PeXDataProperty,
                         xPointNb, ref xData1);
@@ -259,11 +258,16 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                         coord.Y = yData;
                     }
 
-                    m_markersCoord.Add(coord);
-
                     // Only the fourth character is read. Marker numbers 1 to 3 each update their
                     // own readout; any other number updates none.
                     int labelValue = Convert.ToInt32(pesgo1.PeAnnotation.Line.XAxisText[nDragIndexA].Substring(3, 1));
+
+                    // The marker's own entry is updated. A marker placed on the data cross has no
+                    // entry yet.
+                    if (labelValue <= m_markersCoord.Count)
+                        m_markersCoord[labelValue - 1] = coord;
+                    else
+                        m_markersCoord.Add(coord);
                     
                     if (labelValue == 1)
                     {
