@@ -125,9 +125,10 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
         }
         private void textBox_deltaCursor_deltaF_value_Enter(object sender, EventArgs e)
         {
-            if (textBox_deltaCursor_deltaF_value.Text != string.Empty)
+            double typedGap;
+            if (double.TryParse(textBox_deltaCursor_deltaF_value.Text, out typedGap))
             {
-                m_cursorTextBoxValue = Convert.ToDouble(textBox_deltaCursor_deltaF_value.Text);
+                m_cursorTextBoxValue = typedGap;
             }
         }
         private void textBox_deltaCursor_deltaF_value_KeyUp(object sender, KeyEventArgs e)
@@ -140,9 +141,14 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                     // deltaF this box held on Enter, whatever the call left in the shared field.
                     // The snapped D2 position returned here is discarded.
                     double oldValue = m_cursorTextBoxValue;
+                    double typedGap;
+                    if (!double.TryParse(textBox_deltaCursor_deltaF_value.Text, out typedGap))
+                    {
+                        return;
+                    }
                     // D2 target is D1 plus the typed gap. With D1 at 100 and deltaF 25, D2 is
                     // asked for 125 and then snapped to the nearest point.
-                    double deltaTwoXValue = (pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex]) + Convert.ToDouble(textBox_deltaCursor_deltaF_value.Text);
+                    double deltaTwoXValue = (pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex]) + typedGap;
                     this.SetDeltaCursorPositionX("D2", deltaTwoXValue.ToString());
                     m_cursorTextBoxValue = oldValue;
                 }
@@ -154,9 +160,10 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
         }
         private void textBox_deltaCursor_deltaF_value_Leave(object sender, EventArgs e)
         {
-            if (textBox_deltaCursor_deltaF_value.Text != string.Empty)
+            double typedGap;
+            if (textBox_deltaCursor_deltaF_value.Text != string.Empty && double.TryParse(textBox_deltaCursor_deltaF_value.Text, out typedGap))
             {
-                double deltaTwoXValue = (pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex]) + Convert.ToDouble(textBox_deltaCursor_deltaF_value.Text);
+                double deltaTwoXValue = (pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex]) + typedGap;
                 textBox_deltaCursor_deltaF_value.Text = Math.Abs(Convert.ToDouble(this.SetDeltaCursorPositionX("D2", deltaTwoXValue.ToString())) - pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex]).ToString("0.###");
             }
         }
@@ -166,9 +173,10 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 
         private void textBox_periodicCursor_deltaF_value_Enter(object sender, EventArgs e)
         {
-            if (textBox_periodicCursor_deltaF_value.Text != string.Empty)
+            double typedGap;
+            if (double.TryParse(textBox_periodicCursor_deltaF_value.Text, out typedGap))
             {
-                m_cursorTextBoxValue = Convert.ToDouble(textBox_periodicCursor_deltaF_value.Text);
+                m_cursorTextBoxValue = typedGap;
             }
         }
         private void textBox_periodicCursor_deltaF_value_KeyUp(object sender, KeyEventArgs e)
@@ -177,10 +185,11 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             {
                 float value1 = 0;
                 float value2 = 0;
-                if (textBox_periodicCursor_deltaF_value.Text != string.Empty)
+                double typedGap;
+                if (textBox_periodicCursor_deltaF_value.Text != string.Empty && double.TryParse(textBox_periodicCursor_deltaF_value.Text, out typedGap))
                 {
                     int deltaTwoPointNb;
-                    double deltaTwoXValue = (pesgo1.PeAnnotation.Line.XAxis[m_periodicOneIndex]) + Convert.ToDouble(textBox_periodicCursor_deltaF_value.Text);
+                    double deltaTwoXValue = (pesgo1.PeAnnotation.Line.XAxis[m_periodicOneIndex]) + typedGap;
 
                     // The same nearest-point snapping as SetMarkerPositionX, applied to P1 plus
                     // the typed gap.
@@ -216,9 +225,10 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
         }
         private void textBox_periodicCursor_deltaF_value_Leave(object sender, EventArgs e)
         {
-            if (textBox_periodicCursor_deltaF_value.Text != string.Empty)
+            double typedGap;
+            if (textBox_periodicCursor_deltaF_value.Text != string.Empty && double.TryParse(textBox_periodicCursor_deltaF_value.Text, out typedGap))
             {
-                m_periodicGap = (float)Convert.ToDouble(textBox_periodicCursor_deltaF_value.Text);
+                m_periodicGap = (float)typedGap;
                 this.MovePeriodicCursors();
                 pesgo1.PeFunction.ReinitializeResetImage();
                 pesgo1.Refresh();
