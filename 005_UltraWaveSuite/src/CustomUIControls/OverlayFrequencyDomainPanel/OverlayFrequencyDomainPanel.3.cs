@@ -216,7 +216,11 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
 			float PointminN = 0;
 			float PointPlusN = 0;
 			System.Int32 PointNb;
-			System.Double Position = System.Convert.ToDouble(positionString);
+			System.Double Position;
+			if (!System.Double.TryParse(positionString, out Position))
+			{
+				return pesgo1.PeAnnotation.Line.XAxis[(System.Int32)vertLinesIndex[cursorName]].ToString("0.###");
+			}
 			PointNb = (int)(Position / pointsec);
 			Gigasoft.ProEssentials.Api.PEvgetcellW(pesgo1.PeSpecial.HObject, 2135, PointNb, ref PointminN);
 			Gigasoft.ProEssentials.Api.PEvgetcellW(pesgo1.PeSpecial.HObject, 2135, PointNb + 1, ref PointPlusN);
