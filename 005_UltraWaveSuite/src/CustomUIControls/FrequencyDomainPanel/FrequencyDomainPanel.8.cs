@@ -713,8 +713,8 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                     break;
                 default:
                     {
-                        m_cpgCoef = 1;
-                        m_enbwCoef = 1;
+                        m_cpgCoef = 2;
+                        m_enbwCoef = 1.5;
                     }
                     break;
             }
