@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
+using UltraWave_Suite.CustomUIControls.FrequencyDomainPanel;
 using UltraWave_Suite.CustomUIControls.MatrixPanel;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
@@ -41,6 +42,32 @@ namespace UltraWave.Tests
             Assert.Equal(512, spectrum.Length);
             Assert.Equal(50, Array.IndexOf(spectrum, spectrum.Max()));
             Assert.Equal(0.5, spectrum[50], 6);
+        }
+
+        /// <summary>
+        /// The velocity spectrum of an accelerometer: a 512-bin spectrum of 1024 samples a second (one bin per Hz)
+        /// with acceleration 1 at bin 50 is plotted at 50 Hz with 9806.7 / (2π·50) times its RMS value.
+        /// </summary>
+        [Fact]
+        public void VelocitySpectrum_IsIntegratedAtThePlottedFrequency()
+        {
+            FrequencyDomainPanel panel = new FrequencyDomainPanel(null);
+            MeasurementNode point = new MeasurementNode();
+            point.CategoryDetail = new CategoryDetail();
+            point.CategoryDetail.CategorySensor = m_Db.FactorySensor(SensorBusinessLogic.SensorGroups.Accelerometer_Extended);
+            BindingFlags field = BindingFlags.NonPublic | BindingFlags.Instance;
+            typeof(FrequencyDomainPanel).GetField("m_dynamicMeasurementNode", field).SetValue(panel, point);
+            panel.samplerate = 1024;
+            panel.length = 512;
+            double[] spectrum = new double[512];
+            spectrum[50] = 1.0;
+
+            typeof(FrequencyDomainPanel).GetMethod("PostFFT", field).Invoke(panel, new object[] { spectrum, "", "", "", "", "", FrequencyDomainPanel.SpecialFFTFunction.VibrationVelocity });
+
+            System.Collections.Generic.List<float> x = (System.Collections.Generic.List<float>)typeof(FrequencyDomainPanel).GetField("MyXData", field).GetValue(panel);
+            System.Collections.Generic.List<float> y = (System.Collections.Generic.List<float>)typeof(FrequencyDomainPanel).GetField("MyYData", field).GetValue(panel);
+            Assert.Equal(50, x[50], 3);
+            Assert.Equal(9806.7 / (2 * Math.PI * 50) * Math.Sqrt(2) / 2, y[50], 2);
         }
 
         /// <summary>
