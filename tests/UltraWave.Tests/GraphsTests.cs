@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using UltraWave_Suite.Base_Classes;
 using UltraWave_Suite.CustomUIControls.FrequencyDomainPanel;
 using UltraWave_Suite.CustomUIControls.MatrixPanel;
+using UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel;
 using UltraWave_Suite.Measurement;
 using UltraWave_Suite.Node;
 using UltraWave_Suite.Operator;
@@ -68,6 +69,35 @@ namespace UltraWave.Tests
             System.Collections.Generic.List<float> y = (System.Collections.Generic.List<float>)typeof(FrequencyDomainPanel).GetField("MyYData", field).GetValue(panel);
             Assert.Equal(50, x[50], 3);
             Assert.Equal(9806.7 / (2 * Math.PI * 50) * Math.Sqrt(2) / 2, y[50], 2);
+        }
+
+        /// <summary>
+        /// An overlay spectrum of a manual 16-bit recording whose signal reaches full scale (-32768): all its bins come out.
+        /// </summary>
+        [Fact]
+        public void OverlaySpectrum_ManualRecordingAtFullScale_IsBuilt()
+        {
+            OverlayFrequencyDomainPanel panel = new OverlayFrequencyDomainPanel(null);
+            MeasurementNode point = new MeasurementNode();
+            point.CategoryDetail = new CategoryDetail();
+            point.CategoryDetail.CategorySensor = m_Db.FactorySensor(SensorBusinessLogic.SensorGroups.Accelerometer_Extended);
+            System.IO.MemoryStream wave = new System.IO.MemoryStream();
+            System.IO.BinaryWriter writer = new System.IO.BinaryWriter(wave);
+            writer.Write(new byte[44]);
+            for (int i = 0; i < 64; i++)
+                writer.Write(i % 2 == 0 ? short.MinValue : short.MaxValue);
+            wave.Position = 22; writer.Write((short)1);   // mono
+            wave.Position = 24; writer.Write(1024);       // samples a second
+            wave.Position = 34; writer.Write((short)16);  // bits a sample
+            var xData = new System.Collections.Generic.List<System.Collections.Generic.List<float>>();
+            var yData = new System.Collections.Generic.List<System.Collections.Generic.List<float>>();
+            object[] arguments = { wave, xData, yData, point, 0, 64, null, true, "", "", "", "", FrequencyDomainPanel.SpecialFFTFunction.Acceleration };
+
+            typeof(OverlayFrequencyDomainPanel).GetMethod("GenerateFFT", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, arguments);
+
+            yData = (System.Collections.Generic.List<System.Collections.Generic.List<float>>)arguments[2];
+            Assert.Single(yData);
+            Assert.Equal(32, yData[0].Count);
         }
 
         /// <summary>
