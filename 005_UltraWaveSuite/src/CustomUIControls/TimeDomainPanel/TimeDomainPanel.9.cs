@@ -197,9 +197,8 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                             rms = 0;
                         }
                         double tmpMax = MyYData[i];
-                        // max only rises on a positive sample, so it ends as the largest positive
-                        // value, or 0 if there is none.
-                        if (tmpMax > max)
+                        // max is the largest absolute value, so negative peaks count too.
+                        if (Math.Abs(tmpMax) > max)
                             max = Math.Abs(MyYData[i]);
                         if (!m_dynamicMeasurementNode.IsUltraSonic)
                         {
