@@ -398,6 +398,7 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                                 maxRms = rms;
                             }
                             samplesTreated = 0;
+                            rms = 0;
                         }
 
                         if (Math.Abs(MyYData[i]) > peakFull)
