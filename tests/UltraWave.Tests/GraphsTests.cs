@@ -101,6 +101,21 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
+        /// An even-length record whose sine lies in the spectrum's last bin (511 Hz of 1024 samples a second):
+        /// that bin holds the sine's amplitude like any other.
+        /// </summary>
+        [Fact]
+        public void FftOfASineInTheLastBin_ShowsItsAmplitude()
+        {
+            double[] sine = Enumerable.Range(0, 1024).Select(i => 0.5 * Math.Sin(2 * Math.PI * 511 * i / 1024.0)).ToArray();
+            MethodInfo fft = typeof(FFTMeasurement).GetMethod("FftC2C", BindingFlags.NonPublic | BindingFlags.Static);
+
+            double[] spectrum = (double[])fft.Invoke(null, new object[] { sine, true });
+
+            Assert.Equal(0.5, spectrum[511], 6);
+        }
+
+        /// <summary>
         /// A measurement point with two stored readings, on a factory RPM sensor in a database of its own made the
         /// default for the while: the matrix shows a row for each reading, newest first, each text in full.
         /// </summary>
