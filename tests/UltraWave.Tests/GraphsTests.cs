@@ -116,6 +116,25 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
+        /// A time signal at a rate FLAC does not take (256000 samples a second) whose samples are rewritten, as
+        /// saving a blanked time graph does: the wave data then kept for the database holds the new samples.
+        /// </summary>
+        [Fact]
+        public void ModifiedTimeSignal_AtANonFlacRate_KeepsTheNewSamples()
+        {
+            short[] recorded = { 100, -200, 300, -400 };
+            byte[] data = new byte[recorded.Length * 2];
+            Buffer.BlockCopy(recorded, 0, data, 0, data.Length);
+            WaveFile wave = new WaveFile(data, 16, 256000, 1, false);
+
+            wave.ModifyWaveFileStream(new float[] { 100, 0, 0, -400 }, false, true, null);
+
+            short[] kept = new short[wave.WaveFileData.Length / 2];
+            Buffer.BlockCopy(wave.WaveFileData, 0, kept, 0, wave.WaveFileData.Length);
+            Assert.Equal(new short[] { 100, 0, 0, -400 }, kept);
+        }
+
+        /// <summary>
         /// A measurement point with two stored readings, on a factory RPM sensor in a database of its own made the
         /// default for the while: the matrix shows a row for each reading, newest first, each text in full.
         /// </summary>
