@@ -345,7 +345,7 @@ namespace UltraWave_Suite.Node
             // nothing but lower-case letters, digits and backspace. Upper-case A-Z (65-90) is
             // lowered by adding 32, so 'A' (65) becomes 'a' (97); any other key is swallowed with
             // Handled = true.
-            Int32 type = Convert.ToInt16(e.KeyChar);
+            Int32 type = Convert.ToInt32(e.KeyChar);
             //for Lower case letters
             if (type >= 65 && type <= 90)
             {
