@@ -70,6 +70,17 @@ namespace UltraWave.Tests
             }
         }
 
+        /// <summary>
+        /// The name cleanup drops letters beyond ASCII, also those above U+7FFF (here Korean), and the area is saved.
+        /// </summary>
+        [Fact]
+        public void Area_NamedWithKoreanLetters_IsSavedWithoutThem()
+        {
+            int areaID = m_Db.NewArea("Pump \uD38C\uD504", m_DatabaseID);
+
+            Assert.Equal("Pump ", new NodeBusinessLogic().RetrieveTreeNode(areaID).NodeName);
+        }
+
         [Fact]
         public void NodeImages_SavedWithAnArea_AreReadBackAndReplacedOnUpdate()
         {
