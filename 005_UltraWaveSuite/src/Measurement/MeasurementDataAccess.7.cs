@@ -33,7 +33,7 @@ namespace UltraWave_Suite.Measurement
             // column.
             if (LoadSensor == true)
                 _sSQL += ", mes_softid";
-            if (LoadOperator == true)
+            if (LoadOperator == true && base._Database.DbType != DAShared.DbTypes.SQLite)
                 _sSQL += ", mes_op_id";
             _sSQL += " from tbl_tran_measur_tempbasic where mes_id={0};";
             _sSQL = String.Format(_sSQL, MeasurementID);
@@ -93,7 +93,7 @@ namespace UltraWave_Suite.Measurement
                         CurTemperatureMeasurement.InstrumentLCDateTime = Convert.ToDateTime(IDReader["mes_inslcdate"].ToString());
 
                     // get OperatorID
-                    if (LoadOperator == true)
+                    if (LoadOperator == true && base._Database.DbType != DAShared.DbTypes.SQLite)
                        CurOperatorID = Convert.ToInt32(IDReader["mes_op_id"].ToString());
 
                     // Temperature emissivity
@@ -146,7 +146,7 @@ namespace UltraWave_Suite.Measurement
             _sSQL = "select mes_id, node_id, mes_flag, mes_rms, mes_datetime, mes_senserial, mes_instserial, mes_senlcdate, mes_inslcdate ";
             if (LoadSensor == true)
                 _sSQL += ", mes_softid";
-            if (LoadOperator == true)
+            if (LoadOperator == true && base._Database.DbType != DAShared.DbTypes.SQLite)
                 _sSQL += ", mes_op_id";
             _sSQL += " from tbl_tran_measur_rpmbasic where mes_id={0};";
             _sSQL = String.Format(_sSQL, MeasurementID);
@@ -199,7 +199,7 @@ namespace UltraWave_Suite.Measurement
                         CurRPMMeasurement.InstrumentLCDateTime = Convert.ToDateTime(IDReader["mes_inslcdate"].ToString());
 
                     // get OperatorID
-                    if (LoadOperator == true)
+                    if (LoadOperator == true && base._Database.DbType != DAShared.DbTypes.SQLite)
                        CurOperatorID = Convert.ToInt32(IDReader["mes_op_id"].ToString());
                 }
                 IDReader.Close();
@@ -245,7 +245,7 @@ namespace UltraWave_Suite.Measurement
             _sSQL = "select mes_id, node_id, mes_flag, mes_rms, mes_datetime, mes_senserial, mes_instserial, mes_senlcdate, mes_inslcdate ";
             if (LoadSensor == true)
                 _sSQL += ", mes_softid";
-            if (LoadOperator == true)
+            if (LoadOperator == true && base._Database.DbType != DAShared.DbTypes.SQLite)
                 _sSQL += ", mes_op_id";
             _sSQL += " from tbl_tran_measur_massflowbasic where mes_id={0};";
             _sSQL = String.Format(_sSQL, MeasurementID);
@@ -298,7 +298,7 @@ namespace UltraWave_Suite.Measurement
                         CurMFLMeasurement.InstrumentLCDateTime = Convert.ToDateTime(IDReader["mes_inslcdate"].ToString());
 
                     // get OperatorID
-                    if (LoadOperator == true)
+                    if (LoadOperator == true && base._Database.DbType != DAShared.DbTypes.SQLite)
                        CurOperatorID = Convert.ToInt32(IDReader["mes_op_id"].ToString());
                 }
                 IDReader.Close();
