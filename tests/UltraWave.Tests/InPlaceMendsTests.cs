@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using UltraWave_Suite.Database;
 using Xunit;
 
@@ -33,6 +34,36 @@ namespace UltraWave.Tests
             Assert.Equal(42, id.Value);
             Assert.Equal(DbType.String, name.DbType);
             Assert.Equal("Pump 1", name.Value);
+        }
+
+        // A GARRALIA170 measure record as the download reads it from the device file: the record byte 0x80
+        // (consumed by ScanFile), then the 11 bytes of MeasureFrame.Rest; MeasureFrame is internal.
+        static float DownloadedMeasure(byte sensor, byte rest5, byte rest6)
+        {
+            string file = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllBytes(file, new byte[] { 0, 1, sensor, 0, 0, rest5, rest6, 0, 0, 0, 0 });
+                using (FileStream stream = File.OpenRead(file))
+                {
+                    Type type = typeof(IDatabase).Assembly.GetType("UltraWave_Suite.GARRALIA170.DLFrames.MeasureFrame", true);
+                    object frame = Activator.CreateInstance(type, new object[] { (byte)0x80, stream });
+                    return (float)type.GetProperty("p_measure").GetValue(frame);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void GARRALIA170MeasureFramesKeepTheirFlagBitsOutOfTheValue()
+        {
+            // Sensor 0x11: 0x10 marks tenths and 0x08 a negative value, 100 is the magnitude.
+            Assert.Equal(-10.0f, DownloadedMeasure(0x11, 0x18, 100));
+            // Sensor 0x18: hundredths, 0x08 marks a negative value.
+            Assert.Equal(-1.0f, DownloadedMeasure(0x18, 0x08, 100));
         }
     }
 }
