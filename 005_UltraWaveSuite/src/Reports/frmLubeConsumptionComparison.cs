@@ -109,11 +109,11 @@ namespace UltraWave_Suite.Reports
                 if (chkDateRange.Checked)
                 {
                     // The bounds are formatted as text and spliced into the filter clause with a
-                    // leading "and"; the "dd/MMM/yyyy" pattern uses the current culture's month
-                    // names, so the database must accept that text as a date. Both bounds are
-                    // inclusive at midnight, so readings later on the end day fall outside.
-                    string period = "and mes_datetime >='" + Convert.ToDateTime(dtpFromDate.Value).ToString("dd/MMM/yyyy")
-                        + "' and mes_datetime <= '" + Convert.ToDateTime(dtpToDate.Value).ToString("dd/MMM/yyyy") + "'";
+                    // leading "and"; the "dd/MMM/yyyy" pattern uses the invariant month names.
+                    // The upper bound is exclusive at midnight of the day after the end day, so
+                    // every reading on the end day is included.
+                    string period = "and mes_datetime >='" + Convert.ToDateTime(dtpFromDate.Value).ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture)
+                        + "' and mes_datetime < '" + Convert.ToDateTime(dtpToDate.Value).Date.AddDays(1).ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "'";
                     _LubeConsumptionComparisonList = _LubeConsumptionComparisonManager.GetLubeConsumptionComparisonByPeriod(period, rootIds, measurementIds);
                 }
                 else
