@@ -679,7 +679,16 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
                         node.m_guid,
                         node.m_isActive);
 
-                    m_dataAccess.ExecuteNonQuery(query, true);
+                    try
+                    {
+                        m_dataAccess.ExecuteNonQuery(query, true);
+                    }
+                    catch
+                    {
+                        // Nothing was stored, so the object stays new and a later Set inserts again.
+                        node.m_guid = Guid.Empty;
+                        throw;
+                    }
 
                     // node_id is filled by the sequence default and is not part of the insert, so
                     // the row is read back by its new uid to learn the assigned key.
