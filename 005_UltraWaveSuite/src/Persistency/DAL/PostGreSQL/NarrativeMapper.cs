@@ -377,7 +377,14 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL {
                     // nar_id is not written here. The column default takes it from the sequence.
                     lSql = String.Format(lSql, m_tableName, nr.m_message.Replace("'", "''"), nr.m_guid, nr.m_isActive);
 
-                    m_dataAccess.ExecuteNonQuery(lSql, true);
+                    try {
+                        m_dataAccess.ExecuteNonQuery(lSql, true);
+                    }
+                    catch {
+                        // Nothing was stored, so the object stays new and a later Set inserts again.
+                        nr.m_guid = Guid.Empty;
+                        throw;
+                    }
 
                     //ok, query back the id
                     Narrative tmpNarrative = ((Narrative)Get(nr.m_guid));
