@@ -857,5 +857,58 @@ namespace UltraWave.Tests
                 File.Delete(file);
             }
         }
+    
+
+        /// <summary>
+        /// Measurement parameters saved with every limit on All, after a saved selection, load back as All.
+        /// </summary>
+        [Fact]
+        public void MeasurementParameters_SavedAsAllAfterASelection_LoadBackAsAll()
+        {
+            var logic = new UltraWave_Suite.MeasurementParameter.MesParaBusinessLogic();
+            var before = logic.RetrieveMeasurementParameter();
+            try
+            {
+                var selected = new UltraWave_Suite.MeasurementParameter.MeasurementParameter();
+                selected.StaticUSColumnLimitType = UltraWave_Suite.MeasurementParameter.MesParaBusinessLogic.ColumnLimits.Selected;
+                selected.StaticUSColumnLimit.Add("MeasurementDate");
+                Assert.True(logic.SaveMeasurementParameter(selected));
+
+                Assert.True(logic.SaveMeasurementParameter(new UltraWave_Suite.MeasurementParameter.MeasurementParameter()));
+                var loaded = logic.RetrieveMeasurementParameter();
+                Assert.Equal(UltraWave_Suite.MeasurementParameter.MesParaBusinessLogic.ColumnLimits.All, loaded.StaticUSColumnLimitType);
+                Assert.Empty(loaded.StaticUSColumnLimit);
+            }
+            finally
+            {
+                logic.SaveMeasurementParameter(before);
+            }
+        }
+
+        /// <summary>
+        /// A grease gun's amount per half stroke with a fraction is stored, by insert and by update, under a culture
+        /// whose decimal separator is a comma.
+        /// </summary>
+        [Fact]
+        public void GreaseGunAmount_WithAFraction_IsStoredUnderACommaCulture()
+        {
+            var logic = new UltraWave_Suite.GreaseGun.GreaseGunBusinessLogic();
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.True(logic.SaveGreaseGun(new UltraWave_Suite.GreaseGun.GreaseGun(null, "G9C", 1, 1.5), false));
+                Assert.Equal(1.5, Convert.ToDouble(m_Db.Scalar("select amount_of_grease_half_stroke from {schema}.tbl_mast_greasegun where greasegun_name='G9C'")));
+                int id = Convert.ToInt32(m_Db.Scalar("select greasegun_id from {schema}.tbl_mast_greasegun where greasegun_name='G9C'"));
+
+                Assert.True(logic.UpdateGreaseGun(id, "G9C", 1, 2.5));
+                Assert.Equal(2.5, Convert.ToDouble(m_Db.Scalar("select amount_of_grease_half_stroke from {schema}.tbl_mast_greasegun where greasegun_id=@p0", id)));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                m_Db.Scalar("delete from {schema}.tbl_mast_greasegun where greasegun_name='G9C'");
+            }
+        }
     }
 }
