@@ -16,6 +16,19 @@ namespace UltraWave_Suite.SystemConfig
         #region Methods
 
         /// <summary>
+        /// A colour stored by Color.Name: a known name such as "Red", or for an unnamed colour the
+        /// ARGB hex text such as "ff336699", which Color.FromName alone does not turn back.
+        /// </summary>
+        private static System.Drawing.Color ColorFromStoredName(string name)
+        {
+            System.Drawing.Color c = System.Drawing.Color.FromName(name);
+            int argb;
+            if (!c.IsKnownColor && int.TryParse(name, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out argb))
+                c = System.Drawing.Color.FromArgb(argb);
+            return c;
+        }
+
+        /// <summary>
         /// Copies the saved trending defaults and graph settings into the form controls. Each
         /// setting arrives as text, and an empty string means nothing was saved, so that control
         /// keeps the value it already has. Nothing here catches a conversion error, so one bad
@@ -30,10 +43,10 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingDefaultSetting(StaticTrendingDefaults.BackGroundColor);
             if (svalue != string.Empty)
             {
-                // Colours are stored by name, for example "Red". Color.FromName does not throw on
-                // an unknown name. It returns a colour with that name whose ARGB parts are all
-                // zero, so a misspelled name gives a transparent colour instead of an error.
-                ucpBackColor.Value = System.Drawing.Color.FromName(svalue);
+                // Colours are stored by name, for example "Red", or as ARGB hex for an unnamed
+                // colour. An unknown name does not throw. It gives a colour whose ARGB parts are
+                // all zero, so a misspelled name gives a transparent colour instead of an error.
+                ucpBackColor.Value = ColorFromStoredName(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingDefaultSetting(StaticTrendingDefaults.ShowCrossCursor);
@@ -48,7 +61,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingDefaultSetting(StaticTrendingDefaults.EventColor);
             if (svalue != string.Empty)
             {
-                ucpEventColor.Value = System.Drawing.Color.FromName(svalue);
+                ucpEventColor.Value = ColorFromStoredName(svalue);
                 svalue = string.Empty;
             }
             // The date and time on the X axis are read as two separate flags, so each can be shown
@@ -109,7 +122,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.XAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpXLineColor.Value = System.Drawing.Color.FromName(svalue);
+                ucpXLineColor.Value = ColorFromStoredName(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.XAxisThikness);
@@ -155,7 +168,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USRMSAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpUSRMSColor.Value = System.Drawing.Color.FromName(svalue);
+                ucpUSRMSColor.Value = ColorFromStoredName(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USRMSAxisThikness);
@@ -205,7 +218,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USMaxRMSAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpUSMaxRMSColor.Value = System.Drawing.Color.FromName(svalue);
+                ucpUSMaxRMSColor.Value = ColorFromStoredName(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USMaxRMSAxisThikness);
@@ -254,7 +267,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USRealPeakAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpUSPeakColor.Value = System.Drawing.Color.FromName(svalue);
+                ucpUSPeakColor.Value = ColorFromStoredName(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USRealPeakAxisThikness);
@@ -302,7 +315,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USCrestFacAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpUSCrestColor.Value = System.Drawing.Color.FromName(svalue);
+                ucpUSCrestColor.Value = ColorFromStoredName(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USCrestFacAxisThikness);
@@ -350,7 +363,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibAccRMSAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpVibAccRMSColor.Value = System.Drawing.Color.FromName(svalue);
+                ucpVibAccRMSColor.Value = ColorFromStoredName(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibAccRMSAxisThikness);
@@ -398,7 +411,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibPeakAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpVibAccPeakColor.Value = System.Drawing.Color.FromName(svalue);
+                ucpVibAccPeakColor.Value = ColorFromStoredName(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibPeakAxisThikness);
@@ -446,7 +459,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibCrestFacAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpVibAccCrestColor.Value = System.Drawing.Color.FromName(svalue);
+                ucpVibAccCrestColor.Value = ColorFromStoredName(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibCrestFacAxisThikness);
@@ -494,7 +507,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibVeloRMSAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpVibVeloRMSColor.Value = System.Drawing.Color.FromName(svalue);
+                ucpVibVeloRMSColor.Value = ColorFromStoredName(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibVeloRMSAxisThikness);
@@ -541,7 +554,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.HumidityRelValueAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpHumRelHumColor.Value = System.Drawing.Color.FromName(svalue);
+                ucpHumRelHumColor.Value = ColorFromStoredName(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.HumidityRelValueAxisThikness);
@@ -588,7 +601,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.HumidityDryTempValueAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpHumDryTempColor.Value = System.Drawing.Color.FromName(svalue);
+                ucpHumDryTempColor.Value = ColorFromStoredName(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.HumidityDryTempValueAxisThikness);
@@ -637,7 +650,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.TempValueAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpTempValueColor.Value = System.Drawing.Color.FromName(svalue);
+                ucpTempValueColor.Value = ColorFromStoredName(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.TempValueAxisThikness);
@@ -685,7 +698,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.RPMValueAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpRPMValueColor.Value = System.Drawing.Color.FromName(svalue);
+                ucpRPMValueColor.Value = ColorFromStoredName(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.RPMValueAxisThikness);
@@ -733,7 +746,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.MFLValueAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpMFLValueColor.Value = System.Drawing.Color.FromName(svalue);
+                ucpMFLValueColor.Value = ColorFromStoredName(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.MFLValueAxisThikness);

@@ -50,11 +50,11 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                // Colours are stored by name, for example "Red" or "SteelBlue". Color.FromName
-                // does not throw on a name it does not know. It returns a colour carrying that
-                // name with an ARGB value of 0. So text such as "#FF0000" or "255, 0, 0" loads
+                // Colours are stored by name, for example "Red" or "SteelBlue", or as ARGB hex
+                // such as "ff336699". ColorFromStoredName does not throw on a name it does not
+                // know. It returns a colour carrying that name with an ARGB value of 0. So text such as "#FF0000" or "255, 0, 0" loads
                 // silently as a fully transparent black rather than failing.
-                ucpOverUSRMSColor.Value = Color.FromName(s_Retreived);
+                ucpOverUSRMSColor.Value = ColorFromStoredName(s_Retreived);
                 s_Retreived = string.Empty;
             }
 
@@ -135,7 +135,7 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                ucpOverUSMaxRMSColor.Value = Color.FromName(s_Retreived);
+                ucpOverUSMaxRMSColor.Value = ColorFromStoredName(s_Retreived);
                 s_Retreived = string.Empty;
             }
 
@@ -204,7 +204,7 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                ucpOverUSPeakColor.Value = Color.FromName(s_Retreived);
+                ucpOverUSPeakColor.Value = ColorFromStoredName(s_Retreived);
                 s_Retreived = string.Empty;
             }
 
@@ -274,7 +274,7 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                ucpOverUSCrestColor.Value = Color.FromName(s_Retreived);
+                ucpOverUSCrestColor.Value = ColorFromStoredName(s_Retreived);
                 s_Retreived = string.Empty;
             }
 
@@ -346,7 +346,7 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                ucpOverVibAccRMSColor.Value = Color.FromName(s_Retreived);
+                ucpOverVibAccRMSColor.Value = ColorFromStoredName(s_Retreived);
                 s_Retreived = string.Empty;
             }
 
@@ -420,7 +420,7 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                ucpOverVibAccPeakColor.Value = Color.FromName(s_Retreived);
+                ucpOverVibAccPeakColor.Value = ColorFromStoredName(s_Retreived);
                 s_Retreived = string.Empty;
             }
 
@@ -488,7 +488,7 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                ucpOverVibAccCrestColor.Value = Color.FromName(s_Retreived);
+                ucpOverVibAccCrestColor.Value = ColorFromStoredName(s_Retreived);
                 s_Retreived = string.Empty;
             }
 
@@ -559,7 +559,7 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                ucpOverVibVeloRMSColor.Value = Color.FromName(s_Retreived);
+                ucpOverVibVeloRMSColor.Value = ColorFromStoredName(s_Retreived);
                 s_Retreived = string.Empty;
             }
 
@@ -628,7 +628,7 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                ucpOverHumRelHumColor.Value = Color.FromName(s_Retreived);
+                ucpOverHumRelHumColor.Value = ColorFromStoredName(s_Retreived);
                 s_Retreived = string.Empty;
             }
 
@@ -698,7 +698,7 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                ucpOverHumDryTempColor.Value = Color.FromName(s_Retreived);
+                ucpOverHumDryTempColor.Value = ColorFromStoredName(s_Retreived);
                 s_Retreived = string.Empty;
             }
 
@@ -767,7 +767,7 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                ucpOverTempValueColor.Value = Color.FromName(s_Retreived);
+                ucpOverTempValueColor.Value = ColorFromStoredName(s_Retreived);
                 s_Retreived = string.Empty;
             }
 
@@ -837,7 +837,7 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                ucpOverRPMColor.Value = Color.FromName(s_Retreived);
+                ucpOverRPMColor.Value = ColorFromStoredName(s_Retreived);
                 s_Retreived = string.Empty;
             }
 
@@ -906,7 +906,7 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                ucpOverMFLColor.Value = Color.FromName(s_Retreived);
+                ucpOverMFLColor.Value = ColorFromStoredName(s_Retreived);
                 s_Retreived = string.Empty;
             }
 

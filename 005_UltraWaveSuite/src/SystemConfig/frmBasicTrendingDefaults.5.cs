@@ -36,10 +36,10 @@ namespace UltraWave_Suite.SystemConfig
             if (Value != string.Empty)
             {
                 // Colours are stored by name. A known name such as "Red" comes back as that
-                // colour. Color.FromName does not throw on text it doesn't know, such as the hex
-                // form "ff336699" that Color.Name gives for an unnamed colour. Instead it returns
-                // a colour whose components are all zero.
-                ucpBackColor.Value = Color.FromName(Value);
+                // colour, and the hex form "ff336699" that Color.Name gives for an unnamed colour
+                // comes back as that ARGB value. Other text it doesn't know does not throw; it
+                // gives a colour whose components are all zero.
+                ucpBackColor.Value = ColorFromStoredName(Value);
                 Value = string.Empty;
             }
 
@@ -57,7 +57,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingDefaultSetting(_GeneralSettings, StaticTrendingDefaults.EventColor);
             if (Value != string.Empty)
             {
-                ucpEventColor.Value = Color.FromName(Value);
+                ucpEventColor.Value = ColorFromStoredName(Value);
                 Value = string.Empty;
             }
 
@@ -128,7 +128,7 @@ namespace UltraWave_Suite.SystemConfig
             // thickness, line style, major grid, minor grid, fixed maximum Y.
             if (Value != string.Empty)
             {
-                ucpXLineColor.Value = Color.FromName(Value);
+                ucpXLineColor.Value = ColorFromStoredName(Value);
                 Value = string.Empty;
             }
 
@@ -180,7 +180,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.USRMSAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpUSRMSColor.Value = Color.FromName(Value);
+                ucpUSRMSColor.Value = ColorFromStoredName(Value);
                 Value = string.Empty;
             }
 
@@ -237,7 +237,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.USMaxRMSAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpUSMaxRMSColor.Value = Color.FromName(Value);
+                ucpUSMaxRMSColor.Value = ColorFromStoredName(Value);
                 Value = string.Empty;
             }
 
@@ -290,7 +290,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.USRealPeakAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpUSPeakColor.Value = Color.FromName(Value);
+                ucpUSPeakColor.Value = ColorFromStoredName(Value);
                 Value = string.Empty;
             }
 
@@ -343,7 +343,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.USCrestFacAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpUSCrestColor.Value = Color.FromName(Value);
+                ucpUSCrestColor.Value = ColorFromStoredName(Value);
                 Value = string.Empty;
             }
 
@@ -396,7 +396,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.VibAccRMSAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpVibAccRMSColor.Value = Color.FromName(Value);
+                ucpVibAccRMSColor.Value = ColorFromStoredName(Value);
                 Value = string.Empty;
             }
 
@@ -448,7 +448,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.VibPeakAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpVibAccPeakColor.Value = Color.FromName(Value);
+                ucpVibAccPeakColor.Value = ColorFromStoredName(Value);
                 Value = string.Empty;
             }
 
@@ -501,7 +501,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.VibCrestFacAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpVibAccCrestColor.Value = Color.FromName(Value);
+                ucpVibAccCrestColor.Value = ColorFromStoredName(Value);
                 Value = string.Empty;
             }
 
@@ -554,7 +554,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.VibVeloRMSAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpVibVeloRMSColor.Value = Color.FromName(Value);
+                ucpVibVeloRMSColor.Value = ColorFromStoredName(Value);
                 Value = string.Empty;
             }
 
@@ -607,7 +607,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.HumidityRelValueAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpHumRelHumColor.Value = Color.FromName(Value);
+                ucpHumRelHumColor.Value = ColorFromStoredName(Value);
                 Value = string.Empty;
             }
 
@@ -660,7 +660,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.HumidityDryTempValueAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpHumDryTempColor.Value = Color.FromName(Value);
+                ucpHumDryTempColor.Value = ColorFromStoredName(Value);
                 Value = string.Empty;
             }
 
@@ -714,7 +714,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.TempValueAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpTempValueColor.Value = Color.FromName(Value);
+                ucpTempValueColor.Value = ColorFromStoredName(Value);
                 Value = string.Empty;
             }
 
@@ -768,7 +768,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.RPMValueAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpRPMValueColor.Value = Color.FromName(Value);
+                ucpRPMValueColor.Value = ColorFromStoredName(Value);
                 Value = string.Empty;
             }
 
@@ -823,7 +823,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.MFLValueAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpMFLValueColor.Value = Color.FromName(Value);
+                ucpMFLValueColor.Value = ColorFromStoredName(Value);
                 Value = string.Empty;
             }
 

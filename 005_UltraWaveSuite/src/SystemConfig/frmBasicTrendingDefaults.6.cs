@@ -46,11 +46,12 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRMSAxisLineColor);
             if (value != string.Empty)
             {
-                // Colours are stored by name and read with Color.FromName, so a known name such as
-                // "Red" comes back as that colour. An unrecognised name, including hex text like
+                // Colours are stored by name and read with ColorFromStoredName, so a known name
+                // such as "Red" comes back as that colour, and ARGB hex such as "ff336699" as that
+                // value. An unrecognised name, including hex text like
                 // "#FF0000", does not throw. It yields a colour whose alpha, red, green and blue
                 // are all zero, and that colour draws as transparent.
-                ucpOverUSRMSColor.Value = Color.FromName(value);
+                ucpOverUSRMSColor.Value = ColorFromStoredName(value);
                 value = string.Empty;
             }
 
@@ -116,7 +117,7 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USMaxRMSAxisLineColor);
             if (value != string.Empty)
             {
-                ucpOverUSMaxRMSColor.Value = Color.FromName(value);
+                ucpOverUSMaxRMSColor.Value = ColorFromStoredName(value);
                 value = string.Empty;
             }
 
@@ -168,7 +169,7 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRealPeakAxisLineColor);
             if (value != string.Empty)
             {
-                ucpOverUSPeakColor.Value = Color.FromName(value);
+                ucpOverUSPeakColor.Value = ColorFromStoredName(value);
                 value = string.Empty;
             }
 
@@ -220,7 +221,7 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USCrestFacAxisLineColor);
             if (value != string.Empty)
             {
-                ucpOverUSCrestColor.Value = Color.FromName(value);
+                ucpOverUSCrestColor.Value = ColorFromStoredName(value);
                 value = string.Empty;
             }
 
@@ -273,7 +274,7 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibAccRMSAxisLineColor);
             if (value != string.Empty)
             {
-                ucpOverVibAccRMSColor.Value = Color.FromName(value);
+                ucpOverVibAccRMSColor.Value = ColorFromStoredName(value);
                 value = string.Empty;
             }
 
@@ -324,7 +325,7 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibPeakAxisLineColor);
             if (value != string.Empty)
             {
-                ucpOverVibAccPeakColor.Value = Color.FromName(value);
+                ucpOverVibAccPeakColor.Value = ColorFromStoredName(value);
                 value = string.Empty;
             }
 
@@ -376,7 +377,7 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibCrestFacAxisLineColor);
             if (value != string.Empty)
             {
-                ucpOverVibAccCrestColor.Value = Color.FromName(value);
+                ucpOverVibAccCrestColor.Value = ColorFromStoredName(value);
                 value = string.Empty;
             }
 
@@ -428,7 +429,7 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibVeloRMSAxisLineColor);
             if (value != string.Empty)
             {
-                ucpOverVibVeloRMSColor.Value = Color.FromName(value);
+                ucpOverVibVeloRMSColor.Value = ColorFromStoredName(value);
                 value = string.Empty;
             }
 
@@ -481,7 +482,7 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityRelValueAxisLineColor);
             if (value != string.Empty)
             {
-                ucpOverHumRelHumColor.Value = Color.FromName(value);
+                ucpOverHumRelHumColor.Value = ColorFromStoredName(value);
                 value = string.Empty;
             }
 
@@ -532,7 +533,7 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityDryTempValueAxisLineColor);
             if (value != string.Empty)
             {
-                ucpOverHumDryTempColor.Value = Color.FromName(value);
+                ucpOverHumDryTempColor.Value = ColorFromStoredName(value);
                 value = string.Empty;
             }
 
@@ -584,7 +585,7 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.TempValueAxisLineColor);
             if (value != string.Empty)
             {
-                ucpOverTempValueColor.Value = Color.FromName(value);
+                ucpOverTempValueColor.Value = ColorFromStoredName(value);
                 value = string.Empty;
             }
 
@@ -635,7 +636,7 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.RPMValueAxisLineColor);
             if (value != string.Empty)
             {
-                ucpOverRPMColor.Value = Color.FromName(value);
+                ucpOverRPMColor.Value = ColorFromStoredName(value);
                 value = string.Empty;
             }
 
@@ -687,7 +688,7 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.MFLValueAxisLineColor);
             if (value != string.Empty)
             {
-                ucpOverMFLColor.Value = Color.FromName(value);
+                ucpOverMFLColor.Value = ColorFromStoredName(value);
                 value = string.Empty;
             }
 
