@@ -177,6 +177,18 @@ namespace UltraWave.Tests
         }
 
         [Fact]
+        public void TreeNode_WithItsOwnGuidAndNoRowYet_IsStoredUnderThatGuid()
+        {
+            Guid uid = Guid.NewGuid();
+            TreeNode node = new TreeNode { NodeName = "Kept guid", ParentID = m_Db.NewArea("Kept guid machine", m_DatabaseID), NodeOrder = 0 };
+            node.m_guid = uid;
+
+            UltraWave_Suite.Persistency.DAL.PersistenceFacade.GetInstance.Set(node);
+
+            Assert.Equal((object)node.NodeID, m_Db.Scalar("select node_id from {schema}.tbl_mast_nodes where uid=@p0", uid));
+        }
+
+        [Fact]
         public void Operator_SavedThenDeleted_IsGoneWithItsDatabaseLinks()
         {
             OperatorBusinessLogic operators = new OperatorBusinessLogic();
