@@ -686,6 +686,41 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
+        /// J13: a colour without a name (stored as its ARGB hex text) chosen as background and saved is there when the
+        /// form is opened again.
+        /// </summary>
+        [Fact]
+        public void GraphDefaultSettings_SavedUnnamedColourIsShownWhenReopened()
+        {
+            Color chosen = Color.FromArgb(255, 51, 102, 153);
+            MainForm form = Open();
+            try
+            {
+                RunWithDialogs(() => Get<ToolStripMenuItem>(form, "basicTrendingGraphToolStripMenuItem1").PerformClick(), dialog =>
+                {
+                    if (dialog.GetType().Name != "frmGraphDefaultSettings") return false;
+                    Get<UltraColorPicker>(dialog, "ucpBackColor").Value = chosen;
+                    Get<Button>(dialog, "cmdSaveMain").PerformClick();
+                    return true;
+                });
+                int shown = 0;
+                RunWithDialogs(() => Get<ToolStripMenuItem>(form, "basicTrendingGraphToolStripMenuItem1").PerformClick(), dialog =>
+                {
+                    if (dialog.GetType().Name != "frmGraphDefaultSettings") return false;
+                    shown = Get<UltraColorPicker>(dialog, "ucpBackColor").Color.ToArgb();
+                    dialog.Close();
+                    return true;
+                });
+                Assert.Equal(chosen.ToArgb(), shown);
+                Assert.Empty(m_UnexpectedDialogs);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        /// <summary>
         /// J14: the licence form from the Help menu stores a made-up serial and licence number in the licence file; the
         /// licence stays inactive.
         /// </summary>
