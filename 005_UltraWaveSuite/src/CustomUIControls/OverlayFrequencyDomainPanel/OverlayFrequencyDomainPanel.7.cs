@@ -513,7 +513,7 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
                 }
                 if (origlen % 2 == 0)
                 {
-                    output[(origlen - 1) / 2] = Math.Sqrt(Math.Abs(fft_out[(origlen - 1) * 2]) * Math.Abs(fft_out[(origlen - 1) * 2]) + Math.Abs(fft_out[(origlen - 1) * 2 + 1]) * Math.Abs(fft_out[(origlen - 1) * 2 + 1])) / (data.Length / 2);
+                    output[(origlen - 1) / 2] = 2 * Math.Sqrt(Math.Abs(fft_out[(origlen / 2 - 1) * 2]) * Math.Abs(fft_out[(origlen / 2 - 1) * 2]) + Math.Abs(fft_out[(origlen / 2 - 1) * 2 + 1]) * Math.Abs(fft_out[(origlen / 2 - 1) * 2 + 1])) / (data.Length / 2);
                 }
                 return output;
             }
