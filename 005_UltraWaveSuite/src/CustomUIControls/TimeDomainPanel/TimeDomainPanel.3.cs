@@ -125,14 +125,15 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
                         markerCoord.Y = (float)coef;
                     }
 
-                    // A point is appended on every marker drop, and nothing here removes an
-                    // earlier one.
-                    m_markersCoord.Add(markerCoord);
-
                     // Only the fourth character is read, so the marker number is one digit, and
                     // text shorter than four characters makes Substring throw. Only markers 1 to 3
                     // have readouts; other digits change nothing on screen.
                     int cursorIndex = Convert.ToInt32(pesgo1.PeAnnotation.Line.XAxisText[nDragIndexA].Substring(3, 1));  // remove the first 3 characters, and take only one number because marker count is between 0 and maximum 9
+                    // The marker's own entry is updated.
+                    if (cursorIndex <= m_markersCoord.Count)
+                        m_markersCoord[cursorIndex - 1] = markerCoord;
+                    else
+                        m_markersCoord.Add(markerCoord);
                     switch (cursorIndex)
                     {
                         case 1:
