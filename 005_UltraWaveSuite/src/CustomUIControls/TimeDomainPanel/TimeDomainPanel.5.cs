@@ -26,7 +26,11 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
             // landed.
             double yValue0 = 0.0;
             double yValue1 = 0.0;
-            double temporaryPosition = Convert.ToDouble(positionString);
+            double temporaryPosition;
+            if (!double.TryParse(positionString, out temporaryPosition))
+            {
+                return pesgo1.PeAnnotation.Line.XAxis[(int)vertLinesIndex[cursorName]].ToString("0.###");
+            }
             // The cast truncates, so the cell at index is the one at or below the position. With
             // pointsec 0.5 and an input of 1.2, index is 2 and cells 2 and 3 are compared.
             int index = (int)(temporaryPosition / pointsec);
@@ -197,7 +201,12 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
             double yValue0 = 0.0;
             double yValue1 = 0.0;
             int index;
-            double temporaryPosition = Convert.ToDouble(positionString);
+            double temporaryPosition;
+            // Only the D1 box passes typed text; text that is no number leaves D1 where it is.
+            if (!double.TryParse(positionString, out temporaryPosition))
+            {
+                return pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex].ToString("0.###");
+            }
             // D1 is checked first, so a name containing both matches D1.
             if (cursorName.Contains("D1")) // Delta cursors handling
             {
