@@ -309,7 +309,11 @@ namespace UltraWave_Suite.CustomUIControls.TimeDomainPanel
             double _xLeft = 0;
             double _xRight = 0;
             int _xIndex;
-            double dXPositionString = Convert.ToDouble(positionString);
+            double dXPositionString;
+            if (!double.TryParse(positionString, out dXPositionString))
+            {
+                return pesgo1.PeAnnotation.Line.XAxis[m_periodicOneIndex].ToString("0.###");
+            }
 
             if (cursorName.Contains("P1"))
             {
