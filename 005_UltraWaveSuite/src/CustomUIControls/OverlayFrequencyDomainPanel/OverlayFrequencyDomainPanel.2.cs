@@ -616,8 +616,9 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
 
     private void textBox_deltaCursor_deltaF_value_Enter(object sender, EventArgs e)
     {
-      if (textBox_deltaCursor_deltaF_value.Text != string.Empty)
-        m_cursorTextBoxValue = Convert.ToDouble(textBox_deltaCursor_deltaF_value.Text);
+      double lTyped;
+      if (double.TryParse(textBox_deltaCursor_deltaF_value.Text, out lTyped))
+        m_cursorTextBoxValue = lTyped;
     }
 
     private void textBox_deltaCursor_deltaF_value_KeyUp(object sender, KeyEventArgs e)
@@ -627,8 +628,11 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
         if (textBox_deltaCursor_deltaF_value.Text != string.Empty)
         {
           double lD1 = m_cursorTextBoxValue;
+          double lDeltaF;
+          if (!double.TryParse(textBox_deltaCursor_deltaF_value.Text, out lDeltaF))
+            return;
           // D2 = D1 + typed deltaF. For example, D1 at 40 and deltaF 2.5 put D2 at 42.5.
-          double lD2 = pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex] + Convert.ToDouble(textBox_deltaCursor_deltaF_value.Text);
+          double lD2 = pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex] + lDeltaF;
           SetDeltaCursorPositionX("D2", lD2.ToString());
           // Restored after the call, so Escape still brings back the deltaF value taken on Enter,
           // whatever the call leaves behind.
@@ -654,8 +658,9 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
 
     private void textBox_periodicCursor_deltaF_value_Enter(object sender, EventArgs e)
     {
-      if (textBox_periodicCursor_deltaF_value.Text != string.Empty)
-        m_cursorTextBoxValue = Convert.ToDouble(textBox_periodicCursor_deltaF_value.Text);
+      double lTyped;
+      if (double.TryParse(textBox_periodicCursor_deltaF_value.Text, out lTyped))
+        m_cursorTextBoxValue = lTyped;
     }
   }
 }
