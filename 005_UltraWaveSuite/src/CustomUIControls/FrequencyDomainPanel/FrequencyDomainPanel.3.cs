@@ -17,7 +17,12 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
 		{
 			float lowerValue = 0f;
 			float upperValue = 0f;
-			double position = Convert.ToDouble(positionString);
+			double position;
+			// Only the D1 box passes typed text; text that is no number leaves D1 where it is.
+			if (!double.TryParse(positionString, out position))
+			{
+				return pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex].ToString("0.###");
+			}
 			// "D1" is tested first, so a name containing both tags moves D1. A name containing
 			// neither changes nothing and only reformats the parsed position.
 			if (cursorName.Contains("D1"))
