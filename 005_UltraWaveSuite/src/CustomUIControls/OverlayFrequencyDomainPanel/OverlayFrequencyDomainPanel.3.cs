@@ -402,7 +402,12 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
 			float PointminN = 0;
 			float PointPlusN = 0;
 			System.Int32 PointNb;
-			System.Double Position = System.Convert.ToDouble(positionString);
+			System.Double Position;
+			// Only the D1 box passes typed text; text that is no number leaves D1 where it is.
+			if (!System.Double.TryParse(positionString, out Position))
+			{
+				return pesgo1.PeAnnotation.Line.XAxis[m_deltaOneIndex].ToString("0.###");
+			}
 
 			if (cursorName.Contains("D1"))
 			{
