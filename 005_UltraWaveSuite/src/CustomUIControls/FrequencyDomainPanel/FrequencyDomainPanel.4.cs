@@ -387,7 +387,11 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             const int xDataProperty = 2135;
             float sample1Value = 0;
             float sample2Value = 0;
-            double val = Convert.ToDouble(positionString);
+            double val;
+            if (!double.TryParse(positionString, out val))
+            {
+                return pesgo1.PeAnnotation.Line.XAxis[m_periodicOneIndex].ToString("0.###");
+            }
             // Only names containing "P1" move anything. For any other name, the parsed value is
             // returned unchanged and the chart is still rebuilt.
             if (cursorName.Contains("P1"))
