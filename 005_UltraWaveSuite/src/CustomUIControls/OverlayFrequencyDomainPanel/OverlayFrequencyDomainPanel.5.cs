@@ -40,7 +40,11 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
             float pvalue1 = 0, pvalue2 = 0;
             int index;
 
-            double posX = Convert.ToDouble(positionString);
+            double posX;
+            if (!double.TryParse(positionString, out posX))
+            {
+                return pesgo1.PeAnnotation.Line.XAxis[m_periodicOneIndex].ToString("0.###");
+            }
 
             if (cursorName.Contains("P1"))
             {
