@@ -224,6 +224,23 @@ namespace UltraWave.Tests
             Assert.Equal(6.0, (double)trend.Rows.Cast<DataRow>().Single()[UltraWave_Suite.Basic_Trending.StatTrendBusinessLogic.LayerDataColumns.GreaseQty.ToString()]);
         }
 
+        /// <summary>
+        /// A spectrum's deltaF box left holding only "." (a gap not yet typed): the box is focused again without an error.
+        /// </summary>
+        [Fact]
+        public void DeltaFBoxLeftWithADot_IsFocusedAgain()
+        {
+            FrequencyDomainPanel panel = new FrequencyDomainPanel(null);
+            BindingFlags member = BindingFlags.NonPublic | BindingFlags.Instance;
+            TextBox box = (TextBox)typeof(FrequencyDomainPanel).GetField("textBox_deltaCursor_deltaF_value", member).GetValue(panel);
+            box.Text = ".";
+
+            typeof(FrequencyDomainPanel).GetMethod("textBox_deltaCursor_deltaF_value_Leave", member).Invoke(panel, new object[] { box, EventArgs.Empty });
+            Exception error = Record.Exception(() => typeof(FrequencyDomainPanel).GetMethod("textBox_deltaCursor_deltaF_value_Enter", member).Invoke(panel, new object[] { box, EventArgs.Empty }));
+
+            Assert.Null(error);
+        }
+
         private static RPMMeasurement Reading(MeasurementNode point, Sensor sensor, DateTime measured, double rpm)
         {
             RPMMeasurement reading = new RPMMeasurement();
