@@ -1112,6 +1112,19 @@ namespace UltraWave_Suite.Base_Classes
             return bResult;
         }
 
+        /// <summary>
+        /// A colour stored by Color.Name: a known name such as "Red", or for an unnamed colour the
+        /// ARGB hex text such as "ff336699", which Color.FromName alone does not turn back.
+        /// </summary>
+        public static Color ColorFromStored(string value)
+        {
+            Color c = Color.FromName(value);
+            int argb;
+            if (!c.IsKnownColor && int.TryParse(value, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out argb))
+                c = Color.FromArgb(argb);
+            return c;
+        }
+
         #endregion
 
         /// <summary>

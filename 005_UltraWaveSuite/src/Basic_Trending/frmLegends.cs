@@ -164,7 +164,7 @@ namespace UltraWave_Suite.Basic_Trending
         {
             Font font1 = new Font("Thahoma", 10);
             Brush brush1 = Brushes.Black;
-            // Color.FromName returns an empty, fully transparent colour for a name it does not
+            // ColorFromStored returns an empty, fully transparent colour for a name it does not
             // recognise, and it does not throw. So an unknown colour setting produces an invisible
             // line rather than an error.
             Pen p = new Pen(AxisLineColor, 5);
@@ -208,7 +208,7 @@ namespace UltraWave_Suite.Basic_Trending
                             , SysConfigBusinessLogic.StaticTrendingGraphSettings.ShowUSRMSAxis))))
                     {
                         AddLegendItem(g
-                            , Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
+                            , Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                 , SysConfigBusinessLogic.StaticTrendingGraphSettings.USRMSAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                                                                                              , SysConfigBusinessLogic
@@ -218,7 +218,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                             , SysConfigBusinessLogic.StaticTrendingGraphSettings.ShowUSMaxRMSAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                 , SysConfigBusinessLogic.StaticTrendingGraphSettings.USMaxRMSAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                                                                                              , SysConfigBusinessLogic
@@ -228,7 +228,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                             , SysConfigBusinessLogic.StaticTrendingGraphSettings.ShowUSRealPeakAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                 , SysConfigBusinessLogic.StaticTrendingGraphSettings.USRealPeakAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                                                                                              , SysConfigBusinessLogic
@@ -238,7 +238,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                             , SysConfigBusinessLogic.StaticTrendingGraphSettings.ShowUSCrestFacAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                 , SysConfigBusinessLogic.StaticTrendingGraphSettings.USCrestFacAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                                                                                              , SysConfigBusinessLogic
@@ -256,7 +256,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                             , SysConfigBusinessLogic.StaticTrendingGraphSettings.ShowLubeSenseRMSAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                 , SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseRMSAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                                                                                              , SysConfigBusinessLogic
@@ -266,7 +266,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                             , SysConfigBusinessLogic.StaticTrendingGraphSettings.ShowLubeSenseMaxRMSAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                 , SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseMaxRMSAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                                                                                              , SysConfigBusinessLogic
@@ -276,7 +276,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                             , SysConfigBusinessLogic.StaticTrendingGraphSettings.ShowLubeSenseRealPeakAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                 , SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseRealPeakAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                                                                                              , SysConfigBusinessLogic
@@ -286,7 +286,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                             , SysConfigBusinessLogic.StaticTrendingGraphSettings.ShowLubeSenseCrestFacAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                 , SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseCrestFacAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                                                                                              , SysConfigBusinessLogic
@@ -296,7 +296,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                             , SysConfigBusinessLogic.StaticTrendingGraphSettings.ShowLubeSenseGreaseQtyAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                 , SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseGreaseQtyAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                                                                                              , SysConfigBusinessLogic
@@ -311,7 +311,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                             , SysConfigBusinessLogic.StaticTrendingGraphSettings.ShowVibAccRMSAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                 , SysConfigBusinessLogic.StaticTrendingGraphSettings.VibAccRMSAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                                                                                              , SysConfigBusinessLogic
@@ -321,7 +321,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                             , SysConfigBusinessLogic.StaticTrendingGraphSettings.ShowVibPeakAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                 , SysConfigBusinessLogic.StaticTrendingGraphSettings.VibPeakAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                                                                                              , SysConfigBusinessLogic
@@ -331,7 +331,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                             , SysConfigBusinessLogic.StaticTrendingGraphSettings.ShowVibCrestFacAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                 , SysConfigBusinessLogic.StaticTrendingGraphSettings.VibCrestFacAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                                                                                              , SysConfigBusinessLogic
@@ -341,7 +341,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                             , SysConfigBusinessLogic.StaticTrendingGraphSettings.ShowVibVeloRMSAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                 , SysConfigBusinessLogic.StaticTrendingGraphSettings.VibVeloRMSAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                                                                                              , SysConfigBusinessLogic
@@ -355,7 +355,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                             , SysConfigBusinessLogic.StaticTrendingGraphSettings.ShowHumidityRelValueAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                 , SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityRelValueAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                                                                                              , SysConfigBusinessLogic
@@ -365,7 +365,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                             , SysConfigBusinessLogic.StaticTrendingGraphSettings.ShowHumidityDryTempValueAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                 , SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityDryTempValueAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                                                                                              , SysConfigBusinessLogic
@@ -380,7 +380,7 @@ namespace UltraWave_Suite.Basic_Trending
                     && (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                         , SysConfigBusinessLogic.StaticTrendingGraphSettings.ShowTempValueAxis)))))
                 {
-                    AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
+                    AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                             , SysConfigBusinessLogic.StaticTrendingGraphSettings.TempValueAxisLineColor))
                         , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                                                                                          , SysConfigBusinessLogic
@@ -392,7 +392,7 @@ namespace UltraWave_Suite.Basic_Trending
                     && (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                         , SysConfigBusinessLogic.StaticTrendingGraphSettings.ShowRPMValueAxis)))))
                 {
-                    AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
+                    AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                             , SysConfigBusinessLogic.StaticTrendingGraphSettings.RPMValueAxisLineColor))
                         , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                                                                                          , SysConfigBusinessLogic
@@ -404,7 +404,7 @@ namespace UltraWave_Suite.Basic_Trending
                     && (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                         , SysConfigBusinessLogic.StaticTrendingGraphSettings.ShowMFLValueAxis)))))
                 {
-                    AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
+                    AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                             , SysConfigBusinessLogic.StaticTrendingGraphSettings.MFLValueAxisLineColor))
                         , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings
                                                                                                          , SysConfigBusinessLogic
@@ -441,7 +441,7 @@ namespace UltraWave_Suite.Basic_Trending
                             , SysConfigBusinessLogic.StaticTrendingOverlaySettings.ShowUSRMSAxis))))
                     {
                         AddLegendItem(g
-                            , Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
+                            , Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                 , SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRMSAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                                                                                       , SysConfigBusinessLogic
@@ -453,7 +453,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                             , SysConfigBusinessLogic.StaticTrendingOverlaySettings.ShowUSMaxRMSAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                 , SysConfigBusinessLogic.StaticTrendingOverlaySettings.USMaxRMSAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                                                                                       , SysConfigBusinessLogic
@@ -465,7 +465,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                             , SysConfigBusinessLogic.StaticTrendingOverlaySettings.ShowUSRealPeakAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                 , SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRealPeakAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                                                                                       , SysConfigBusinessLogic
@@ -477,7 +477,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                             , SysConfigBusinessLogic.StaticTrendingOverlaySettings.ShowUSCrestFacAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                 , SysConfigBusinessLogic.StaticTrendingOverlaySettings.USCrestFacAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                                                                                       , SysConfigBusinessLogic
@@ -495,7 +495,7 @@ namespace UltraWave_Suite.Basic_Trending
                             , SysConfigBusinessLogic.StaticTrendingOverlaySettings.ShowLubeSenseRMSAxis))))
                     {
                         AddLegendItem(g
-                            , Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
+                            , Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                 , SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseRMSAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                                                                                       , SysConfigBusinessLogic
@@ -507,7 +507,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                             , SysConfigBusinessLogic.StaticTrendingOverlaySettings.ShowLubeSenseMaxRMSAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                 , SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseMaxRMSAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                                                                                       , SysConfigBusinessLogic
@@ -519,7 +519,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                             , SysConfigBusinessLogic.StaticTrendingOverlaySettings.ShowLubeSenseRealPeakAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                 , SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseRealPeakAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                                                                                       , SysConfigBusinessLogic
@@ -531,7 +531,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                             , SysConfigBusinessLogic.StaticTrendingOverlaySettings.ShowLubeSenseCrestFacAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                 , SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseCrestFacAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                                                                                       , SysConfigBusinessLogic
@@ -543,7 +543,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                             , SysConfigBusinessLogic.StaticTrendingOverlaySettings.ShowLubeSenseGreaseQtyAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                 , SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseGreaseQtyAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                                                                                       , SysConfigBusinessLogic
@@ -560,7 +560,7 @@ namespace UltraWave_Suite.Basic_Trending
                             , SysConfigBusinessLogic.StaticTrendingOverlaySettings.ShowVibAccRMSAxis))))
                     {
                         AddLegendItem(g
-                            , Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
+                            , Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                 , SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibAccRMSAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                                                                                       , SysConfigBusinessLogic
@@ -572,7 +572,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                             , SysConfigBusinessLogic.StaticTrendingOverlaySettings.ShowVibPeakAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                 , SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibPeakAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                                                                                       , SysConfigBusinessLogic
@@ -584,7 +584,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                             , SysConfigBusinessLogic.StaticTrendingOverlaySettings.ShowVibCrestFacAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                 , SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibCrestFacAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                                                                                       , SysConfigBusinessLogic
@@ -597,7 +597,7 @@ namespace UltraWave_Suite.Basic_Trending
                             , SysConfigBusinessLogic.StaticTrendingOverlaySettings.ShowVibVeloRMSAxis))))
                     {
                         AddLegendItem(g
-                            , Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
+                            , Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                 , SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibVeloRMSAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                                                                                       , SysConfigBusinessLogic
@@ -613,7 +613,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                             , SysConfigBusinessLogic.StaticTrendingOverlaySettings.ShowHumidityRelValueAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                 , SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityRelValueAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                                                                                       , SysConfigBusinessLogic
@@ -625,7 +625,7 @@ namespace UltraWave_Suite.Basic_Trending
                     if (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                             , SysConfigBusinessLogic.StaticTrendingOverlaySettings.ShowHumidityDryTempValueAxis))))
                     {
-                        AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
+                        AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                 , SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityDryTempValueAxisLineColor))
                             , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                                                                                       , SysConfigBusinessLogic
@@ -640,7 +640,7 @@ namespace UltraWave_Suite.Basic_Trending
                     && (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                         , SysConfigBusinessLogic.StaticTrendingOverlaySettings.ShowTempValueAxis)))))
                 {
-                    AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
+                    AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                             , SysConfigBusinessLogic.StaticTrendingOverlaySettings.TempValueAxisLineColor))
                         , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                                                                                   , SysConfigBusinessLogic
@@ -654,7 +654,7 @@ namespace UltraWave_Suite.Basic_Trending
                     && (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                         , SysConfigBusinessLogic.StaticTrendingOverlaySettings.ShowRPMValueAxis)))))
                 {
-                    AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
+                    AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                             , SysConfigBusinessLogic.StaticTrendingOverlaySettings.RPMValueAxisLineColor))
                         , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                                                                                   , SysConfigBusinessLogic
@@ -668,7 +668,7 @@ namespace UltraWave_Suite.Basic_Trending
                     && (Convert.ToBoolean(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                         , SysConfigBusinessLogic.StaticTrendingOverlaySettings.ShowMFLValueAxis)))))
                 {
-                    AddLegendItem(g, Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
+                    AddLegendItem(g, Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                             , SysConfigBusinessLogic.StaticTrendingOverlaySettings.MFLValueAxisLineColor))
                         , ((DashStyle)(Convert.ToInt32(_ConfigManager.RetrieveGraphOverlaySetting(_OverlaySet
                                                                                                   , SysConfigBusinessLogic

@@ -75,9 +75,9 @@ namespace UltraWave_Suite.Basic_Trending
                 yAxisFormat.Key = LayerKey;
                 yAxisFormat.Title = _ResManager.GetString("String24", BLShared.CurrentUICulture) + " (" + SensorUnit + ")";
                 // The axis colour and the curve colour both come from the same saved setting, so
-                // the axis matches its curve. Color.FromName gives an empty colour for a name it
+                // the axis matches its curve. ColorFromStored gives an empty colour for a name it
                 // does not know rather than throwing.
-                yAxisFormat.LineColor = Color.FromName(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseMaxRMSAxisLineColor));
+                yAxisFormat.LineColor = Base_Classes.BLShared.ColorFromStored(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseMaxRMSAxisLineColor));
                 // The saved flag is stored as text holding an integer. It goes through
                 // Convert.ToInt32 first, so "0" and "1" work, while "true" or "false" would throw
                 // here.
@@ -91,7 +91,7 @@ namespace UltraWave_Suite.Basic_Trending
                     yAxisFormat.Max = Convert.ToDouble(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseMaxRMSMaxYValue));
                 }
 
-                Color color = Color.FromName(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseMaxRMSAxisLineColor));
+                Color color = Base_Classes.BLShared.ColorFromStored(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseMaxRMSAxisLineColor));
                 // The saved style is a System.Drawing.Drawing2D.DashStyle number. The cast does
                 // not check the range, so a value outside the enum is passed on unchanged.
                 DashStyle lineStyle = (DashStyle)Convert.ToInt32(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseMaxRMSAxisStyle));
@@ -172,7 +172,7 @@ namespace UltraWave_Suite.Basic_Trending
 
                 yAxisFormat.Key = LayerKey;
                 yAxisFormat.Title = _ResManager.GetString("String25", BLShared.CurrentUICulture) + " (" + SensorUnit + ")";
-                yAxisFormat.LineColor = Color.FromName(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseRealPeakAxisLineColor));
+                yAxisFormat.LineColor = Base_Classes.BLShared.ColorFromStored(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseRealPeakAxisLineColor));
                 yAxisFormat.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseRealPeakAxisShowMajorGridLines)));
                 yAxisFormat.MinorGridLines = Convert.ToBoolean(Convert.ToInt32(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseRealPeakAxisShowMinorGridLines)));
 
@@ -181,7 +181,7 @@ namespace UltraWave_Suite.Basic_Trending
                     yAxisFormat.Max = Convert.ToDouble(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseRealPeakMaxYValue));
                 }
 
-                Color color = Color.FromName(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseRealPeakAxisLineColor));
+                Color color = Base_Classes.BLShared.ColorFromStored(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseRealPeakAxisLineColor));
                 DashStyle lineStyle = (DashStyle)Convert.ToInt32(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseRealPeakAxisStyle));
                 int lineWidth = Convert.ToInt32(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseRealPeakAxisThikness));
                 Graph.Graph graph = new Graph.Graph(this.zedGraphControl);
@@ -251,7 +251,7 @@ namespace UltraWave_Suite.Basic_Trending
                 yAxisFormat.Key = LayerKey;
                 // Unlike the other layers, no unit is put in brackets after the title.
                 yAxisFormat.Title = _ResManager.GetString("String26", BLShared.CurrentUICulture);
-                yAxisFormat.LineColor = Color.FromName(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseCrestFacAxisLineColor));
+                yAxisFormat.LineColor = Base_Classes.BLShared.ColorFromStored(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseCrestFacAxisLineColor));
                 yAxisFormat.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseCrestFacAxisShowMajorGridLines)));
                 yAxisFormat.MinorGridLines = Convert.ToBoolean(Convert.ToInt32(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseCrestFacAxisShowMinorGridLines)));
 
@@ -260,7 +260,7 @@ namespace UltraWave_Suite.Basic_Trending
                     yAxisFormat.Max = Convert.ToDouble(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseCrestFacMaxYValue));
                 }
 
-                Color color = Color.FromName(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseCrestFacAxisLineColor));
+                Color color = Base_Classes.BLShared.ColorFromStored(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseCrestFacAxisLineColor));
                 DashStyle lineStyle = (DashStyle)Convert.ToInt32(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseCrestFacAxisStyle));
                 int lineWidth = Convert.ToInt32(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseCrestFacAxisThikness));
                 Graph.Graph graph = new Graph.Graph(this.zedGraphControl);
@@ -331,7 +331,7 @@ namespace UltraWave_Suite.Basic_Trending
 
                 yAxisFormat.Key = LayerKey;
                 yAxisFormat.Title = _ResManager.GetString("String36", BLShared.CurrentUICulture) + " (" + SensorUnit + ")";
-                yAxisFormat.LineColor = Color.FromName(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseGreaseQtyAxisLineColor));
+                yAxisFormat.LineColor = Base_Classes.BLShared.ColorFromStored(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseGreaseQtyAxisLineColor));
                 yAxisFormat.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseGreaseQtyAxisShowMajorGridLines)));
                 yAxisFormat.MinorGridLines = Convert.ToBoolean(Convert.ToInt32(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseGreaseQtyAxisShowMinorGridLines)));
 
@@ -340,7 +340,7 @@ namespace UltraWave_Suite.Basic_Trending
                     yAxisFormat.Max = Convert.ToDouble(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseGreaseQtyMaxYValue));
                 }
 
-                Color color = Color.FromName(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseGreaseQtyAxisLineColor));
+                Color color = Base_Classes.BLShared.ColorFromStored(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseGreaseQtyAxisLineColor));
                 DashStyle lineStyle = (DashStyle)Convert.ToInt32(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseGreaseQtyAxisStyle));
                 int lineWidth = Convert.ToInt32(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseGreaseQtyAxisThikness));
                 Graph.Graph graph = new Graph.Graph(this.zedGraphControl);
@@ -413,7 +413,7 @@ namespace UltraWave_Suite.Basic_Trending
                     LayerKey += "-VibAccRMS";
 
                 yAxisFormat.Key = LayerKey;
-                yAxisFormat.LineColor = Color.FromName(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibAccRMSAxisLineColor));
+                yAxisFormat.LineColor = Base_Classes.BLShared.ColorFromStored(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibAccRMSAxisLineColor));
                 yAxisFormat.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibAccRMSAxisShowMajorGridLines)));
                 yAxisFormat.MinorGridLines = Convert.ToBoolean(Convert.ToInt32(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibAccRMSAxisShowMinorGridLines)));
 
@@ -422,7 +422,7 @@ namespace UltraWave_Suite.Basic_Trending
                     yAxisFormat.Max = Convert.ToDouble(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibAccRMSMaxYValue));
                 }
 
-                Color color = Color.FromName(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibAccRMSAxisLineColor));
+                Color color = Base_Classes.BLShared.ColorFromStored(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibAccRMSAxisLineColor));
                 DashStyle lineStyle = (DashStyle)Convert.ToInt32(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibAccRMSAxisStyle));
                 int lineWidth = Convert.ToInt32(bl.RetrieveGraphOverlaySetting(settings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibAccRMSAxisThikness));
                 Graph.Graph graph = new Graph.Graph(this.zedGraphControl);

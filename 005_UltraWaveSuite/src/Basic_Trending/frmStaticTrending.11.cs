@@ -77,10 +77,10 @@ namespace UltraWave_Suite.Basic_Trending
                 }
                 SecondaryAxisFormat.Key = LayerKey;
                 SecondaryAxisFormat.Title = this._ResManager.GetString("String30", BLShared.CurrentUICulture) + " (" + MeasureUnit + ")";
-                // Color.FromName does not throw on an unknown name. It returns a color with
+                // ColorFromStored does not throw on an unknown name. It returns a color with
                 // all-zero ARGB, so a misspelled setting gives an invisible axis line rather than
                 // an error.
-                SecondaryAxisFormat.LineColor = Color.FromName(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibVeloRMSAxisLineColor));
+                SecondaryAxisFormat.LineColor = Base_Classes.BLShared.ColorFromStored(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibVeloRMSAxisLineColor));
                 // The setting is stored as an integer string. "0" means off and any other integer
                 // means on. A non-numeric value throws a FormatException, which is rewrapped
                 // below.
@@ -94,7 +94,7 @@ namespace UltraWave_Suite.Basic_Trending
                 }
                 // The curve uses the same stored color as the axis line, so the curve and its axis
                 // always match.
-                Color overlayLineColor = Color.FromName(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibVeloRMSAxisLineColor));
+                Color overlayLineColor = Base_Classes.BLShared.ColorFromStored(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibVeloRMSAxisLineColor));
                 // The stored integer maps directly onto the DashStyle enum: 0 Solid, 1 Dash, 2
                 // Dot, 3 DashDot, 4 DashDotDot, 5 Custom.
                 System.Drawing.Drawing2D.DashStyle UltrasonicDLineStyle = (System.Drawing.Drawing2D.DashStyle)Convert.ToInt32(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibVeloRMSAxisStyle));
@@ -170,7 +170,7 @@ namespace UltraWave_Suite.Basic_Trending
                 }
                 SecondaryAxisFormat.Key = LayerKey;
                 SecondaryAxisFormat.Title = this._ResManager.GetString("String28", BLShared.CurrentUICulture) + " (" + MeasureUnit + ")";
-                SecondaryAxisFormat.LineColor = Color.FromName(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibPeakAxisLineColor));
+                SecondaryAxisFormat.LineColor = Base_Classes.BLShared.ColorFromStored(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibPeakAxisLineColor));
                 // "0" turns gridlines off and any other integer turns them on. Non-numeric text
                 // throws.
                 SecondaryAxisFormat.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibPeakAxisShowMajorGridLines)));
@@ -179,7 +179,7 @@ namespace UltraWave_Suite.Basic_Trending
                 {
                     SecondaryAxisFormat.Max = Convert.ToDouble(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibPeakMaxYValue));
                 }
-                Color overlayLineColor = Color.FromName(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibPeakAxisLineColor));
+                Color overlayLineColor = Base_Classes.BLShared.ColorFromStored(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibPeakAxisLineColor));
                 // The integer maps onto the DashStyle enum values.
                 System.Drawing.Drawing2D.DashStyle UltrasonicDLineStyle = (System.Drawing.Drawing2D.DashStyle)Convert.ToInt32(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibPeakAxisStyle));
                 int overlayThickness = Convert.ToInt32(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibPeakAxisThikness));
@@ -248,7 +248,7 @@ namespace UltraWave_Suite.Basic_Trending
                 SecondaryAxisFormat.Key = LayerKey;
                 // Unlike the other layers, the axis title has no unit in parentheses.
                 SecondaryAxisFormat.Title = this._ResManager.GetString("String29", BLShared.CurrentUICulture);
-                SecondaryAxisFormat.LineColor = Color.FromName(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibCrestFacAxisLineColor));
+                SecondaryAxisFormat.LineColor = Base_Classes.BLShared.ColorFromStored(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibCrestFacAxisLineColor));
                 // "0" turns gridlines off and any other integer turns them on. Non-numeric text
                 // throws.
                 SecondaryAxisFormat.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibCrestFacAxisShowMajorGridLines)));
@@ -257,7 +257,7 @@ namespace UltraWave_Suite.Basic_Trending
                 {
                     SecondaryAxisFormat.Max = Convert.ToDouble(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibCrestFacMaxYValue));
                 }
-                Color overlayLineColor = Color.FromName(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibCrestFacAxisLineColor));
+                Color overlayLineColor = Base_Classes.BLShared.ColorFromStored(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibCrestFacAxisLineColor));
                 // The integer maps onto the DashStyle enum values.
                 System.Drawing.Drawing2D.DashStyle UltrasonicDLineStyle = (System.Drawing.Drawing2D.DashStyle)Convert.ToInt32(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibCrestFacAxisStyle));
                 int overlayThickness = Convert.ToInt32(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibCrestFacAxisThikness));
@@ -329,7 +329,7 @@ namespace UltraWave_Suite.Basic_Trending
                     LayerKey += "-HumDryTemp";
                 }
                 SecondaryAxisFormat.Key = LayerKey;
-                SecondaryAxisFormat.LineColor = Color.FromName(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityDryTempValueAxisLineColor));
+                SecondaryAxisFormat.LineColor = Base_Classes.BLShared.ColorFromStored(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityDryTempValueAxisLineColor));
                 // "0" turns gridlines off and any other integer turns them on. Non-numeric text
                 // throws.
                 SecondaryAxisFormat.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityDryTempValueAxisShowMajorGridLines)));
@@ -338,7 +338,7 @@ namespace UltraWave_Suite.Basic_Trending
                 {
                     SecondaryAxisFormat.Max = Convert.ToDouble(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityDryTempValueMaxYValue));
                 }
-                Color overlayLineColor = Color.FromName(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityDryTempValueAxisLineColor));
+                Color overlayLineColor = Base_Classes.BLShared.ColorFromStored(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityDryTempValueAxisLineColor));
                 // The integer maps onto the DashStyle enum values.
                 System.Drawing.Drawing2D.DashStyle UltrasonicDLineStyle = (System.Drawing.Drawing2D.DashStyle)Convert.ToInt32(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityDryTempValueAxisStyle));
                 int overlayThickness = Convert.ToInt32(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityDryTempValueAxisThikness));
@@ -409,7 +409,7 @@ namespace UltraWave_Suite.Basic_Trending
                     LayerKey += "-HumRel";
                 }
                 SecondaryAxisFormat.Key = LayerKey;
-                SecondaryAxisFormat.LineColor = Color.FromName(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityRelValueAxisLineColor));
+                SecondaryAxisFormat.LineColor = Base_Classes.BLShared.ColorFromStored(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityRelValueAxisLineColor));
                 // "0" turns gridlines off and any other integer turns them on. Non-numeric text
                 // throws.
                 SecondaryAxisFormat.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityRelValueAxisShowMajorGridLines)));
@@ -418,7 +418,7 @@ namespace UltraWave_Suite.Basic_Trending
                 {
                     SecondaryAxisFormat.Max = Convert.ToDouble(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityRelValueMaxYValue));
                 }
-                Color overlayLineColor = Color.FromName(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityRelValueAxisLineColor));
+                Color overlayLineColor = Base_Classes.BLShared.ColorFromStored(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityRelValueAxisLineColor));
                 // The integer maps onto the DashStyle enum values.
                 System.Drawing.Drawing2D.DashStyle UltrasonicDLineStyle = (System.Drawing.Drawing2D.DashStyle)Convert.ToInt32(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityRelValueAxisStyle));
                 int overlayThickness = Convert.ToInt32(sysconfigBL.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityRelValueAxisThikness));

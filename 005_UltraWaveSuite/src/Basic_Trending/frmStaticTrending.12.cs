@@ -93,9 +93,9 @@ namespace UltraWave_Suite.Basic_Trending
                 }
 
                 yAxisFormat.Key = key;
-                // Color.FromName does not throw on an unknown name. It returns a colour whose ARGB
+                // ColorFromStored does not throw on an unknown name. It returns a colour whose ARGB
                 // components are all zero.
-                yAxisFormat.LineColor = Color.FromName(sysConfigBusinessLogic.RetrieveGraphOverlaySetting(
+                yAxisFormat.LineColor = Base_Classes.BLShared.ColorFromStored(sysConfigBusinessLogic.RetrieveGraphOverlaySetting(
                                                                                                SettingLst,
                                                                                                SysConfigBusinessLogic.StaticTrendingOverlaySettings.TempValueAxisLineColor));
 
@@ -120,7 +120,7 @@ namespace UltraWave_Suite.Basic_Trending
 
                 // The curve uses the same configured colour as its Y axis, so the axis and its
                 // line match.
-                Color curveLineColor = Color.FromName(sysConfigBusinessLogic.RetrieveGraphOverlaySetting(
+                Color curveLineColor = Base_Classes.BLShared.ColorFromStored(sysConfigBusinessLogic.RetrieveGraphOverlaySetting(
                                                                                                SettingLst,
                                                                                                SysConfigBusinessLogic.StaticTrendingOverlaySettings.TempValueAxisLineColor));
 
@@ -228,7 +228,7 @@ namespace UltraWave_Suite.Basic_Trending
                 }
                 
                 yAxisFormat.Key = key;
-                yAxisFormat.LineColor = Color.FromName(sysConfigBusinessLogic.RetrieveGraphOverlaySetting(
+                yAxisFormat.LineColor = Base_Classes.BLShared.ColorFromStored(sysConfigBusinessLogic.RetrieveGraphOverlaySetting(
                                                                                                SettingLst,
                                                                                                SysConfigBusinessLogic.StaticTrendingOverlaySettings.RPMValueAxisLineColor));
 
@@ -249,7 +249,7 @@ namespace UltraWave_Suite.Basic_Trending
                                                                        SysConfigBusinessLogic.StaticTrendingOverlaySettings.RPMValueMaxYValue));
                 }
 
-                Color curveLineColor = Color.FromName(sysConfigBusinessLogic.RetrieveGraphOverlaySetting(
+                Color curveLineColor = Base_Classes.BLShared.ColorFromStored(sysConfigBusinessLogic.RetrieveGraphOverlaySetting(
                                                                                                SettingLst,
                                                                                                SysConfigBusinessLogic.StaticTrendingOverlaySettings.RPMValueAxisLineColor));
 
@@ -352,7 +352,7 @@ namespace UltraWave_Suite.Basic_Trending
                 }
                 
                 yAxisFormat.Key = key;
-                yAxisFormat.LineColor = Color.FromName(sysConfigBusinessLogic.RetrieveGraphOverlaySetting(
+                yAxisFormat.LineColor = Base_Classes.BLShared.ColorFromStored(sysConfigBusinessLogic.RetrieveGraphOverlaySetting(
                                                                                                SettingLst,
                                                                                                SysConfigBusinessLogic.StaticTrendingOverlaySettings.MFLValueAxisLineColor));
 
@@ -373,7 +373,7 @@ namespace UltraWave_Suite.Basic_Trending
                                                                        SysConfigBusinessLogic.StaticTrendingOverlaySettings.MFLValueMaxYValue));
                 }
 
-                Color curveLineColor = Color.FromName(sysConfigBusinessLogic.RetrieveGraphOverlaySetting(
+                Color curveLineColor = Base_Classes.BLShared.ColorFromStored(sysConfigBusinessLogic.RetrieveGraphOverlaySetting(
                                                                                                SettingLst,
                                                                                                SysConfigBusinessLogic.StaticTrendingOverlaySettings.MFLValueAxisLineColor));
 

@@ -466,9 +466,9 @@ namespace UltraWave_Suite.Basic_Trending
 				List<SysConfig> _Settings = _GraphManager.GeneralSettings;
 
 				// The marker colour comes from the static trending settings as a colour name.
-				// Color.FromName does not throw on an unknown name; it returns a colour with no
+				// ColorFromStored does not throw on an unknown name; it returns a colour with no
 				// ARGB value.
-				Color _Color = Color.FromName(_SysConfigManager.RetrieveStaticTrendingDefaultSetting(_Settings, SysConfigBusinessLogic.StaticTrendingDefaults.EventColor));
+				Color _Color = Base_Classes.BLShared.ColorFromStored(_SysConfigManager.RetrieveStaticTrendingDefaultSetting(_Settings, SysConfigBusinessLogic.StaticTrendingDefaults.EventColor));
 
 				for (int i = 0; i < _Events.Count; i++)
 				{

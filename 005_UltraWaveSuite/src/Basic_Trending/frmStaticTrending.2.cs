@@ -51,9 +51,9 @@ namespace UltraWave_Suite.Basic_Trending
 				// colour. It is reassigned to the graph settings below, and every Show* lookup
 				// after that reads the graph settings.
 				SettingsList = _GraphManager.GeneralSettings;
-				// Color.FromName does not throw on an unknown name. It returns a colour whose ARGB
+				// ColorFromStored does not throw on an unknown name. It returns a colour whose ARGB
 				// value is zero.
-				Color GraphBackColor = Color.FromName(SysConfigHandler.RetrieveStaticTrendingDefaultSetting(SettingsList, SysConfigBusinessLogic.StaticTrendingDefaults.BackGroundColor));
+				Color GraphBackColor = Base_Classes.BLShared.ColorFromStored(SysConfigHandler.RetrieveStaticTrendingDefaultSetting(SettingsList, SysConfigBusinessLogic.StaticTrendingDefaults.BackGroundColor));
 
 
 				// retrieve graph layout settings
@@ -67,7 +67,7 @@ namespace UltraWave_Suite.Basic_Trending
 				XAxis.Type = AxisType.Date;
 				// ScaleFormat is still the empty string at this point.
 				XAxis.ScaleFormat = ScaleFormat;
-				XAxis.LineColor = Color.FromName(SysConfigHandler.RetrieveStaticTrendingGraphSetting(SettingsList, SysConfigBusinessLogic.StaticTrendingGraphSettings.XAxisLineColor));
+				XAxis.LineColor = Base_Classes.BLShared.ColorFromStored(SysConfigHandler.RetrieveStaticTrendingGraphSetting(SettingsList, SysConfigBusinessLogic.StaticTrendingGraphSettings.XAxisLineColor));
 				// The stored setting is parsed as an integer, and any non-zero value means true.
 				// These axis settings have no local fallback, so a missing or non-numeric value
 				// ends up in the outer catch and aborts the whole draw.

@@ -114,9 +114,9 @@ namespace UltraWave_Suite.Basic_Trending
                 USRMSAxis.Key = USRMSAxisKey;
                 
                 // The axis line and the curve (see curveColor below) read the same colour setting,
-                // so the axis matches its curve. Color.FromName with a name it does not know gives
+                // so the axis matches its curve. ColorFromStored with a name it does not know gives
                 // a colour with zero components instead of throwing.
-                USRMSAxis.LineColor = Color.FromName(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USRMSAxisLineColor));
+                USRMSAxis.LineColor = Base_Classes.BLShared.ColorFromStored(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USRMSAxisLineColor));
                 // Grid-line settings are stored as integer text ("0" or "1"). They are parsed to
                 // an int and then to a bool, so text such as "true" would throw here and end up in
                 // the catch.
@@ -132,7 +132,7 @@ namespace UltraWave_Suite.Basic_Trending
 
                 #endregion
 
-                Color curveColor = Color.FromName(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USRMSAxisLineColor));
+                Color curveColor = Base_Classes.BLShared.ColorFromStored(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USRMSAxisLineColor));
                 // The stored integer is cast straight to DashStyle. Values outside the enum are
                 // not checked here.
                 System.Drawing.Drawing2D.DashStyle style = (System.Drawing.Drawing2D.DashStyle)Convert.ToInt32(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USRMSAxisStyle));
@@ -260,7 +260,7 @@ namespace UltraWave_Suite.Basic_Trending
 
                 USRMSMAXAxis.Title = _ResManager.GetString("String24", BLShared.CurrentUICulture) + " (" + USRMSMAX + ")";
                 
-                USRMSMAXAxis.LineColor = Color.FromName(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USMaxRMSAxisLineColor));
+                USRMSMAXAxis.LineColor = Base_Classes.BLShared.ColorFromStored(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USMaxRMSAxisLineColor));
                 USRMSMAXAxis.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USMaxRMSAxisShowMajorGridLines)));
                 USRMSMAXAxis.MinorGridLines = Convert.ToBoolean(Convert.ToInt32(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USMaxRMSAxisShowMinorGridLines)));
 
@@ -272,7 +272,7 @@ namespace UltraWave_Suite.Basic_Trending
 
                 #endregion
 
-                Color curveColor = Color.FromName(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USMaxRMSAxisLineColor));
+                Color curveColor = Base_Classes.BLShared.ColorFromStored(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USMaxRMSAxisLineColor));
                 System.Drawing.Drawing2D.DashStyle style = (System.Drawing.Drawing2D.DashStyle)Convert.ToInt32(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USMaxRMSAxisStyle));
                 int thickness = Convert.ToInt32(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USMaxRMSAxisThikness));
 
@@ -391,7 +391,7 @@ namespace UltraWave_Suite.Basic_Trending
                 USPeakAxis.Title = _ResManager.GetString("String25", BLShared.CurrentUICulture) + " (" + USPeak + ")";
                 
                 // Axis and curve colour both come from the USRealPeakAxisLineColor setting.
-                USPeakAxis.LineColor = Color.FromName(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USRealPeakAxisLineColor));
+                USPeakAxis.LineColor = Base_Classes.BLShared.ColorFromStored(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USRealPeakAxisLineColor));
                 USPeakAxis.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USRealPeakAxisShowMajorGridLines)));
                 USPeakAxis.MinorGridLines = Convert.ToBoolean(Convert.ToInt32(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USRealPeakAxisShowMinorGridLines)));
                 
@@ -403,7 +403,7 @@ namespace UltraWave_Suite.Basic_Trending
 
                 #endregion
 
-                Color curveColor = Color.FromName(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USRealPeakAxisLineColor));
+                Color curveColor = Base_Classes.BLShared.ColorFromStored(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USRealPeakAxisLineColor));
                 System.Drawing.Drawing2D.DashStyle style = (System.Drawing.Drawing2D.DashStyle)Convert.ToInt32(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USRealPeakAxisStyle));
                 int thickness = Convert.ToInt32(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USRealPeakAxisThikness));
 
@@ -520,7 +520,7 @@ namespace UltraWave_Suite.Basic_Trending
                 // The title carries no unit in brackets, unlike the other three axes.
                 USCrestAxis.Title = _ResManager.GetString("String26", BLShared.CurrentUICulture);
                 
-                USCrestAxis.LineColor = Color.FromName(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USCrestFacAxisLineColor));
+                USCrestAxis.LineColor = Base_Classes.BLShared.ColorFromStored(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USCrestFacAxisLineColor));
                 USCrestAxis.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USCrestFacAxisShowMajorGridLines)));
                 USCrestAxis.MinorGridLines = Convert.ToBoolean(Convert.ToInt32(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USCrestFacAxisShowMinorGridLines)));
 
@@ -531,7 +531,7 @@ namespace UltraWave_Suite.Basic_Trending
 
                 #endregion
 
-                Color curveColor = Color.FromName(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USCrestFacAxisLineColor));
+                Color curveColor = Base_Classes.BLShared.ColorFromStored(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USCrestFacAxisLineColor));
                 System.Drawing.Drawing2D.DashStyle style = (System.Drawing.Drawing2D.DashStyle)Convert.ToInt32(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USCrestFacAxisStyle));
                 int thickness = Convert.ToInt32(objSysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(objSysConfigList, SysConfigBusinessLogic.StaticTrendingGraphSettings.USCrestFacAxisThikness));
 

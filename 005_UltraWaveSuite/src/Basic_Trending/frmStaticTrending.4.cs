@@ -111,9 +111,9 @@ namespace UltraWave_Suite.Basic_Trending
                     key += "-USRMS";
                 }
                 GraphAxisFormat.Key = key;
-                // Color.FromName accepts a stored colour name. An unknown name gives a colour
+                // ColorFromStored accepts a stored colour name. An unknown name gives a colour
                 // whose ARGB value is 0 rather than an exception.
-                GraphAxisFormat.LineColor = System.Drawing.Color.FromName(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseRMSAxisLineColor));
+                GraphAxisFormat.LineColor = Base_Classes.BLShared.ColorFromStored(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseRMSAxisLineColor));
                 // Grid-line settings are stored as integer text, where "0" means off and any other
                 // number means on. Empty or non-numeric text throws here, and the catch below
                 // rewraps that error.
@@ -128,7 +128,7 @@ namespace UltraWave_Suite.Basic_Trending
 
                 // The curve uses the same colour setting as its axis line, so the axis and its
                 // curve match.
-                Color curveColor = System.Drawing.Color.FromName(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseRMSAxisLineColor));
+                Color curveColor = Base_Classes.BLShared.ColorFromStored(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseRMSAxisLineColor));
                 // The stored integer is cast straight to DashStyle: 0 is Solid, 1 Dash, 2 Dot, 3
                 // DashDot, 4 DashDotDot and 5 Custom. Other numbers are not range-checked by the
                 // cast.
@@ -251,7 +251,7 @@ namespace UltraWave_Suite.Basic_Trending
                 // The title carries the unit in brackets, for example "(dB)" after the measure
                 // name.
                 GraphAxisFormat.Title = _ResManager.GetString("String24", BLShared.CurrentUICulture) + " (" + sensorGroupUnit + ")";
-                GraphAxisFormat.LineColor = System.Drawing.Color.FromName(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseMaxRMSAxisLineColor));
+                GraphAxisFormat.LineColor = Base_Classes.BLShared.ColorFromStored(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseMaxRMSAxisLineColor));
                 GraphAxisFormat.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseMaxRMSAxisShowMajorGridLines)));
                 GraphAxisFormat.MinorGridLines = Convert.ToBoolean(Convert.ToInt32(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseMaxRMSAxisShowMinorGridLines)));
                 if (sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseMaxRMSMaxYValue) != string.Empty)
@@ -259,7 +259,7 @@ namespace UltraWave_Suite.Basic_Trending
                     GraphAxisFormat.Max = Convert.ToDouble(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseMaxRMSMaxYValue));
                 }
 
-                Color curveColor = System.Drawing.Color.FromName(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseMaxRMSAxisLineColor));
+                Color curveColor = Base_Classes.BLShared.ColorFromStored(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseMaxRMSAxisLineColor));
                 DashStyle curveStyle = (DashStyle)Convert.ToInt32(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseMaxRMSAxisStyle));
                 int curveWidth = Convert.ToInt32(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseMaxRMSAxisThikness));
 
@@ -365,7 +365,7 @@ namespace UltraWave_Suite.Basic_Trending
                 }
                 GraphAxisFormat.Key = key;
                 GraphAxisFormat.Title = _ResManager.GetString("String25", BLShared.CurrentUICulture) + " (" + sensorGroupUnit + ")";
-                GraphAxisFormat.LineColor = System.Drawing.Color.FromName(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseRealPeakAxisLineColor));
+                GraphAxisFormat.LineColor = Base_Classes.BLShared.ColorFromStored(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseRealPeakAxisLineColor));
                 GraphAxisFormat.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseRealPeakAxisShowMajorGridLines)));
                 GraphAxisFormat.MinorGridLines = Convert.ToBoolean(Convert.ToInt32(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseRealPeakAxisShowMinorGridLines)));
                 if (sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseRealPeakMaxYValue) != string.Empty)
@@ -373,7 +373,7 @@ namespace UltraWave_Suite.Basic_Trending
                     GraphAxisFormat.Max = Convert.ToDouble(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseRealPeakMaxYValue));
                 }
 
-                Color curveColor = System.Drawing.Color.FromName(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseRealPeakAxisLineColor));
+                Color curveColor = Base_Classes.BLShared.ColorFromStored(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseRealPeakAxisLineColor));
                 DashStyle curveStyle = (DashStyle)Convert.ToInt32(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseRealPeakAxisStyle));
                 int curveWidth = Convert.ToInt32(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseRealPeakAxisThikness));
 
@@ -482,7 +482,7 @@ namespace UltraWave_Suite.Basic_Trending
                 // The title has no unit in brackets, unlike the other layers, but the tooltips
                 // still append the sensor unit.
                 GraphAxisFormat.Title = _ResManager.GetString("String26", BLShared.CurrentUICulture);
-                GraphAxisFormat.LineColor = System.Drawing.Color.FromName(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseCrestFacAxisLineColor));
+                GraphAxisFormat.LineColor = Base_Classes.BLShared.ColorFromStored(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseCrestFacAxisLineColor));
                 GraphAxisFormat.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseCrestFacAxisShowMajorGridLines)));
                 GraphAxisFormat.MinorGridLines = Convert.ToBoolean(Convert.ToInt32(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseCrestFacAxisShowMinorGridLines)));
                 if (sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseCrestFacMaxYValue) != string.Empty)
@@ -490,7 +490,7 @@ namespace UltraWave_Suite.Basic_Trending
                     GraphAxisFormat.Max = Convert.ToDouble(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseCrestFacMaxYValue));
                 }
 
-                Color curveColor = System.Drawing.Color.FromName(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseCrestFacAxisLineColor));
+                Color curveColor = Base_Classes.BLShared.ColorFromStored(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseCrestFacAxisLineColor));
                 DashStyle curveStyle = (DashStyle)Convert.ToInt32(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseCrestFacAxisStyle));
                 int curveWidth = Convert.ToInt32(sysConfigBL.RetrieveStaticTrendingGraphSetting(SysConfigSettings, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseCrestFacAxisThikness));
 

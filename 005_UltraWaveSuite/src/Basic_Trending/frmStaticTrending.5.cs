@@ -108,7 +108,7 @@ namespace UltraWave_Suite.Basic_Trending
                 }
                 yAxis.Key = Key;
                 yAxis.Title = _ResManager.GetString("String36", BLShared.CurrentUICulture) + " (" + MeasureUnit + ")";
-                yAxis.LineColor = Color.FromName(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseGreaseQtyAxisLineColor));
+                yAxis.LineColor = Base_Classes.BLShared.ColorFromStored(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseGreaseQtyAxisLineColor));
                 // Grid-line settings are stored as integer text, "0" or "1". Non-numeric text
                 // throws here and is rethrown below as GARRALIAException.
                 yAxis.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseGreaseQtyAxisShowMajorGridLines)));
@@ -120,7 +120,7 @@ namespace UltraWave_Suite.Basic_Trending
                     yAxis.Max = Convert.ToDouble(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseGreaseQtyMaxYValue));
                 }
 
-                Color MainLubeSenseGreaseQtyAxisLineColor = Color.FromName(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseGreaseQtyAxisLineColor));
+                Color MainLubeSenseGreaseQtyAxisLineColor = Base_Classes.BLShared.ColorFromStored(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseGreaseQtyAxisLineColor));
                 // The stored style is the integer value of System.Drawing.Drawing2D.DashStyle.
                 System.Drawing.Drawing2D.DashStyle MainAccRMSAxisStyle = (System.Drawing.Drawing2D.DashStyle)Convert.ToInt32(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseGreaseQtyAxisStyle));
                 int MainAccRMSAxisThikness = Convert.ToInt32(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.LubeSenseGreaseQtyAxisThikness));
@@ -221,7 +221,7 @@ namespace UltraWave_Suite.Basic_Trending
                     Key = Key + "-VibAccRMS";
                 }
                 yAxis.Key = Key;
-                yAxis.LineColor = Color.FromName(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibAccRMSAxisLineColor));
+                yAxis.LineColor = Base_Classes.BLShared.ColorFromStored(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibAccRMSAxisLineColor));
                 yAxis.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibAccRMSAxisShowMajorGridLines)));
                 yAxis.MinorGridLines = Convert.ToBoolean(Convert.ToInt32(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibAccRMSAxisShowMinorGridLines)));
                 if (oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibAccRMSMaxYValue) != string.Empty)
@@ -229,7 +229,7 @@ namespace UltraWave_Suite.Basic_Trending
                     yAxis.Max = Convert.ToDouble(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibAccRMSMaxYValue));
                 }
 
-                Color MainAccRMSAxisLineColor = Color.FromName(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibAccRMSAxisLineColor));
+                Color MainAccRMSAxisLineColor = Base_Classes.BLShared.ColorFromStored(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibAccRMSAxisLineColor));
                 System.Drawing.Drawing2D.DashStyle MainAccRMSAxisStyle = (System.Drawing.Drawing2D.DashStyle)Convert.ToInt32(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibAccRMSAxisStyle));
                 int MainAccRMSAxisThikness = Convert.ToInt32(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibAccRMSAxisThikness));
                 Graph.Graph g = new Graph.Graph(zedGraphControl);
@@ -339,7 +339,7 @@ namespace UltraWave_Suite.Basic_Trending
                 }
                 yAxis.Key = Key;
                 yAxis.Title = _ResManager.GetString("String30", BLShared.CurrentUICulture) + " (" + MeasureUnit + ")";
-                yAxis.LineColor = Color.FromName(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibVeloRMSAxisLineColor));
+                yAxis.LineColor = Base_Classes.BLShared.ColorFromStored(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibVeloRMSAxisLineColor));
                 yAxis.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibVeloRMSAxisShowMajorGridLines)));
                 yAxis.MinorGridLines = Convert.ToBoolean(Convert.ToInt32(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibVeloRMSAxisShowMinorGridLines)));
                 if (oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibVeloRMSMaxYValue) != string.Empty)
@@ -347,7 +347,7 @@ namespace UltraWave_Suite.Basic_Trending
                     yAxis.Max = Convert.ToDouble(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibVeloRMSMaxYValue));
                 }
 
-                Color MainRMSVelocityAxisLineColor = Color.FromName(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibVeloRMSAxisLineColor));
+                Color MainRMSVelocityAxisLineColor = Base_Classes.BLShared.ColorFromStored(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibVeloRMSAxisLineColor));
                 System.Drawing.Drawing2D.DashStyle MainRMSVelocityAxisStyle = (System.Drawing.Drawing2D.DashStyle)Convert.ToInt32(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibVeloRMSAxisStyle));
                 int MainRMSVelocityAxisThikness = Convert.ToInt32(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibVeloRMSAxisThikness));
                 Graph.Graph g = new Graph.Graph(zedGraphControl);
@@ -453,7 +453,7 @@ namespace UltraWave_Suite.Basic_Trending
                 }
                 yAxis.Key = Key;
                 yAxis.Title = _ResManager.GetString("String28", BLShared.CurrentUICulture) + " (" + MeasureUnit + ")";
-                yAxis.LineColor = Color.FromName(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibPeakAxisLineColor));
+                yAxis.LineColor = Base_Classes.BLShared.ColorFromStored(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibPeakAxisLineColor));
                 yAxis.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibPeakAxisShowMajorGridLines)));
                 yAxis.MinorGridLines = Convert.ToBoolean(Convert.ToInt32(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibPeakAxisShowMinorGridLines)));
                 if (oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibPeakMaxYValue) != string.Empty)
@@ -461,7 +461,7 @@ namespace UltraWave_Suite.Basic_Trending
                     yAxis.Max = Convert.ToDouble(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibPeakMaxYValue));
                 }
 
-                Color MainPeakAccelerationAxisLineColor = Color.FromName(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibPeakAxisLineColor));
+                Color MainPeakAccelerationAxisLineColor = Base_Classes.BLShared.ColorFromStored(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibPeakAxisLineColor));
                 System.Drawing.Drawing2D.DashStyle MainPeakAccelerationAxisStyle = (System.Drawing.Drawing2D.DashStyle)Convert.ToInt32(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibPeakAxisStyle));
                 int MainPeakAccelerationAxisThikness = Convert.ToInt32(oSysConfigBL.RetrieveStaticTrendingGraphSetting(oAppConfigs, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibPeakAxisThikness));
                 Graph.Graph g = new Graph.Graph(zedGraphControl);

@@ -101,7 +101,7 @@ namespace UltraWave_Suite.Basic_Trending
                     Key += "-VibAccCrest";
                 ScaleFactorformat.Key = Key;
                 ScaleFactorformat.Title = _ResManager.GetString("String29", BLShared.CurrentUICulture);
-                ScaleFactorformat.LineColor = Color.FromName(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibCrestFacAxisLineColor));
+                ScaleFactorformat.LineColor = Base_Classes.BLShared.ColorFromStored(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibCrestFacAxisLineColor));
                 // The setting is stored as an integer string such as "0" or "1". Convert.ToBoolean
                 // does not parse "1" from a string, so it goes through Convert.ToInt32 first. Any
                 // other text throws, and the catch below wraps the error.
@@ -111,7 +111,7 @@ namespace UltraWave_Suite.Basic_Trending
                 // other text must parse as a double under the current culture.
                 if (_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibCrestFacMaxYValue) != string.Empty)
                     ScaleFactorformat.Max = Convert.ToDouble(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibCrestFacMaxYValue));
-                Color LineColor = Color.FromName(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibCrestFacAxisLineColor));
+                Color LineColor = Base_Classes.BLShared.ColorFromStored(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibCrestFacAxisLineColor));
                 // The stored integer is cast straight to DashStyle with no range check.
                 DashStyle LineStyle = (DashStyle)Convert.ToInt32(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibCrestFacAxisStyle));
                 int LineWidth = Convert.ToInt32(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.VibCrestFacAxisThikness));
@@ -210,13 +210,13 @@ namespace UltraWave_Suite.Basic_Trending
                 if (_IsXAxisSynchronized == false)
                     Key += "-HumDryTemp";
                 HumDryTempformat.Key = Key;
-                HumDryTempformat.LineColor = Color.FromName(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityDryTempValueAxisLineColor));
+                HumDryTempformat.LineColor = Base_Classes.BLShared.ColorFromStored(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityDryTempValueAxisLineColor));
                 HumDryTempformat.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityDryTempValueAxisShowMajorGridLines)));
                 HumDryTempformat.MinorGridLines = Convert.ToBoolean(Convert.ToInt32(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityDryTempValueAxisShowMinorGridLines)));
                 // An empty maximum keeps the axis's default upper limit.
                 if (_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityDryTempValueMaxYValue) != string.Empty)
                     HumDryTempformat.Max = Convert.ToDouble(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityDryTempValueMaxYValue));
-                Color LineColor = Color.FromName(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityDryTempValueAxisLineColor));
+                Color LineColor = Base_Classes.BLShared.ColorFromStored(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityDryTempValueAxisLineColor));
                 DashStyle LineStyle = (DashStyle)Convert.ToInt32(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityDryTempValueAxisStyle));
                 int LineWidth =Convert.ToInt32(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityDryTempValueAxisThikness));
 
@@ -311,13 +311,13 @@ namespace UltraWave_Suite.Basic_Trending
                 if (_IsXAxisSynchronized == false)
                     Key += "-HumRel";
                 HumRelformat.Key = Key;
-                HumRelformat.LineColor = Color.FromName(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityRelValueAxisLineColor));
+                HumRelformat.LineColor = Base_Classes.BLShared.ColorFromStored(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityRelValueAxisLineColor));
                 HumRelformat.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityRelValueAxisShowMajorGridLines)));
                 HumRelformat.MinorGridLines = Convert.ToBoolean(Convert.ToInt32(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityRelValueAxisShowMinorGridLines)));
                 // Max is applied only when the setting has text.
                 if (_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityRelValueMaxYValue) != string.Empty)
                     HumRelformat.Max = Convert.ToDouble(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityRelValueMaxYValue));
-                Color LineColor = Color.FromName(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityRelValueAxisLineColor));
+                Color LineColor = Base_Classes.BLShared.ColorFromStored(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityRelValueAxisLineColor));
                 DashStyle LineStyle = (DashStyle)Convert.ToInt32(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityRelValueAxisStyle));
                 int LineWidth = Convert.ToInt32(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityRelValueAxisThikness));
 
@@ -408,13 +408,13 @@ namespace UltraWave_Suite.Basic_Trending
                 if (_IsXAxisSynchronized == false)
                     Key += "-Temp";
                 Tempformat.Key = Key;
-                Tempformat.LineColor = Color.FromName(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.TempValueAxisLineColor));
+                Tempformat.LineColor = Base_Classes.BLShared.ColorFromStored(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.TempValueAxisLineColor));
                 Tempformat.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.TempValueAxisShowMajorGridLines)));
                 Tempformat.MinorGridLines = Convert.ToBoolean(Convert.ToInt32(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.TempValueAxisShowMinorGridLines)));
                 // An empty setting leaves the default axis maximum.
                 if (_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.TempValueMaxYValue) != string.Empty)
                     Tempformat.Max = Convert.ToDouble(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.TempValueMaxYValue));
-                Color LineColor = Color.FromName(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.TempValueAxisLineColor));
+                Color LineColor = Base_Classes.BLShared.ColorFromStored(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.TempValueAxisLineColor));
                 DashStyle LineStyle = (DashStyle)Convert.ToInt32(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.TempValueAxisStyle));
                 int LineWidth = Convert.ToInt32(_SysConfigLogic.RetrieveStaticTrendingGraphSetting(_Settings, SysConfigBusinessLogic.StaticTrendingGraphSettings.TempValueAxisThikness));
 

@@ -104,7 +104,7 @@ namespace UltraWave_Suite.Basic_Trending
                     CurvesKey = CurvesKey + "-RPM";
                 }
                 AxisFormat.Key = CurvesKey;
-                AxisFormat.LineColor = Color.FromName(SysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(SysConfigCollection, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.RPMValueAxisLineColor));
+                AxisFormat.LineColor = Base_Classes.BLShared.ColorFromStored(SysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(SysConfigCollection, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.RPMValueAxisLineColor));
                 // The setting holds "0" or "1", so it goes through Convert.ToInt32 before
                 // Convert.ToBoolean. A value of "true" would throw here.
                 AxisFormat.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(SysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(SysConfigCollection, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.RPMValueAxisShowMajorGridLines)));
@@ -119,7 +119,7 @@ namespace UltraWave_Suite.Basic_Trending
 
                 // The threshold line reuses the axis line colour setting, so both always share one
                 // colour.
-                Color ThresholdLineColor = Color.FromName(SysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(SysConfigCollection, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.RPMValueAxisLineColor));
+                Color ThresholdLineColor = Base_Classes.BLShared.ColorFromStored(SysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(SysConfigCollection, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.RPMValueAxisLineColor));
                 // The stored integer is cast straight to DashStyle, so it must match that enum's
                 // numbering.
                 DashStyle ThresholdLineDashStyle = (DashStyle)(Convert.ToInt32(SysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(SysConfigCollection, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.RPMValueAxisStyle)));
@@ -241,7 +241,7 @@ namespace UltraWave_Suite.Basic_Trending
                     CurvesKey = CurvesKey + "-MFL";
                 }
                 AxisFormat.Key = CurvesKey;
-                AxisFormat.LineColor = Color.FromName(SysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(SysConfigCollection, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.MFLValueAxisLineColor));
+                AxisFormat.LineColor = Base_Classes.BLShared.ColorFromStored(SysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(SysConfigCollection, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.MFLValueAxisLineColor));
                 AxisFormat.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(SysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(SysConfigCollection, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.MFLValueAxisShowMajorGridLines)));
                 AxisFormat.MinorGridLines = Convert.ToBoolean(Convert.ToInt32(SysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(SysConfigCollection, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.MFLValueAxisShowMinorGridLines)));
 
@@ -251,7 +251,7 @@ namespace UltraWave_Suite.Basic_Trending
                     AxisFormat.Max = Convert.ToDouble(SysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(SysConfigCollection, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.MFLValueMaxYValue));
                 }
 
-                Color ThresholdLineColor = Color.FromName(SysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(SysConfigCollection, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.MFLValueAxisLineColor));
+                Color ThresholdLineColor = Base_Classes.BLShared.ColorFromStored(SysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(SysConfigCollection, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.MFLValueAxisLineColor));
                 // The integer setting must follow DashStyle's enum numbering.
                 DashStyle ThresholdLineDashStyle = (DashStyle)(Convert.ToInt32(SysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(SysConfigCollection, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.MFLValueAxisStyle)));
                 int ThresholdLineThikness = Convert.ToInt32(SysConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(SysConfigCollection, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.MFLValueAxisThikness));

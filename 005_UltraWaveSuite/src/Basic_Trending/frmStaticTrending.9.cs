@@ -95,7 +95,7 @@ namespace UltraWave_Suite.Basic_Trending
                     YAxisKey += "-USRMS";
                 }
                 USRMS_YAxis.Key = YAxisKey;
-                USRMS_YAxis.LineColor = Color.FromName(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRMSAxisLineColor));
+                USRMS_YAxis.LineColor = Base_Classes.BLShared.ColorFromStored(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRMSAxisLineColor));
                 // The stored setting must be an integer text such as "0" or "1". Any non-zero
                 // value turns on the grid lines, and non-numeric text throws, which reaches the
                 // catch below.
@@ -108,9 +108,9 @@ namespace UltraWave_Suite.Basic_Trending
                     USRMS_YAxis.Max = Convert.ToDouble(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRMSMaxYValue));
                 }
                 // The curve reuses the axis line colour setting, so the curve and its axis are
-                // always drawn in the same colour. Color.FromName does not throw on an unknown
+                // always drawn in the same colour. ColorFromStored does not throw on an unknown
                 // name; it returns a colour that is not a known colour.
-                Color CurveColor = Color.FromName(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRMSAxisLineColor));
+                Color CurveColor = Base_Classes.BLShared.ColorFromStored(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRMSAxisLineColor));
                 // The stored integer is cast straight to DashStyle, whose defined values are 0 to
                 // 5 (Solid to Custom). The cast itself does not check the range.
                 DashStyle CurveAxisStyle = (DashStyle)Convert.ToInt32(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRMSAxisStyle));
@@ -209,7 +209,7 @@ namespace UltraWave_Suite.Basic_Trending
                 }
                 USMaxRMS_YAxis.Key = YAxisKey;
                 USMaxRMS_YAxis.Title = _ResManager.GetString("String24", Base_Classes.BLShared.CurrentUICulture) + " (" + YaxisUnit + ")";
-                USMaxRMS_YAxis.LineColor = Color.FromName(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USMaxRMSAxisLineColor));
+                USMaxRMS_YAxis.LineColor = Base_Classes.BLShared.ColorFromStored(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USMaxRMSAxisLineColor));
                 USMaxRMS_YAxis.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USMaxRMSAxisShowMajorGridLines)));
                 USMaxRMS_YAxis.MinorGridLines = Convert.ToBoolean(Convert.ToInt32(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USMaxRMSAxisShowMinorGridLines)));
                 if (objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USMaxRMSMaxYValue) != string.Empty)
@@ -217,7 +217,7 @@ namespace UltraWave_Suite.Basic_Trending
                     USMaxRMS_YAxis.Max = Convert.ToDouble(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USMaxRMSMaxYValue));
                 }
                 // The curve and the axis line take their colour from the same setting.
-                Color CurveColor = Color.FromName(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USMaxRMSAxisLineColor));
+                Color CurveColor = Base_Classes.BLShared.ColorFromStored(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USMaxRMSAxisLineColor));
                 DashStyle CurveAxisStyle = (DashStyle)Convert.ToInt32(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USMaxRMSAxisStyle));
                 int Thickness = Convert.ToInt32(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USMaxRMSAxisThikness));
                 #endregion
@@ -310,14 +310,14 @@ namespace UltraWave_Suite.Basic_Trending
                 USPeak_YAxis.Title = _ResManager.GetString("String25", Base_Classes.BLShared.CurrentUICulture) + " (" + YaxisUnit + ")";
                 // The peak curve is styled from the settings named USRealPeak, not from settings
                 // named USPeak.
-                USPeak_YAxis.LineColor = Color.FromName(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRealPeakAxisLineColor));
+                USPeak_YAxis.LineColor = Base_Classes.BLShared.ColorFromStored(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRealPeakAxisLineColor));
                 USPeak_YAxis.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRealPeakAxisShowMajorGridLines)));
                 USPeak_YAxis.MinorGridLines = Convert.ToBoolean(Convert.ToInt32(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRealPeakAxisShowMinorGridLines)));
                 if (objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRealPeakMaxYValue) != string.Empty)
                 {
                     USPeak_YAxis.Max = Convert.ToDouble(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRealPeakMaxYValue));
                 }
-                Color CurveColor = Color.FromName(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRealPeakAxisLineColor));
+                Color CurveColor = Base_Classes.BLShared.ColorFromStored(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRealPeakAxisLineColor));
                 DashStyle CurveAxisStyle = (DashStyle)Convert.ToInt32(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRealPeakAxisStyle));
                 int Thickness = Convert.ToInt32(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRealPeakAxisThikness));
                 #endregion
@@ -411,14 +411,14 @@ namespace UltraWave_Suite.Basic_Trending
                 USCrest_YAxis.Key = YAxisKey;
                 // The title carries no unit in brackets, unlike the other layers.
                 USCrest_YAxis.Title = _ResManager.GetString("String26", Base_Classes.BLShared.CurrentUICulture);
-                USCrest_YAxis.LineColor = Color.FromName(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USCrestFacAxisLineColor));
+                USCrest_YAxis.LineColor = Base_Classes.BLShared.ColorFromStored(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USCrestFacAxisLineColor));
                 USCrest_YAxis.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USCrestFacAxisShowMajorGridLines)));
                 USCrest_YAxis.MinorGridLines = Convert.ToBoolean(Convert.ToInt32(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USCrestFacAxisShowMinorGridLines)));
                 if (objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USCrestFacMaxYValue) != string.Empty)
                 {
                     USCrest_YAxis.Max = Convert.ToDouble(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USCrestFacMaxYValue));
                 }
-                Color CurveColor = Color.FromName(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USCrestFacAxisLineColor));
+                Color CurveColor = Base_Classes.BLShared.ColorFromStored(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USCrestFacAxisLineColor));
                 DashStyle CurveAxisStyle = (DashStyle)Convert.ToInt32(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USCrestFacAxisStyle));
                 int Thickness = Convert.ToInt32(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USCrestFacAxisThikness));
                 #endregion
@@ -515,14 +515,14 @@ namespace UltraWave_Suite.Basic_Trending
                 USRMS_YAxis.Key = YAxisKey;
                 // Colour, grid lines, maximum, style and thickness all come from the LubeSenseRMS
                 // settings.
-                USRMS_YAxis.LineColor = Color.FromName(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseRMSAxisLineColor));
+                USRMS_YAxis.LineColor = Base_Classes.BLShared.ColorFromStored(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseRMSAxisLineColor));
                 USRMS_YAxis.MajorGridLines = Convert.ToBoolean(Convert.ToInt32(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseRMSAxisShowMajorGridLines)));
                 USRMS_YAxis.MinorGridLines = Convert.ToBoolean(Convert.ToInt32(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseRMSAxisShowMinorGridLines)));
                 if (objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseRMSMaxYValue) != string.Empty)
                 {
                     USRMS_YAxis.Max = Convert.ToDouble(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseRMSMaxYValue));
                 }
-                Color CurveColor = Color.FromName(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseRMSAxisLineColor));
+                Color CurveColor = Base_Classes.BLShared.ColorFromStored(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseRMSAxisLineColor));
                 DashStyle CurveAxisStyle = (DashStyle)Convert.ToInt32(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseRMSAxisStyle));
                 int Thickness = Convert.ToInt32(objSysConfigBL.RetrieveGraphOverlaySetting(GraphSettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.LubeSenseRMSAxisThikness));
                 #endregion

@@ -587,7 +587,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
             
                 _SettingsList = _GeneralSettings;
 
-                Color _BackGroundColor = Color.FromName(_ConfigManager.RetrieveStaticTrendingDefaultSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingDefaults.BackGroundColor));
+                Color _BackGroundColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingDefaultSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingDefaults.BackGroundColor));
 
                 _SettingsList = _GraphSettings;
                 //get whether the default graph has alarms and events shown
@@ -2143,9 +2143,9 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                 if (!_IsXAxisSynchronized)
                     _PaneKey += "-USRMS";
                 curve.YAxisKey = _PaneKey;
-                // Line colour comes from this overlay's settings. Color.FromName gives an all-zero
+                // Line colour comes from this overlay's settings. ColorFromStored gives an all-zero
                 // ARGB colour for a name it does not recognise.
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRMSAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRMSAxisLineColor));
                 
                 _CurveList.Add(curve);
             }
@@ -2195,7 +2195,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
 
                 curve.YAxisKey = _PaneKey;
                 curve.YAxisTitle = _ResManager.GetString("String2", Base_Classes.BLShared.CurrentUICulture) + " (" + _MeasureUnit + ")";
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.USMaxRMSAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.USMaxRMSAxisLineColor));
                 
                 _CurveList.Add(curve);
             }
@@ -2247,7 +2247,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
 
                 curve.YAxisKey = _PaneKey;
                 curve.YAxisTitle = _ResManager.GetString("String3", Base_Classes.BLShared.CurrentUICulture) + " (" + _MeasureUnit + ")";
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRealPeakAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRealPeakAxisLineColor));
                 
                 _CurveList.Add(curve);
             }
@@ -2297,7 +2297,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
 
                 curve.YAxisKey = _PaneKey;
                 curve.YAxisTitle = _ResManager.GetString("String4", Base_Classes.BLShared.CurrentUICulture);
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.USCrestFacAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.USCrestFacAxisLineColor));
                 
                 _CurveList.Add(curve);
             }
@@ -2351,7 +2351,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                     _PaneKey += "-RMSAcceleration";
                 
                 curve.YAxisKey = _PaneKey;
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibAccRMSAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibAccRMSAxisLineColor));
                 
                 _CurveList.Add(curve);
             }
@@ -2400,7 +2400,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
 
                 curve.YAxisKey = _PaneKey;
                 curve.YAxisTitle = _ResManager.GetString("String7", Base_Classes.BLShared.CurrentUICulture) + " (" + _MeasureUnit + ")";
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibVeloRMSAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibVeloRMSAxisLineColor));
                 
                 _CurveList.Add(curve);
             }
@@ -2450,7 +2450,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
 
                 curve.YAxisKey = _PaneKey;
                 curve.YAxisTitle = _ResManager.GetString("String8", Base_Classes.BLShared.CurrentUICulture) + " (" + _MeasureUnit + ")";
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibPeakAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibPeakAxisLineColor));
                 
                 _CurveList.Add(curve);
             }
@@ -2500,7 +2500,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                 
                 curve.YAxisKey = _PaneKey;
                 curve.YAxisTitle = _ResManager.GetString("String9", Base_Classes.BLShared.CurrentUICulture);
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibCrestFacAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibCrestFacAxisLineColor));
                 
                 _CurveList.Add(curve);
             }
@@ -2550,7 +2550,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                     _PaneKey += "-Dry";
 
                 curve.YAxisKey = _PaneKey;
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityDryTempValueAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityDryTempValueAxisLineColor));
                 
                 _CurveList.Add(curve);
             }
@@ -2601,7 +2601,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                     _PaneKey += "-RelativeHumidity";
 
                 curve.YAxisKey = _PaneKey;
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityRelValueAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityRelValueAxisLineColor));
                 
                 _CurveList.Add(curve);
             }
@@ -2651,7 +2651,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                     _PaneKey += "-Temperature";
 
                 curve.YAxisKey = _PaneKey;
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.TempValueAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.TempValueAxisLineColor));
                 
                 _CurveList.Add(curve);
             }
@@ -2701,7 +2701,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                     _PaneKey += "-RPM";
 
                 curve.YAxisKey = _PaneKey;
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.RPMValueAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.RPMValueAxisLineColor));
                 
                 _CurveList.Add(curve);
             }
@@ -2751,7 +2751,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                 
 
                 curve.YAxisKey = _PaneKey;
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.MFLValueAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveGraphOverlaySetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingOverlaySettings.MFLValueAxisLineColor));
                 
                 _CurveList.Add(curve);
             }
@@ -2807,7 +2807,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                     _PaneKey += "-USRMS";
                 curve.YAxisKey = _PaneKey;
 
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.USRMSAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.USRMSAxisLineColor));
                 
                 _CurveList.Add(curve);
 
@@ -2858,7 +2858,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
 
                 curve.YAxisKey = _PaneKey;
                 curve.YAxisTitle = _ResManager.GetString("String2", Base_Classes.BLShared.CurrentUICulture) + " (" + _MeasureUnit + ")";
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.USMaxRMSAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.USMaxRMSAxisLineColor));
                 
                 _CurveList.Add(curve);
             }
@@ -2910,7 +2910,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
 
                 curve.YAxisKey = _PaneKey;
                 curve.YAxisTitle = _ResManager.GetString("String3", Base_Classes.BLShared.CurrentUICulture) + " (" + _MeasureUnit + ")";
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.USRealPeakAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.USRealPeakAxisLineColor));
                 
                 _CurveList.Add(curve);
             }
@@ -2957,7 +2957,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
 
                 curve.YAxisKey = _PaneKey;
                 curve.YAxisTitle = _ResManager.GetString("String4", Base_Classes.BLShared.CurrentUICulture);
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.USCrestFacAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.USCrestFacAxisLineColor));
                 
                 _CurveList.Add(curve);
             }
@@ -3011,7 +3011,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                     _PaneKey += "-RMSAcceleration";
 
                 curve.YAxisKey = _PaneKey;
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.VibAccRMSAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.VibAccRMSAxisLineColor));
                 
                 _CurveList.Add(curve);
             }
@@ -3059,7 +3059,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
 
                 curve.YAxisKey = _PaneKey;
                 curve.YAxisTitle = _ResManager.GetString("String7", Base_Classes.BLShared.CurrentUICulture) + " (" + _MeasureUnit + ")";
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.VibVeloRMSAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.VibVeloRMSAxisLineColor));
                 
                 _CurveList.Add(curve);
             }
@@ -3108,7 +3108,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
 
                 curve.YAxisKey = _PaneKey;
                 curve.YAxisTitle = _ResManager.GetString("String8", Base_Classes.BLShared.CurrentUICulture) + " (" + _MeasureUnit + ")";
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.VibPeakAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.VibPeakAxisLineColor));
                 
                 _CurveList.Add(curve);
             }
@@ -3158,7 +3158,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
 
                 curve.YAxisKey = _PaneKey;
                 curve.YAxisTitle = _ResManager.GetString("String9", Base_Classes.BLShared.CurrentUICulture);
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.VibCrestFacAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.VibCrestFacAxisLineColor));
                 
                 _CurveList.Add(curve);
             }
@@ -3207,7 +3207,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                     _PaneKey += "-Dry";
 
                 curve.YAxisKey = _PaneKey;
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityDryTempValueAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityDryTempValueAxisLineColor));
                 
                 _CurveList.Add(curve);
             }
@@ -3257,7 +3257,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                     _PaneKey += "-RelativeHumidity";
 
                 curve.YAxisKey = _PaneKey;
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityRelValueAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.HumidityRelValueAxisLineColor));
                 
                 _CurveList.Add(curve);
             }
@@ -3307,7 +3307,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                     _PaneKey += "-Temperature";
 
                 curve.YAxisKey = _PaneKey;
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.TempValueAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.TempValueAxisLineColor));
                 
                 _CurveList.Add(curve);
             }
@@ -3357,7 +3357,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                     _PaneKey += "-RPM";
                 
                 curve.YAxisKey = _PaneKey;
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.RPMValueAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.RPMValueAxisLineColor));
                 
                 _CurveList.Add(curve);
             }
@@ -3407,7 +3407,7 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
                 
 
                 curve.YAxisKey = _PaneKey;
-                curve.LineColor = Color.FromName(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.MFLValueAxisLineColor));
+                curve.LineColor = Base_Classes.BLShared.ColorFromStored(_ConfigManager.RetrieveStaticTrendingGraphSetting(_SettingsList, SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.MFLValueAxisLineColor));
                 
                 // CurveList returns _CurveList itself, so this appends to the same list as the
                 // other layer methods.

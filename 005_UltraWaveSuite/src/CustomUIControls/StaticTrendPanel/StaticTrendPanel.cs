@@ -394,8 +394,8 @@ namespace UltraWave_Suite.CustomUIControls.StaticTrendPanel
             SysConfigBusinessLogic sysConfigBL = new SysConfigBusinessLogic();
             List<SysConfig> generalSetting = _GraphManager.GeneralSettings;
             // Every event line uses one colour, taken by name from the general settings; a name
-            // that Color.FromName does not know gives a colour whose ARGB components are all zero.
-            Color defaultEventColor = Color.FromName(sysConfigBL.RetrieveStaticTrendingDefaultSetting(generalSetting, SysConfigBusinessLogic.StaticTrendingDefaults.EventColor));
+            // that ColorFromStored does not know gives a colour whose ARGB components are all zero.
+            Color defaultEventColor = Base_Classes.BLShared.ColorFromStored(sysConfigBL.RetrieveStaticTrendingDefaultSetting(generalSetting, SysConfigBusinessLogic.StaticTrendingDefaults.EventColor));
             for (int i = 0; i < _GraphManager.EventList.Count; i++)
             {
                 Event.Event evt = _GraphManager.EventList[i];
