@@ -581,7 +581,7 @@ namespace UltraWave_Suite.Measurement
             _sSQL = "select mes_id from " + this.GetTableName(CurrentType) +
                 " where node_id=" + CategoryID + " and " + GetPrimeValueColumnName(CurrentType) + "=" + PrimeValue.ToString(BLShared.NumberFormatInfo_P)
                 + " and mes_instserial" + serialCondition +
-                " and mes_datetime='" + MeasureDate.ToString("dd/MMM/yyyy HH:mm:ss") + "';";
+                " and mes_datetime='" + MeasureDate.ToString("dd/MMM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "';";
             try
             {
                 reader = this.ExecuteReader(_sSQL, true);
