@@ -241,6 +241,29 @@ namespace UltraWave.Tests
             Assert.Null(error);
         }
 
+        /// <summary>
+        /// A static trend layer whose colour was chosen in the settings as an unnamed colour (stored by Color.Name
+        /// as ARGB hex, "ff336699") is drawn in that colour, not transparent.
+        /// </summary>
+        [Fact]
+        public void StaticTrendLayer_WithAnUnnamedStoredColour_IsDrawnInThatColour()
+        {
+            NodeBusinessLogic nodes = new NodeBusinessLogic();
+            int area = m_Db.NewArea("Coloured", m_Db.Database("Graphs"));
+            Sensor sensor = m_Db.FactorySensor(SensorBusinessLogic.SensorGroups.Ultrasound_Basic);
+            MeasurementNode point = nodes.SaveAndRetrieveCategory("Bearing", area, sensor.SoftID, null, null, null, null, null, null, null, null);
+            var trend = new UltraWave_Suite.CustomUIControls.StaticTrendPanel.StaticTrendBusinessLogic(point);
+            var curve = new UltraWave_Suite.CustomUIControls.StaticTrendPanel.Curve(UltraWave_Suite.Alarm.AlarmBusinessLogic.FieldsOnTrigger.USRMS);
+            var settings = new System.Collections.Generic.List<UltraWave_Suite.SystemConfig.SysConfig> {
+                new UltraWave_Suite.SystemConfig.SysConfig(UltraWave_Suite.SystemConfig.SysConfigBusinessLogic.SysConfigTypes.StaticTrending_MainGraph,
+                    UltraWave_Suite.SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings.USRMSAxisLineColor, System.Drawing.Color.FromArgb(0x33, 0x66, 0x99).Name) };
+
+            trend.GetType().GetMethod("AddMainUSRMSLayer", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(trend, new object[] { curve, "P", new DataTable(), true, settings });
+
+            Assert.Equal(System.Drawing.Color.FromArgb(0x33, 0x66, 0x99).ToArgb(), curve.LineColor.ToArgb());
+        }
+
         private static RPMMeasurement Reading(MeasurementNode point, Sensor sensor, DateTime measured, double rpm)
         {
             RPMMeasurement reading = new RPMMeasurement();
