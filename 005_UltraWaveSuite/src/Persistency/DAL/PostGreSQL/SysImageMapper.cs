@@ -563,10 +563,9 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
           command.Connection = this.m_dataAccess.p_Database.GetConnection();
           // The connection is opened here and closed in the inner finally, whether or not the
           // insert succeeds.
-          this.m_dataAccess.p_Database.OpenConnection();
-
           try
           {  // Add all our parameters which are dependent on the different database engines
+            this.m_dataAccess.p_Database.OpenConnection();
 
             IDataParameter param = this.m_dataAccess.p_Database.GetParameter();
             param.ParameterName = this.m_dataAccess.p_Database.FormatParameterName( "img_type" );
@@ -592,6 +591,8 @@ namespace UltraWave_Suite.Persistency.DAL.PostGreSQL
           }
           catch ( Exception ex )
           {
+            // Nothing was stored, so the object stays new and a later Set inserts again.
+            sysImage.m_guid = Guid.Empty;
             throw new Exception( "Error Occured while trying to Save System Image into the Database", ex );
           }
           finally
