@@ -362,6 +362,8 @@ par.m_isActive
                 }
                 catch (Exception e)
                 {
+                    // Nothing was stored, so the object stays new and a later Set inserts again.
+                    par.m_guid = Guid.Empty;
                     throw new Exception(string.Format("Exception during query {0}: {1}", query, e.Message));
                 }
             }
