@@ -176,12 +176,11 @@ namespace UltraWave_Suite.Measurement
             txtVal4.Value = CurrentMeasurement.CrestFactor;
            
             txtNbGreaseShot.Value = CurrentMeasurement.NbGreaseShot;
-            // The grease quantity is the number of shots times the gun's amount per half stroke,
-            // cut to an integer. Example: 3 shots at 2.5 per half stroke gives 3 * 2 = 6, because
-            // Convert.ToInt32 rounds 2.5 to even. When the stored reading has no grease gun the
-            // quantity is left empty.
+            // The grease quantity is the number of shots times the gun's amount per half stroke.
+            // Example: 3 shots at 2.5 per half stroke gives 7.5. When the stored reading has no
+            // grease gun the quantity is left empty.
             if (CurrentMeasurement.GreaseGun != null)
-                txtGreaseQty.Value = CurrentMeasurement.NbGreaseShot * Convert.ToInt32(GreaseGunBusinessLogic.FindGreaseGun(Convert.ToInt32(CurrentMeasurement.GreaseGun.GreaseGunID)).AmountOfGreaseHalfStroke);
+                txtGreaseQty.Value = CurrentMeasurement.NbGreaseShot * Convert.ToDouble(GreaseGunBusinessLogic.FindGreaseGun(Convert.ToInt32(CurrentMeasurement.GreaseGun.GreaseGunID)).AmountOfGreaseHalfStroke);
             txtSensitivity.Value = CurrentMeasurement.Sensitivity;
 
             // The raw low-pass frequency is kept in Tag, because the editor only shows a display
