@@ -855,7 +855,7 @@ namespace UltraWave_Suite.Node
                 }
                 // Save has already refused a grease gun with a null or zero half-stroke amount, so
                 // the division below has a nonzero divisor.
-                int? _AmountOfGreasePerStroke = Convert.ToInt32(GreaseGunBusinessLogic.FindGreaseGun(Convert.ToInt32(_GreaseGunType)).AmountOfGreaseHalfStroke);
+                double? _AmountOfGreasePerStroke = Convert.ToDouble(GreaseGunBusinessLogic.FindGreaseGun(Convert.ToInt32(_GreaseGunType)).AmountOfGreaseHalfStroke);
                 if (_MaxGreaseQty != null && _AmountOfGreasePerStroke != null)
                 {
                     if (_MaxGreaseQty == 0 || _AmountOfGreasePerStroke == 0)
@@ -974,7 +974,7 @@ namespace UltraWave_Suite.Node
                 {
                     _MaxGreaseQty = Convert.ToInt32(Math.Round(MeasurementBusinessLogic.ConvertGreaseValue(Convert.ToDouble(this.txtGreaseQty.Value), true)));
                 }
-                int? _AmountOfGreasePerStroke = Convert.ToInt32(GreaseGunBusinessLogic.FindGreaseGun(Convert.ToInt32(_GreaseGunType)).AmountOfGreaseHalfStroke);
+                double? _AmountOfGreasePerStroke = Convert.ToDouble(GreaseGunBusinessLogic.FindGreaseGun(Convert.ToInt32(_GreaseGunType)).AmountOfGreaseHalfStroke);
                 if (_MaxGreaseQty != null && _AmountOfGreasePerStroke != null)
                 {
                     // A zero stroke amount leaves the replenishment null here, where saving would
