@@ -142,11 +142,14 @@ namespace UltraWave_Suite.Node
                 TreeNode NewTreeNode = CurrentTreeNode.Clone() as TreeNode;
                 NewTreeNode.NodeID = iNodeID;
 
-                if (_TreeNodeList.ContainsKey(iNodeID))
+                if (iNodeID != null)
                 {
-                    _TreeNodeList.Remove(iNodeID);
+                    if (_TreeNodeList.ContainsKey(iNodeID))
+                    {
+                        _TreeNodeList.Remove(iNodeID);
+                    }
+                    AddTreeNode(NewTreeNode);
                 }
-                AddTreeNode(NewTreeNode);
 
                 return iNodeID;
             }
@@ -432,11 +435,14 @@ namespace UltraWave_Suite.Node
                 TreeNode NewTreeNode = CurrentTreeNode.Clone() as TreeNode;
                 NewTreeNode.NodeID = iNodeID;
 
-                if (_TreeNodeList.ContainsKey(iNodeID))
+                if (iNodeID != null)
                 {
-                    _TreeNodeList.Remove(iNodeID);
+                    if (_TreeNodeList.ContainsKey(iNodeID))
+                    {
+                        _TreeNodeList.Remove(iNodeID);
+                    }
+                    AddTreeNode(NewTreeNode);
                 }
-                AddTreeNode(NewTreeNode);
 
                 return iNodeID;
             }
@@ -799,11 +805,14 @@ namespace UltraWave_Suite.Node
                 MeasurementNode NewTreeNode = CurrentCategory.Clone() as MeasurementNode;
                 NewTreeNode.NodeID = iNodeID;
 
-                if (_TreeNodeList.ContainsKey(iNodeID))
+                if (iNodeID != null)
                 {
-                    _TreeNodeList.Remove(iNodeID);
+                    if (_TreeNodeList.ContainsKey(iNodeID))
+                    {
+                        _TreeNodeList.Remove(iNodeID);
+                    }
+                    AddCategory(NewTreeNode);
                 }
-                AddCategory(NewTreeNode);
 
                 return iNodeID;
             }
