@@ -706,15 +706,17 @@ namespace UltraWave_Suite.Node
                         }
                     }
 
-                    // On this path the clone is cached even when no single row came back, so its
-                    // NodeID can be null.
+                    // As in the SQLite branch, the clone is cached only when an id was read.
                     TreeNode NewTreeNode = CurrentTreeNode.Clone() as TreeNode;
                     NewTreeNode.NodeID = NewNodeID;
 
-                    if (_TreeNodeList.ContainsKey(NewNodeID))
-                        _TreeNodeList.Remove(NewNodeID);
+                    if (NewNodeID != null)
+                    {
+                        if (_TreeNodeList.ContainsKey(NewNodeID))
+                            _TreeNodeList.Remove(NewNodeID);
 
-                    this.AddTreeNode(NewTreeNode);
+                        this.AddTreeNode(NewTreeNode);
+                    }
 
                     return NewNodeID;
                 }
