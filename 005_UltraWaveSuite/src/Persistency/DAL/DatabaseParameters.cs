@@ -59,7 +59,7 @@ namespace UltraWave_Suite.Persistency.DAL
         {
             // String concatenation turns a null property into empty text, so this never throws for
             // unset or null values.
-            return "DatabaseParameters:" + " host: " + p_host + " username: " + p_userName + " password: " + p_password + " db: " + p_database;
+            return "DatabaseParameters:" + " host: " + p_host + " username: " + p_userName + " password: " + (string.IsNullOrEmpty(p_password) ? "" : "****") + " db: " + p_database;
         }
     }
 }
