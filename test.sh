@@ -11,7 +11,7 @@ dotnet build UltraWaveSuite.sln -c Debug -v q -nologo
 # Resources (BacRec: the PostgreSQL client programs that the build links).
 cp -n ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* tests/UltraWave.Tests/bin/Debug/
 runner=tests/UltraWave.Tests/bin/Debug/xunit.console.exe
-ln -sfn ../../../../005_UltraWaveSuite/bin/Debug/Resources tests/UltraWave.Tests/bin/Debug/Resources
+ln -sfn ../../../../UltraWave_Suite/bin/Debug/Resources tests/UltraWave.Tests/bin/Debug/Resources
 mkdir -p tests/results
 run() { mono "$runner" tests/UltraWave.Tests/bin/Debug/UltraWave.Tests.dll -xml tests/results/results.xml -noappdomain -parallel none "$@"; }
 if [ -z "${DISPLAY:-}" ] && command -v xvfb-run >/dev/null; then

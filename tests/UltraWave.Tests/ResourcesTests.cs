@@ -59,8 +59,8 @@ namespace UltraWave.Tests
         public void EveryResourceSetTheCodeNamesLoadsWithEveryKeyTheCodeReads()
         {
             string dir = Path.GetDirectoryName(typeof(ResourcesTests).Assembly.Location);
-            while (!Directory.Exists(Path.Combine(dir, "005_UltraWaveSuite", "src"))) dir = Path.GetDirectoryName(dir);
-            var sets = ReadsInSource(Path.Combine(dir, "005_UltraWaveSuite", "src"));
+            while (!Directory.Exists(Path.Combine(dir, "UltraWave_Suite", "src"))) dir = Path.GetDirectoryName(dir);
+            var sets = ReadsInSource(Path.Combine(dir, "UltraWave_Suite", "src"));
             var missing = new List<string>();
             foreach (var set in sets)
             {
