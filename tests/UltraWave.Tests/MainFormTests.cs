@@ -45,7 +45,7 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
-        /// J1/J2: the steps PredMainStart.Main takes behind the licence check, from the connection settings as
+        /// The steps PredMainStart.Main takes behind the licence check, from the connection settings as
         /// frmDbSetup stores them: connect, check the database, the system user, and the main window with the tree of
         /// the default database.
         /// </summary>
@@ -149,7 +149,7 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
-        /// J3: a click on an area in the tree lists its point; a click on the point row's "+" shows the readings that the
+        /// A click on an area in the tree lists its point; a click on the point row's "+" shows the readings that the
         /// program's AfterRowExpanded loads.
         /// </summary>
         [Fact]
@@ -194,7 +194,7 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
-        /// J3 filter: the explorer bar's Filter shows the filter panel, a keyword leaves only the rows whose path holds it,
+        /// The explorer bar's Filter shows the filter panel, a keyword leaves only the rows whose path holds it,
         /// and the panel's close button hides it.
         /// </summary>
         [Fact]
@@ -228,7 +228,7 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
-        /// J4: New on an area opens frmCategory; the point filled in and saved is stored under the area and shown, and
+        /// New on an area opens frmCategory; the point filled in and saved is stored under the area and shown, and
         /// Edit on it opens frmCategory with it.
         /// </summary>
         [Fact]
@@ -303,7 +303,7 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
-        /// J5: with the mouse (xdotool) the second point is clicked, then the first; the first is dragged onto a third
+        /// With the mouse (xdotool) the second point is clicked, then the first; the first is dragged onto a third
         /// area, then the second: both are moved there.
         /// </summary>
         [Fact]
@@ -366,7 +366,7 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
-        /// J17: File, Exit closes the main window, which saves the layout; a new main window restores it.
+        /// File, Exit closes the main window, which saves the layout; a new main window restores it.
         /// </summary>
         [Fact]
         public void Closing_SavesTheLayoutFile_AndANewMainFormRestoresIt()
@@ -404,7 +404,7 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
-        /// J1: the database settings stored again with a changed password (as frmDbSetup does) are read back with the new
+        /// The database settings stored again with a changed password (as frmDbSetup does) are read back with the new
         /// password, not with the one stored before.
         /// </summary>
         [Fact]
@@ -429,7 +429,7 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
-        /// J1: first start, the database settings form filled in and applied, with the host given as 127.0.0.1 (for
+        /// First start, the database settings form filled in and applied, with the host given as 127.0.0.1 (for
         /// "localhost" the form asks the Windows service manager): the settings are stored in AppConfig.xml, the schema
         /// is made and the database "UASlite" is set as the default. In a new database, and in an application domain of
         /// its own, as the program's cached data access in this one holds the fixture's database.
@@ -503,7 +503,7 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
-        /// J4: Edit renames an area (tree, the measurement list's path of its point and tbl_mast_nodes follow); Delete
+        /// Edit renames an area (tree, the measurement list's path of its point and tbl_mast_nodes follow); Delete
         /// answered No keeps it, answered Yes removes it.
         /// </summary>
         [Fact]
@@ -592,7 +592,7 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
-        /// J12: two system settings changed in frmDefaultSettings, and a proxy port typed into its empty field, saved
+        /// Two system settings changed in frmDefaultSettings, and a proxy port typed into its empty field, saved
         /// are there when it is opened again.
         /// </summary>
         [Fact]
@@ -649,7 +649,7 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
-        /// J13: a colour and a flag of the graph defaults changed and saved with Save Main are there when the form is
+        /// A colour and a flag of the graph defaults changed and saved with Save Main are there when the form is
         /// opened again.
         /// </summary>
         [Fact]
@@ -686,7 +686,7 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
-        /// J13: a colour without a name (stored as its ARGB hex text) chosen as background and saved is there when the
+        /// A colour without a name (stored as its ARGB hex text) chosen as background and saved is there when the
         /// form is opened again.
         /// </summary>
         [Fact]
@@ -721,7 +721,7 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
-        /// J14: the licence form from the Help menu stores a made-up serial and licence number in the licence file; the
+        /// The licence form from the Help menu stores a made-up serial and licence number in the licence file; the
         /// licence stays inactive.
         /// </summary>
         [Fact]
@@ -753,7 +753,7 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
-        /// J15: About, from the Help menu, shows the database version the program read.
+        /// About, from the Help menu, shows the database version the program read.
         /// </summary>
         [Fact]
         public void About_ShowsTheDatabaseVersion()
@@ -849,7 +849,7 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
-        /// J11: a backup and, after a node is deleted, a restore of that file, each through frmEntDatabase as
+        /// A backup and, after a node is deleted, a restore of that file, each through frmEntDatabase as
         /// backUpToolStripMenuItem and restoreDatabaseToolStripMenuItem open it: the node is back and both report Completted.
         /// </summary>
         [Fact]

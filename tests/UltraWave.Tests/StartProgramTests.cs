@@ -7,7 +7,7 @@ using Xunit;
 namespace UltraWave.Tests
 {
     /// <summary>
-    /// J0: the built program started as ./start.sh starts it (mono, under the test's X display): the splash and the
+    /// The built program started as ./start.sh starts it (mono, under the test's X display): the splash and the
     /// licence check run, with no licence the licence form opens, Cancel (Escape) ends the program, and the log
     /// file holds the start lines.
     /// </summary>

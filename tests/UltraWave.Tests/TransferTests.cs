@@ -121,7 +121,7 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
-        /// J9: the transfer from PC to device writes the tree of the default database into the device file.
+        /// The transfer from PC to device writes the tree of the default database into the device file.
         /// </summary>
         [Fact]
         public void UploadToDevice_WritesTheAreaAndItsPointsToTheDeviceFile()
@@ -139,7 +139,7 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
-        /// J8: the transfer from device to PC stores the readings that the device took on two new points of an area.
+        /// The transfer from device to PC stores the readings that the device took on two new points of an area.
         /// </summary>
         [Fact]
         public void DownloadFromDevice_StoresTheReadingsOfTwoNewPoints()

@@ -23,7 +23,7 @@ namespace UltraWave.Tests
 {
     /// <summary>
     /// ExtranetProxy against a stand-in extranet: an HttpListener on 127.0.0.1 that records each
-    /// request and answers it from m_answers by path. The Extranet.URL_* settings point at it. The jobs' tests run
+    /// request and answers it from m_answers by path. The Extranet.URL_* settings point at it. The two update tests run
     /// against the stand-in stubs/Extranet on the shipped settings instead (StandIn).
     /// </summary>
     [Collection(ProgramDatabase.Collection)]
@@ -160,7 +160,7 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
-        /// J16: Help → Check for updates posts the software's update request; the stand-in holding no newer image, it
+        /// Help → Check for updates posts the software's update request; the stand-in holding no newer image, it
         /// says so; holding one, UpdateForm opens and its Update downloads the image by FTP.
         /// </summary>
         [Fact]
@@ -198,7 +198,7 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
-        /// J10: the device update request as frmUpdate makes it after its USB check (a device as GetDeviceInfo fills
+        /// The device update request as frmUpdate makes it after its USB check (a device as GetDeviceInfo fills
         /// it from the device's files), then the FTP download of the package offered, as frmUpdate does it.
         /// </summary>
         [Fact]
