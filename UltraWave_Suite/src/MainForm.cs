@@ -378,7 +378,6 @@ namespace UltraWave_Suite
                 if (objImport.CurrentStatus == UltraWave_Suite.Base_Classes.BLShared.UIStatus.Completted)
                 {
                     // Added following line to resolve the issue that the imported location were not shown in the tree after import
-                    // "Issue 5454"
                     UltraWave_Suite.Node.NodeBusinessLogic.IsRescueDBLoaded = false;
                     // After a completed import, the default database is reloaded before the tree
                     // is redrawn from it. A cancelled or failed import leaves the tree unchanged.
