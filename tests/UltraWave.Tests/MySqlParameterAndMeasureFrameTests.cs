@@ -6,7 +6,7 @@ using Xunit;
 
 namespace UltraWave.Tests
 {
-    public class InPlaceMendsTests
+    public class MySqlParameterAndMeasureFrameTests
     {
         // MySQL is internal; it is made the way DatabaseFactory makes it, from a connection string
         // that is only parsed, never opened.
