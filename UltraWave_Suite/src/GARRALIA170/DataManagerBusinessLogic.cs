@@ -70,7 +70,7 @@ namespace UltraWave_Suite.GARRALIA170
                 // fileSize / fileSize is 1 for any non-empty file, so the bar runs from 0 to 100.
                 // For a zero-byte file the division throws, and the outer catch reports the import
                 // as failed.
-                m_form.m_DelegateSetupProgressBar((int)0, (int)((fileSize / fileSize) * 100), (int)0);
+                m_form.m_DelegateSetupProgressBar(0, (int)((fileSize / fileSize) * 100), 0);
                 using (StreamReader reader = new StreamReader(DMDataFile))
                 {
                     string trail = reader.ReadLine();
@@ -111,7 +111,7 @@ namespace UltraWave_Suite.GARRALIA170
                     while (((sucess && m_form.p_result) 
                                 && (pos >= 0)))
                     {
-                        pos = trail.IndexOf(((Char)('\t')), (posAnt + 1));
+                        pos = trail.IndexOf('\t', (posAnt + 1));
                         if ((pos >= 0))
                             colCount++;
                         posAnt = pos;
@@ -436,7 +436,7 @@ namespace UltraWave_Suite.GARRALIA170
         private bool getData(ref string buffer, ref int pos, ref string value)
         {
             bool sucess = true;
-            pos = buffer.IndexOf(((char)('\t')));
+            pos = buffer.IndexOf('\t');
             if ((pos < 0))
             {
                 sucess = false;

@@ -106,7 +106,7 @@ namespace UltraWave_Suite.UASUpdate
                 {
                     m_filesize = ftp.GetFileSize(m_remoteFile);
 
-                    m_DelegateSetupProgressBar((int)0, (int)100, (int)0);
+                    m_DelegateSetupProgressBar(0, 100, 0);
                 }
                 catch (Exception e)
                 {
