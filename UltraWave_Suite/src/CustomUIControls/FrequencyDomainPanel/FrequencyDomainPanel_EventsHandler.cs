@@ -194,8 +194,8 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
                     // The same nearest-point snapping as SetMarkerPositionX, applied to P1 plus
                     // the typed gap.
                     deltaTwoPointNb = (int)(deltaTwoXValue / pointsec);
-                    Gigasoft.ProEssentials.Api.PEvgetcellW((pesgo1.PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject, 2135, deltaTwoPointNb, ref value1);
-                    Gigasoft.ProEssentials.Api.PEvgetcellW((pesgo1.PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject, 2135, deltaTwoPointNb + 1, ref value2);
+                    Gigasoft.ProEssentials.Api.PEvgetcellW((pesgo1.PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject, PeXDataProperty, deltaTwoPointNb, ref value1);
+                    Gigasoft.ProEssentials.Api.PEvgetcellW((pesgo1.PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject, PeXDataProperty, deltaTwoPointNb + 1, ref value2);
 
                     if (deltaTwoXValue - value1 < value2 - deltaTwoXValue)
                     {
@@ -435,8 +435,8 @@ namespace UltraWave_Suite.CustomUIControls.FrequencyDomainPanel
             // input 10.3, pointNb is 20. If those points sit at 10.0 and 10.5, the distances are
             // 0.3 and 0.2, so 10.5 wins.
             pointNb = (int)(stringValue / pointsec);
-            Gigasoft.ProEssentials.Api.PEvgetcellW((pesgo1.PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject, 2135, pointNb, ref value1);
-            Gigasoft.ProEssentials.Api.PEvgetcellW((pesgo1.PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject, 2135, pointNb + 1, ref value2);
+            Gigasoft.ProEssentials.Api.PEvgetcellW((pesgo1.PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject, PeXDataProperty, pointNb, ref value1);
+            Gigasoft.ProEssentials.Api.PEvgetcellW((pesgo1.PeSpecial as Gigasoft.ProEssentials.SpecialItems).HObject, PeXDataProperty, pointNb + 1, ref value2);
             // cursorName must be a key of vertLinesIndex, and the stored value is cast to int.
             int tmpIndex = (int)vertLinesIndex[cursorName];
             // A strict less-than, so a position exactly halfway goes to the upper point. Snapping
