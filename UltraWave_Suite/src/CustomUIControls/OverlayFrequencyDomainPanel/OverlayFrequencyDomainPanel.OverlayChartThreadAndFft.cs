@@ -608,10 +608,15 @@ namespace UltraWave_Suite.CustomUIControls.OverlayFrequencyDomainPanel
                     }
                     break;
                 case "BLACKMAN":
-                case "BLACKMAN-HARRIS":
                     for (c = 0; c < length; c++)
                     {
                         fWindow[c] = 0.42f - 0.5f * (float)Math.Cos(2 * Math.PI * c * tmp_n) + 0.08f * (float)Math.Cos(4 * Math.PI * c * tmp_n);
+                    }
+                    break;
+                case "BLACKMAN-HARRIS":
+                    for (c = 0; c < length; c++)
+                    {
+                        fWindow[c] = 0.35875f - 0.48829f * (float)Math.Cos(2 * Math.PI * c * tmp_n) + 0.14128f * (float)Math.Cos(4 * Math.PI * c * tmp_n) - 0.01168f * (float)Math.Cos(6 * Math.PI * c * tmp_n);
                     }
                     break;
                 case "RAISED_SIN": // FLAT_TOP
