@@ -188,78 +188,78 @@ namespace UltraWave_Suite.Reports
                             }
                             for (int p = 0; p < ultrasoundBasicMesurement.Count; p++)
                             {
-                                MeasureDetails cmdc = new MeasureDetails();
-                                cmdc.CategoryPath = _NodeManager.RetrieveNodeFullPath(Convert.ToInt32(mesNodes[i].NodeID));
-                                cmdc.CategoryAlarmLevel = alarmLevel;
-                                cmdc.SensorName = mesNodes[i].CategoryDetail.CategorySensor.SensorName;
-                                cmdc.MeasurementPrimeUnit = sensorGroup.SensorGroupUnit;
-                                cmdc.MeasurementSecondUnit = sensorGroup.SensorGroupUnit;
-                                cmdc.MeasurementThirdUnit = sensorGroup.SensorGroupUnit;
+                                MeasureDetails measureDetails = new MeasureDetails();
+                                measureDetails.CategoryPath = _NodeManager.RetrieveNodeFullPath(Convert.ToInt32(mesNodes[i].NodeID));
+                                measureDetails.CategoryAlarmLevel = alarmLevel;
+                                measureDetails.SensorName = mesNodes[i].CategoryDetail.CategorySensor.SensorName;
+                                measureDetails.MeasurementPrimeUnit = sensorGroup.SensorGroupUnit;
+                                measureDetails.MeasurementSecondUnit = sensorGroup.SensorGroupUnit;
+                                measureDetails.MeasurementThirdUnit = sensorGroup.SensorGroupUnit;
                                 // The fourth column holds the crest factor, a ratio, so it gets an
                                 // empty unit while the other three ultrasound values share the
                                 // group unit.
-                                cmdc.MeasurementFourthUnit = "";
-                                cmdc.MeasurementGreaseQtyUnit = SensorBusinessLogic.GreaseMeasureUnit();
+                                measureDetails.MeasurementFourthUnit = "";
+                                measureDetails.MeasurementGreaseQtyUnit = SensorBusinessLogic.GreaseMeasureUnit();
 
                                 if (ultrasoundBasicMesurement[p].MeasuredPrimeValue.HasValue)
                                 {
                                     // Each value is rounded to two decimals before formatting, so
                                     // 12.345 shows as 12.35 under a culture with "." as separator;
                                     // a missing value leaves the field null and the cell blank.
-                                    cmdc.PrimeValue = Math.Round(ultrasoundBasicMesurement[p].MeasuredPrimeValue.Value, 2).ToString(BLShared.CurrentCulture);
+                                    measureDetails.PrimeValue = Math.Round(ultrasoundBasicMesurement[p].MeasuredPrimeValue.Value, 2).ToString(BLShared.CurrentCulture);
                                 }
                                 if (ultrasoundBasicMesurement[p].MeasuredPeakValue.HasValue)
                                 {
-                                    cmdc.SecondValue = Math.Round(ultrasoundBasicMesurement[p].MeasuredPeakValue.Value, 2).ToString(BLShared.CurrentCulture);
+                                    measureDetails.SecondValue = Math.Round(ultrasoundBasicMesurement[p].MeasuredPeakValue.Value, 2).ToString(BLShared.CurrentCulture);
                                 }
                                 if (ultrasoundBasicMesurement[p].RealPeakValue.HasValue)
                                 {
-                                    cmdc.ThirdValue = Math.Round(ultrasoundBasicMesurement[p].RealPeakValue.Value, 2).ToString(BLShared.CurrentCulture);
+                                    measureDetails.ThirdValue = Math.Round(ultrasoundBasicMesurement[p].RealPeakValue.Value, 2).ToString(BLShared.CurrentCulture);
                                 }
 
                                 if (ultrasoundBasicMesurement[p].CrestFactor.HasValue)
                                 {
-                                    cmdc.FourthValue = Math.Round(ultrasoundBasicMesurement[p].CrestFactor.Value, 2).ToString(BLShared.CurrentCulture);
+                                    measureDetails.FourthValue = Math.Round(ultrasoundBasicMesurement[p].CrestFactor.Value, 2).ToString(BLShared.CurrentCulture);
                                 }
                                 if (ultrasoundBasicMesurement[p].NbGreaseShot.HasValue)
                                 {
-                                    cmdc.NbGreaseShotValue = Math.Round(ultrasoundBasicMesurement[p].NbGreaseShot.Value, 2).ToString(BLShared.CurrentCulture);
+                                    measureDetails.NbGreaseShotValue = Math.Round(ultrasoundBasicMesurement[p].NbGreaseShot.Value, 2).ToString(BLShared.CurrentCulture);
                                 }
 
                                 if (ultrasoundBasicMesurement[p].GreaseQty.HasValue)
                                 {
                                     // Grease quantity is the only value written without rounding.
-                                    cmdc.GreaseQtyValue = ultrasoundBasicMesurement[p].GreaseQty.Value.ToString(BLShared.CurrentCulture);
+                                    measureDetails.GreaseQtyValue = ultrasoundBasicMesurement[p].GreaseQty.Value.ToString(BLShared.CurrentCulture);
                                 }
 
                                 // The Group value tells the report which layout to use for a row;
                                 // ultrasound and acoustic rows share "BasicFull", so acoustic rows
                                 // leave the second to fourth values and units empty.
-                                cmdc.Group = "BasicFull";
+                                measureDetails.Group = "BasicFull";
                                 // A reading's alarm level is read only when its point has one,
                                 // because only then is MeasurementAlarmLevel expected to be set on
                                 // the reading.
                                 if (mesNodes[i].AlarmLevel != null)
                                 {
-                                    cmdc.AlarmLevel = ultrasoundBasicMesurement[p].MeasurementAlarmLevel.LevelName;
+                                    measureDetails.AlarmLevel = ultrasoundBasicMesurement[p].MeasurementAlarmLevel.LevelName;
                                 }
                                 // Date and time use the PC culture, while numeric values use the
                                 // current culture, so the two may follow different regional
                                 // settings.
-                                cmdc.MeasureDate = string.Format(BLShared.PCCulture, "{0:d}", ultrasoundBasicMesurement[p].MeasuredDateTime);
+                                measureDetails.MeasureDate = string.Format(BLShared.PCCulture, "{0:d}", ultrasoundBasicMesurement[p].MeasuredDateTime);
 
-                                cmdc.MeasureTime = string.Format(BLShared.PCCulture, "{0:t}", ultrasoundBasicMesurement[p].MeasuredDateTime);
+                                measureDetails.MeasureTime = string.Format(BLShared.PCCulture, "{0:t}", ultrasoundBasicMesurement[p].MeasuredDateTime);
 
                                 if (ultrasoundBasicMesurement[p].SensorSerial.HasValue)
                                 {
-                                    cmdc.SensorSerial = ultrasoundBasicMesurement[p].SensorSerial.ToString();
+                                    measureDetails.SensorSerial = ultrasoundBasicMesurement[p].SensorSerial.ToString();
                                 }
                                 if (ultrasoundBasicMesurement[p].InstrumentSerial.HasValue)
                                 {
-                                    cmdc.GARRALIA270Serial = ultrasoundBasicMesurement[p].InstrumentSerial.ToString();
+                                    measureDetails.GARRALIA270Serial = ultrasoundBasicMesurement[p].InstrumentSerial.ToString();
                                 }
 
-                                _MesDetails.Add(cmdc);
+                                _MesDetails.Add(measureDetails);
                             }
                             break;
                         case SensorBusinessLogic.SensorGroups.Accelerometer_Basic:
@@ -276,14 +276,14 @@ namespace UltraWave_Suite.Reports
                             }
                             for (int p = 0; p < AccelerometerBasic.Count; p++)
                             {
-                                MeasureDetails cmdc = new MeasureDetails();
-                                cmdc.CategoryPath = _NodeManager.RetrieveNodeFullPath(Convert.ToInt32(mesNodes[i].NodeID));
-                                cmdc.CategoryAlarmLevel = alarmLevel;
-                                cmdc.SensorName = mesNodes[i].CategoryDetail.CategorySensor.SensorName;
-                                cmdc.MeasurementPrimeUnit = SensorBusinessLogic.AccelerationMeasureUnit();
-                                cmdc.MeasurementSecondUnit = SensorBusinessLogic.AccelerationMeasureUnit();
-                                cmdc.MeasurementThirdUnit = "";
-                                cmdc.MeasurementFourthUnit = SensorBusinessLogic.VelocityMeasureUnit();
+                                MeasureDetails measureDetails = new MeasureDetails();
+                                measureDetails.CategoryPath = _NodeManager.RetrieveNodeFullPath(Convert.ToInt32(mesNodes[i].NodeID));
+                                measureDetails.CategoryAlarmLevel = alarmLevel;
+                                measureDetails.SensorName = mesNodes[i].CategoryDetail.CategorySensor.SensorName;
+                                measureDetails.MeasurementPrimeUnit = SensorBusinessLogic.AccelerationMeasureUnit();
+                                measureDetails.MeasurementSecondUnit = SensorBusinessLogic.AccelerationMeasureUnit();
+                                measureDetails.MeasurementThirdUnit = "";
+                                measureDetails.MeasurementFourthUnit = SensorBusinessLogic.VelocityMeasureUnit();
 
                                 if (AccelerometerBasic[p].MeasuredPrimeValue.HasValue)
                                 {
@@ -292,18 +292,18 @@ namespace UltraWave_Suite.Reports
                                     // argument selects the direction of conversion used everywhere
                                     // in this report.
                                     val = MeasurementBusinessLogic.ConvertAccelerationValue(val,false);
-                                    cmdc.PrimeValue = Math.Round(val, 2).ToString(BLShared.CurrentCulture);
+                                    measureDetails.PrimeValue = Math.Round(val, 2).ToString(BLShared.CurrentCulture);
                                 }
                                 if (AccelerometerBasic[p].RealPeakValue.HasValue)
                                 {
                                     double val = AccelerometerBasic[p].RealPeakValue.Value;
                                     val = MeasurementBusinessLogic.ConvertAccelerationValue(val, false);
-                                    cmdc.SecondValue = Math.Round(val, 2).ToString(BLShared.CurrentCulture);
+                                    measureDetails.SecondValue = Math.Round(val, 2).ToString(BLShared.CurrentCulture);
                                 }
 
                                 if (AccelerometerBasic[p].CrestFactor.HasValue)
                                 {
-                                    cmdc.ThirdValue = Math.Round(AccelerometerBasic[p].CrestFactor.Value, 2).ToString(BLShared.CurrentCulture);
+                                    measureDetails.ThirdValue = Math.Round(AccelerometerBasic[p].CrestFactor.Value, 2).ToString(BLShared.CurrentCulture);
                                 }
 
                                 if (AccelerometerBasic[p].Speed.HasValue)
@@ -312,27 +312,27 @@ namespace UltraWave_Suite.Reports
                                     // Speed is converted with the velocity converter, matching the
                                     // velocity unit set as the fourth unit above.
                                     val = MeasurementBusinessLogic.ConvertVelocityValue(val, false);
-                                    cmdc.FourthValue = Math.Round(val, 2).ToString(BLShared.CurrentCulture);
+                                    measureDetails.FourthValue = Math.Round(val, 2).ToString(BLShared.CurrentCulture);
                                 }
-                                cmdc.Group = "Accelero";
+                                measureDetails.Group = "Accelero";
                                 if (mesNodes[i].AlarmLevel != null)
                                 {
-                                    cmdc.AlarmLevel = AccelerometerBasic[p].MeasurementAlarmLevel.LevelName;
+                                    measureDetails.AlarmLevel = AccelerometerBasic[p].MeasurementAlarmLevel.LevelName;
                                 }
-                                cmdc.MeasureDate = string.Format(BLShared.PCCulture, "{0:d}", AccelerometerBasic[p].MeasuredDateTime);
+                                measureDetails.MeasureDate = string.Format(BLShared.PCCulture, "{0:d}", AccelerometerBasic[p].MeasuredDateTime);
 
-                                cmdc.MeasureTime = string.Format(BLShared.PCCulture, "{0:t}", AccelerometerBasic[p].MeasuredDateTime);
+                                measureDetails.MeasureTime = string.Format(BLShared.PCCulture, "{0:t}", AccelerometerBasic[p].MeasuredDateTime);
 
                                 if (AccelerometerBasic[p].SensorSerial.HasValue)
                                 {
-                                    cmdc.SensorSerial = AccelerometerBasic[p].SensorSerial.ToString();
+                                    measureDetails.SensorSerial = AccelerometerBasic[p].SensorSerial.ToString();
                                 }
                                 if (AccelerometerBasic[p].InstrumentSerial.HasValue)
                                 {
-                                    cmdc.GARRALIA270Serial = AccelerometerBasic[p].InstrumentSerial.ToString();
+                                    measureDetails.GARRALIA270Serial = AccelerometerBasic[p].InstrumentSerial.ToString();
                                 }
 
-                                _MesDetails.Add(cmdc);
+                                _MesDetails.Add(measureDetails);
                             }
                             break;                        
                         case SensorBusinessLogic.SensorGroups.Acoustic_Basic:
@@ -349,35 +349,35 @@ namespace UltraWave_Suite.Reports
                             }
                             for (int p = 0; p < AcousticsBasic.Count; p++)
                             {
-                                MeasureDetails cmdc = new MeasureDetails();
-                                cmdc.CategoryPath = _NodeManager.RetrieveNodeFullPath(Convert.ToInt32(mesNodes[i].NodeID));
-                                cmdc.CategoryAlarmLevel = alarmLevel;
-                                cmdc.SensorName = mesNodes[i].CategoryDetail.CategorySensor.SensorName;
-                                cmdc.MeasurementPrimeUnit = sensorGroup.SensorGroupUnit;
+                                MeasureDetails measureDetails = new MeasureDetails();
+                                measureDetails.CategoryPath = _NodeManager.RetrieveNodeFullPath(Convert.ToInt32(mesNodes[i].NodeID));
+                                measureDetails.CategoryAlarmLevel = alarmLevel;
+                                measureDetails.SensorName = mesNodes[i].CategoryDetail.CategorySensor.SensorName;
+                                measureDetails.MeasurementPrimeUnit = sensorGroup.SensorGroupUnit;
 
                                 if (AcousticsBasic[p].MeasuredPrimeValue.HasValue)
                                 {
-                                    cmdc.PrimeValue = Math.Round(AcousticsBasic[p].MeasuredPrimeValue.Value, 2).ToString(BLShared.CurrentCulture);
+                                    measureDetails.PrimeValue = Math.Round(AcousticsBasic[p].MeasuredPrimeValue.Value, 2).ToString(BLShared.CurrentCulture);
                                 }
-                                cmdc.Group = "BasicFull";
+                                measureDetails.Group = "BasicFull";
                                 if (mesNodes[i].AlarmLevel != null)
                                 {
-                                    cmdc.AlarmLevel = AcousticsBasic[p].MeasurementAlarmLevel.LevelName;
+                                    measureDetails.AlarmLevel = AcousticsBasic[p].MeasurementAlarmLevel.LevelName;
                                 }
-                                cmdc.MeasureDate = string.Format(BLShared.PCCulture, "{0:d}", AcousticsBasic[p].MeasuredDateTime);
+                                measureDetails.MeasureDate = string.Format(BLShared.PCCulture, "{0:d}", AcousticsBasic[p].MeasuredDateTime);
 
-                                cmdc.MeasureTime = string.Format(BLShared.PCCulture, "{0:t}", AcousticsBasic[p].MeasuredDateTime);
+                                measureDetails.MeasureTime = string.Format(BLShared.PCCulture, "{0:t}", AcousticsBasic[p].MeasuredDateTime);
 
                                 if (AcousticsBasic[p].SensorSerial.HasValue)
                                 {
-                                    cmdc.SensorSerial = AcousticsBasic[p].SensorSerial.ToString();
+                                    measureDetails.SensorSerial = AcousticsBasic[p].SensorSerial.ToString();
                                 }
                                 if (AcousticsBasic[p].InstrumentSerial.HasValue)
                                 {
-                                    cmdc.GARRALIA270Serial = AcousticsBasic[p].InstrumentSerial.ToString();
+                                    measureDetails.GARRALIA270Serial = AcousticsBasic[p].InstrumentSerial.ToString();
                                 }
 
-                                _MesDetails.Add(cmdc);
+                                _MesDetails.Add(measureDetails);
                             }
                             break;  
                         case SensorBusinessLogic.SensorGroups.Humidity_Temperature:
@@ -394,46 +394,46 @@ namespace UltraWave_Suite.Reports
                             }
                             for (int p = 0; p < HumidityMeasurement.Count; p++)
                             {
-                                MeasureDetails cmdc = new MeasureDetails();
-                                cmdc.CategoryPath = _NodeManager.RetrieveNodeFullPath(Convert.ToInt32(mesNodes[i].NodeID));
-                                cmdc.CategoryAlarmLevel = alarmLevel;
-                                cmdc.SensorName = mesNodes[i].CategoryDetail.CategorySensor.SensorName;
-                                cmdc.MeasurementPrimeUnit = SensorBusinessLogic.TemperatureMeasureUnit();
+                                MeasureDetails measureDetails = new MeasureDetails();
+                                measureDetails.CategoryPath = _NodeManager.RetrieveNodeFullPath(Convert.ToInt32(mesNodes[i].NodeID));
+                                measureDetails.CategoryAlarmLevel = alarmLevel;
+                                measureDetails.SensorName = mesNodes[i].CategoryDetail.CategorySensor.SensorName;
+                                measureDetails.MeasurementPrimeUnit = SensorBusinessLogic.TemperatureMeasureUnit();
 
                                 // The unit text is cut at its first hyphen, so a group unit with a
                                 // hyphen yields only the part before it, and a unit with no hyphen
                                 // makes IndexOf return -1 and Substring throw; that exception is
                                 // caught below, the message is shown and no report opens.
-                                cmdc.MeasurementSecondUnit = sensorGroup.SensorGroupUnit.Substring(0,sensorGroup.SensorGroupUnit.IndexOf("-"));
+                                measureDetails.MeasurementSecondUnit = sensorGroup.SensorGroupUnit.Substring(0,sensorGroup.SensorGroupUnit.IndexOf("-"));
 
                                 if (HumidityMeasurement[p].MeasuredPrimeValue.HasValue)
                                 {
-                                    cmdc.PrimeValue = Math.Round(MeasurementBusinessLogic.ConvertTemperatureValue(HumidityMeasurement[p].MeasuredPrimeValue.Value, false), 2).ToString(BLShared.CurrentCulture);
+                                    measureDetails.PrimeValue = Math.Round(MeasurementBusinessLogic.ConvertTemperatureValue(HumidityMeasurement[p].MeasuredPrimeValue.Value, false), 2).ToString(BLShared.CurrentCulture);
                                 }
 
                                 if (HumidityMeasurement[p].MeasuredRelativeHumidityValue.HasValue)
                                 {
-                                    cmdc.SecondValue = Math.Round(HumidityMeasurement[p].MeasuredRelativeHumidityValue.Value, 2).ToString(BLShared.CurrentCulture);
+                                    measureDetails.SecondValue = Math.Round(HumidityMeasurement[p].MeasuredRelativeHumidityValue.Value, 2).ToString(BLShared.CurrentCulture);
                                 }
-                                cmdc.Group = "Humidity";
+                                measureDetails.Group = "Humidity";
                                 if (mesNodes[i].AlarmLevel != null)
                                 {
-                                    cmdc.AlarmLevel = HumidityMeasurement[p].MeasurementAlarmLevel.LevelName;
+                                    measureDetails.AlarmLevel = HumidityMeasurement[p].MeasurementAlarmLevel.LevelName;
                                 }
-                                cmdc.MeasureDate = string.Format(BLShared.PCCulture, "{0:d}", HumidityMeasurement[p].MeasuredDateTime);
+                                measureDetails.MeasureDate = string.Format(BLShared.PCCulture, "{0:d}", HumidityMeasurement[p].MeasuredDateTime);
 
-                                cmdc.MeasureTime = string.Format(BLShared.PCCulture, "{0:t}", HumidityMeasurement[p].MeasuredDateTime);
+                                measureDetails.MeasureTime = string.Format(BLShared.PCCulture, "{0:t}", HumidityMeasurement[p].MeasuredDateTime);
 
                                 if (HumidityMeasurement[p].SensorSerial.HasValue)
                                 {
-                                    cmdc.SensorSerial = HumidityMeasurement[p].SensorSerial.ToString();
+                                    measureDetails.SensorSerial = HumidityMeasurement[p].SensorSerial.ToString();
                                 }
                                 if (HumidityMeasurement[p].InstrumentSerial.HasValue)
                                 {
-                                    cmdc.GARRALIA270Serial = HumidityMeasurement[p].InstrumentSerial.ToString();
+                                    measureDetails.GARRALIA270Serial = HumidityMeasurement[p].InstrumentSerial.ToString();
                                 }
 
-                                _MesDetails.Add(cmdc);
+                                _MesDetails.Add(measureDetails);
                             }
                             break;
                         case SensorBusinessLogic.SensorGroups.Tempreture:
@@ -450,11 +450,11 @@ namespace UltraWave_Suite.Reports
                             }
                             for (int p = 0; p < TemperatureMeasurement.Count; p++)
                             {
-                                MeasureDetails cmdc = new MeasureDetails();
-                                cmdc.CategoryPath = _NodeManager.RetrieveNodeFullPath(Convert.ToInt32(mesNodes[i].NodeID));
-                                cmdc.CategoryAlarmLevel = alarmLevel;
-                                cmdc.SensorName = mesNodes[i].CategoryDetail.CategorySensor.SensorName;
-                                cmdc.MeasurementPrimeUnit = SensorBusinessLogic.TemperatureMeasureUnit();
+                                MeasureDetails measureDetails = new MeasureDetails();
+                                measureDetails.CategoryPath = _NodeManager.RetrieveNodeFullPath(Convert.ToInt32(mesNodes[i].NodeID));
+                                measureDetails.CategoryAlarmLevel = alarmLevel;
+                                measureDetails.SensorName = mesNodes[i].CategoryDetail.CategorySensor.SensorName;
+                                measureDetails.MeasurementPrimeUnit = SensorBusinessLogic.TemperatureMeasureUnit();
 
                                 if (TemperatureMeasurement[p].MeasuredPrimeValue.HasValue)
                                 {
@@ -466,28 +466,28 @@ namespace UltraWave_Suite.Reports
                                     {
                                         val = MeasurementBusinessLogic.ConvertTemperatureValue(val, false);
                                     }
-                                    cmdc.PrimeValue = Math.Round(val, 2).ToString(BLShared.CurrentCulture);
+                                    measureDetails.PrimeValue = Math.Round(val, 2).ToString(BLShared.CurrentCulture);
                                 }
 
-                                cmdc.Group = "Temperature";
+                                measureDetails.Group = "Temperature";
                                 if (mesNodes[i].AlarmLevel != null)
                                 {
-                                    cmdc.AlarmLevel = TemperatureMeasurement[p].MeasurementAlarmLevel.LevelName;
+                                    measureDetails.AlarmLevel = TemperatureMeasurement[p].MeasurementAlarmLevel.LevelName;
                                 }
-                                cmdc.MeasureDate = string.Format(BLShared.PCCulture, "{0:d}", TemperatureMeasurement[p].MeasuredDateTime);
+                                measureDetails.MeasureDate = string.Format(BLShared.PCCulture, "{0:d}", TemperatureMeasurement[p].MeasuredDateTime);
 
-                                cmdc.MeasureTime = string.Format(BLShared.PCCulture, "{0:t}", TemperatureMeasurement[p].MeasuredDateTime);
+                                measureDetails.MeasureTime = string.Format(BLShared.PCCulture, "{0:t}", TemperatureMeasurement[p].MeasuredDateTime);
 
                                 if (TemperatureMeasurement[p].SensorSerial.HasValue)
                                 {
-                                    cmdc.SensorSerial = TemperatureMeasurement[p].SensorSerial.ToString();
+                                    measureDetails.SensorSerial = TemperatureMeasurement[p].SensorSerial.ToString();
                                 }
                                 if (TemperatureMeasurement[p].InstrumentSerial.HasValue)
                                 {
-                                    cmdc.GARRALIA270Serial = TemperatureMeasurement[p].InstrumentSerial.ToString();
+                                    measureDetails.GARRALIA270Serial = TemperatureMeasurement[p].InstrumentSerial.ToString();
                                 }
 
-                                _MesDetails.Add(cmdc);
+                                _MesDetails.Add(measureDetails);
                             }
                             break;
                         case SensorBusinessLogic.SensorGroups.RPM:
@@ -504,39 +504,39 @@ namespace UltraWave_Suite.Reports
                             }
                             for (int p = 0; p < RPMMeasurement.Count; p++)
                             {
-                                MeasureDetails cmdc = new MeasureDetails();
-                                cmdc.CategoryPath = _NodeManager.RetrieveNodeFullPath(Convert.ToInt32(mesNodes[i].NodeID));
-                                cmdc.CategoryAlarmLevel = alarmLevel;
-                                cmdc.SensorName = mesNodes[i].CategoryDetail.CategorySensor.SensorName;
+                                MeasureDetails measureDetails = new MeasureDetails();
+                                measureDetails.CategoryPath = _NodeManager.RetrieveNodeFullPath(Convert.ToInt32(mesNodes[i].NodeID));
+                                measureDetails.CategoryAlarmLevel = alarmLevel;
+                                measureDetails.SensorName = mesNodes[i].CategoryDetail.CategorySensor.SensorName;
                                 // RPM rows carry no unit text.
-                                cmdc.MeasurementPrimeUnit = "";
+                                measureDetails.MeasurementPrimeUnit = "";
 
                                 if (RPMMeasurement[p].MeasuredPrimeValue.HasValue)
                                 {
                                     double val = RPMMeasurement[p].MeasuredPrimeValue.Value;
 
-                                    cmdc.PrimeValue = Math.Round(val, 2).ToString(BLShared.CurrentCulture);
+                                    measureDetails.PrimeValue = Math.Round(val, 2).ToString(BLShared.CurrentCulture);
                                 }
 
-                                cmdc.Group = "RPM";
+                                measureDetails.Group = "RPM";
                                 if (mesNodes[i].AlarmLevel != null)
                                 {
-                                    cmdc.AlarmLevel = RPMMeasurement[p].MeasurementAlarmLevel.LevelName;
+                                    measureDetails.AlarmLevel = RPMMeasurement[p].MeasurementAlarmLevel.LevelName;
                                 }
-                                cmdc.MeasureDate = string.Format(BLShared.PCCulture, "{0:d}", RPMMeasurement[p].MeasuredDateTime);
+                                measureDetails.MeasureDate = string.Format(BLShared.PCCulture, "{0:d}", RPMMeasurement[p].MeasuredDateTime);
 
-                                cmdc.MeasureTime = string.Format(BLShared.PCCulture, "{0:t}", RPMMeasurement[p].MeasuredDateTime);
+                                measureDetails.MeasureTime = string.Format(BLShared.PCCulture, "{0:t}", RPMMeasurement[p].MeasuredDateTime);
 
                                 if (RPMMeasurement[p].SensorSerial.HasValue)
                                 {
-                                    cmdc.SensorSerial = RPMMeasurement[p].SensorSerial.ToString();
+                                    measureDetails.SensorSerial = RPMMeasurement[p].SensorSerial.ToString();
                                 }
                                 if (RPMMeasurement[p].InstrumentSerial.HasValue)
                                 {
-                                    cmdc.GARRALIA270Serial = RPMMeasurement[p].InstrumentSerial.ToString();
+                                    measureDetails.GARRALIA270Serial = RPMMeasurement[p].InstrumentSerial.ToString();
                                 }
 
-                                _MesDetails.Add(cmdc);
+                                _MesDetails.Add(measureDetails);
                             }
                             break;
                         case SensorBusinessLogic.SensorGroups.MassFlow:
@@ -553,38 +553,38 @@ namespace UltraWave_Suite.Reports
                             }
                             for (int p = 0; p < MassMeasurement.Count; p++)
                             {
-                                MeasureDetails cmdc = new MeasureDetails();
-                                cmdc.CategoryPath = _NodeManager.RetrieveNodeFullPath(Convert.ToInt32(mesNodes[i].NodeID));
-                                cmdc.CategoryAlarmLevel = alarmLevel;
-                                cmdc.SensorName = mesNodes[i].CategoryDetail.CategorySensor.SensorName;
-                                cmdc.MeasurementPrimeUnit = sensorGroup.SensorGroupUnit;
+                                MeasureDetails measureDetails = new MeasureDetails();
+                                measureDetails.CategoryPath = _NodeManager.RetrieveNodeFullPath(Convert.ToInt32(mesNodes[i].NodeID));
+                                measureDetails.CategoryAlarmLevel = alarmLevel;
+                                measureDetails.SensorName = mesNodes[i].CategoryDetail.CategorySensor.SensorName;
+                                measureDetails.MeasurementPrimeUnit = sensorGroup.SensorGroupUnit;
 
                                 if (MassMeasurement[p].MeasuredPrimeValue.HasValue)
                                 {
                                     double val = MassMeasurement[p].MeasuredPrimeValue.Value;
 
-                                    cmdc.PrimeValue = Math.Round(val, 2).ToString(BLShared.CurrentCulture);
+                                    measureDetails.PrimeValue = Math.Round(val, 2).ToString(BLShared.CurrentCulture);
                                 }
 
-                                cmdc.Group = "MFL";
+                                measureDetails.Group = "MFL";
                                 if (mesNodes[i].AlarmLevel != null)
                                 {
-                                    cmdc.AlarmLevel = MassMeasurement[p].MeasurementAlarmLevel.LevelName;
+                                    measureDetails.AlarmLevel = MassMeasurement[p].MeasurementAlarmLevel.LevelName;
                                 }
-                                cmdc.MeasureDate = string.Format(BLShared.PCCulture, "{0:d}", MassMeasurement[p].MeasuredDateTime);
+                                measureDetails.MeasureDate = string.Format(BLShared.PCCulture, "{0:d}", MassMeasurement[p].MeasuredDateTime);
 
-                                cmdc.MeasureTime = string.Format(BLShared.PCCulture, "{0:t}", MassMeasurement[p].MeasuredDateTime);
+                                measureDetails.MeasureTime = string.Format(BLShared.PCCulture, "{0:t}", MassMeasurement[p].MeasuredDateTime);
 
                                 if (MassMeasurement[p].SensorSerial.HasValue)
                                 {
-                                    cmdc.SensorSerial = MassMeasurement[p].SensorSerial.ToString();
+                                    measureDetails.SensorSerial = MassMeasurement[p].SensorSerial.ToString();
                                 }
                                 if (MassMeasurement[p].InstrumentSerial.HasValue)
                                 {
-                                    cmdc.GARRALIA270Serial = MassMeasurement[p].InstrumentSerial.ToString();
+                                    measureDetails.GARRALIA270Serial = MassMeasurement[p].InstrumentSerial.ToString();
                                 }
 
-                                _MesDetails.Add(cmdc);
+                                _MesDetails.Add(measureDetails);
                             }
                             break;
                     }
