@@ -676,26 +676,26 @@ namespace UltraWave_Suite.DomainGraphs
 
                 // Only one vibration velocity window is kept per category and measurement. It is
                 // reused only when it suits the current zoom state.
-                frmDynamicTrending fwvk = null; 
+                frmDynamicTrending velocityGraph = null; 
 
-                fwvk = DomainGraph.FindVibrationVelocityGraph(Convert.ToInt32(_WaveFile.CategoryID), Convert.ToInt32(_WaveFile.MeasurementID));
-                if (fwvk != null)
+                velocityGraph = DomainGraph.FindVibrationVelocityGraph(Convert.ToInt32(_WaveFile.CategoryID), Convert.ToInt32(_WaveFile.MeasurementID));
+                if (velocityGraph != null)
                 {
                     // A full-spectrum window is reopened when this view is zoomed, so the new
                     // window covers just the zoomed range.
-                    if (fwvk.IsFullFTTGraph && zedGraphControl.GraphPane.IsZoomed)
+                    if (velocityGraph.IsFullFTTGraph && zedGraphControl.GraphPane.IsZoomed)
                     {
-                        fwvk.Close();
-                        fwvk = null;
+                        velocityGraph.Close();
+                        velocityGraph = null;
                     }
-                    else if (!fwvk.IsFullFTTGraph)
+                    else if (!velocityGraph.IsFullFTTGraph)
                     {
-                        fwvk.Close();
-                        fwvk = null;
+                        velocityGraph.Close();
+                        velocityGraph = null;
                     }
                 }
 
-                if (fwvk == null)
+                if (velocityGraph == null)
                 {
                     if (zedGraphControl.GraphPane.IsZoomed)
                     {
@@ -705,23 +705,23 @@ namespace UltraWave_Suite.DomainGraphs
                         tmpList.AddRange(data);
                         data.Clear();
                         data = null;
-                        fwvk = new frmDynamicTrending(_WaveFile, DisplayMode.Graph, tmpList, SpecialFFTFunction.VibrationVelocity);
+                        velocityGraph = new frmDynamicTrending(_WaveFile, DisplayMode.Graph, tmpList, SpecialFFTFunction.VibrationVelocity);
                     }
                     else
                     {
-                        fwvk = new frmDynamicTrending(DynamicMode.FrequencyDomain, _WaveFile, DisplayMode.Graph, SpecialFFTFunction.VibrationVelocity);
+                        velocityGraph = new frmDynamicTrending(DynamicMode.FrequencyDomain, _WaveFile, DisplayMode.Graph, SpecialFFTFunction.VibrationVelocity);
                     }
-                    fwvk.Tag = Tag;
-                    fwvk.MdiParent = MdiParent;
+                    velocityGraph.Tag = Tag;
+                    velocityGraph.MdiParent = MdiParent;
                     // Registers the window so that later clicks find it instead of opening a
                     // duplicate.
-                    DomainGraph.AddVibrationVelocityGraph(fwvk);
+                    DomainGraph.AddVibrationVelocityGraph(velocityGraph);
 
-                    fwvk.Show();
+                    velocityGraph.Show();
                 }
                 else
                 {
-                    fwvk.BringToFront();
+                    velocityGraph.BringToFront();
                 }
             }
             catch (Exception ex)
