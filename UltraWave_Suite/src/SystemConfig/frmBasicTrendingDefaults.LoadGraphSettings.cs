@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Infragistics.UltraChart.Shared.Styles;
 using Infragistics.Win.UltraWinGrid;
 using static UltraWave_Suite.SystemConfig.SysConfigBusinessLogic;
+using UltraWave_Suite.Base_Classes;
 
 namespace UltraWave_Suite.SystemConfig
 {
@@ -39,7 +40,7 @@ namespace UltraWave_Suite.SystemConfig
                 // colour, and the hex form "ff336699" that Color.Name gives for an unnamed colour
                 // comes back as that ARGB value. Other text it doesn't know does not throw; it
                 // gives a colour whose components are all zero.
-                ucpBackColor.Value = ColorFromStoredName(Value);
+                ucpBackColor.Value = BLShared.ColorFromStored(Value);
                 Value = string.Empty;
             }
 
@@ -57,7 +58,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingDefaultSetting(_GeneralSettings, StaticTrendingDefaults.EventColor);
             if (Value != string.Empty)
             {
-                ucpEventColor.Value = ColorFromStoredName(Value);
+                ucpEventColor.Value = BLShared.ColorFromStored(Value);
                 Value = string.Empty;
             }
 
@@ -128,7 +129,7 @@ namespace UltraWave_Suite.SystemConfig
             // thickness, line style, major grid, minor grid, fixed maximum Y.
             if (Value != string.Empty)
             {
-                ucpXLineColor.Value = ColorFromStoredName(Value);
+                ucpXLineColor.Value = BLShared.ColorFromStored(Value);
                 Value = string.Empty;
             }
 
@@ -180,7 +181,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.USRMSAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpUSRMSColor.Value = ColorFromStoredName(Value);
+                ucpUSRMSColor.Value = BLShared.ColorFromStored(Value);
                 Value = string.Empty;
             }
 
@@ -237,7 +238,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.USMaxRMSAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpUSMaxRMSColor.Value = ColorFromStoredName(Value);
+                ucpUSMaxRMSColor.Value = BLShared.ColorFromStored(Value);
                 Value = string.Empty;
             }
 
@@ -290,7 +291,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.USRealPeakAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpUSPeakColor.Value = ColorFromStoredName(Value);
+                ucpUSPeakColor.Value = BLShared.ColorFromStored(Value);
                 Value = string.Empty;
             }
 
@@ -343,7 +344,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.USCrestFacAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpUSCrestColor.Value = ColorFromStoredName(Value);
+                ucpUSCrestColor.Value = BLShared.ColorFromStored(Value);
                 Value = string.Empty;
             }
 
@@ -396,7 +397,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.VibAccRMSAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpVibAccRMSColor.Value = ColorFromStoredName(Value);
+                ucpVibAccRMSColor.Value = BLShared.ColorFromStored(Value);
                 Value = string.Empty;
             }
 
@@ -448,7 +449,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.VibPeakAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpVibAccPeakColor.Value = ColorFromStoredName(Value);
+                ucpVibAccPeakColor.Value = BLShared.ColorFromStored(Value);
                 Value = string.Empty;
             }
 
@@ -501,7 +502,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.VibCrestFacAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpVibAccCrestColor.Value = ColorFromStoredName(Value);
+                ucpVibAccCrestColor.Value = BLShared.ColorFromStored(Value);
                 Value = string.Empty;
             }
 
@@ -554,7 +555,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.VibVeloRMSAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpVibVeloRMSColor.Value = ColorFromStoredName(Value);
+                ucpVibVeloRMSColor.Value = BLShared.ColorFromStored(Value);
                 Value = string.Empty;
             }
 
@@ -607,7 +608,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.HumidityRelValueAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpHumRelHumColor.Value = ColorFromStoredName(Value);
+                ucpHumRelHumColor.Value = BLShared.ColorFromStored(Value);
                 Value = string.Empty;
             }
 
@@ -660,7 +661,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.HumidityDryTempValueAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpHumDryTempColor.Value = ColorFromStoredName(Value);
+                ucpHumDryTempColor.Value = BLShared.ColorFromStored(Value);
                 Value = string.Empty;
             }
 
@@ -714,7 +715,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.TempValueAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpTempValueColor.Value = ColorFromStoredName(Value);
+                ucpTempValueColor.Value = BLShared.ColorFromStored(Value);
                 Value = string.Empty;
             }
 
@@ -768,7 +769,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.RPMValueAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpRPMValueColor.Value = ColorFromStoredName(Value);
+                ucpRPMValueColor.Value = BLShared.ColorFromStored(Value);
                 Value = string.Empty;
             }
 
@@ -823,7 +824,7 @@ namespace UltraWave_Suite.SystemConfig
             Value = _ConfigManager.RetrieveStaticTrendingGraphSetting(_GraphSettings, StaticTrendingGraphSettings.MFLValueAxisLineColor);
             if (Value != string.Empty)
             {
-                ucpMFLValueColor.Value = ColorFromStoredName(Value);
+                ucpMFLValueColor.Value = BLShared.ColorFromStored(Value);
                 Value = string.Empty;
             }
 

@@ -13,6 +13,7 @@ using System.Transactions;
 using ZalnoVio;
 using System.Xml.Schema;
 using System.Xml.Serialization;
+using UltraWave_Suite.Base_Classes;
 
 
 namespace UltraWave_Suite.SystemConfig
@@ -46,12 +47,12 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRMSAxisLineColor);
             if (value != string.Empty)
             {
-                // Colours are stored by name and read with ColorFromStoredName, so a known name
+                // Colours are stored by name and read with BLShared.ColorFromStored, so a known name
                 // such as "Red" comes back as that colour, and ARGB hex such as "ff336699" as that
                 // value. An unrecognised name, including hex text like
                 // "#FF0000", does not throw. It yields a colour whose alpha, red, green and blue
                 // are all zero, and that colour draws as transparent.
-                ucpOverUSRMSColor.Value = ColorFromStoredName(value);
+                ucpOverUSRMSColor.Value = BLShared.ColorFromStored(value);
                 value = string.Empty;
             }
 
@@ -117,7 +118,7 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USMaxRMSAxisLineColor);
             if (value != string.Empty)
             {
-                ucpOverUSMaxRMSColor.Value = ColorFromStoredName(value);
+                ucpOverUSMaxRMSColor.Value = BLShared.ColorFromStored(value);
                 value = string.Empty;
             }
 
@@ -169,7 +170,7 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USRealPeakAxisLineColor);
             if (value != string.Empty)
             {
-                ucpOverUSPeakColor.Value = ColorFromStoredName(value);
+                ucpOverUSPeakColor.Value = BLShared.ColorFromStored(value);
                 value = string.Empty;
             }
 
@@ -221,7 +222,7 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.USCrestFacAxisLineColor);
             if (value != string.Empty)
             {
-                ucpOverUSCrestColor.Value = ColorFromStoredName(value);
+                ucpOverUSCrestColor.Value = BLShared.ColorFromStored(value);
                 value = string.Empty;
             }
 
@@ -274,7 +275,7 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibAccRMSAxisLineColor);
             if (value != string.Empty)
             {
-                ucpOverVibAccRMSColor.Value = ColorFromStoredName(value);
+                ucpOverVibAccRMSColor.Value = BLShared.ColorFromStored(value);
                 value = string.Empty;
             }
 
@@ -325,7 +326,7 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibPeakAxisLineColor);
             if (value != string.Empty)
             {
-                ucpOverVibAccPeakColor.Value = ColorFromStoredName(value);
+                ucpOverVibAccPeakColor.Value = BLShared.ColorFromStored(value);
                 value = string.Empty;
             }
 
@@ -377,7 +378,7 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibCrestFacAxisLineColor);
             if (value != string.Empty)
             {
-                ucpOverVibAccCrestColor.Value = ColorFromStoredName(value);
+                ucpOverVibAccCrestColor.Value = BLShared.ColorFromStored(value);
                 value = string.Empty;
             }
 
@@ -429,7 +430,7 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.VibVeloRMSAxisLineColor);
             if (value != string.Empty)
             {
-                ucpOverVibVeloRMSColor.Value = ColorFromStoredName(value);
+                ucpOverVibVeloRMSColor.Value = BLShared.ColorFromStored(value);
                 value = string.Empty;
             }
 
@@ -482,7 +483,7 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityRelValueAxisLineColor);
             if (value != string.Empty)
             {
-                ucpOverHumRelHumColor.Value = ColorFromStoredName(value);
+                ucpOverHumRelHumColor.Value = BLShared.ColorFromStored(value);
                 value = string.Empty;
             }
 
@@ -533,7 +534,7 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.HumidityDryTempValueAxisLineColor);
             if (value != string.Empty)
             {
-                ucpOverHumDryTempColor.Value = ColorFromStoredName(value);
+                ucpOverHumDryTempColor.Value = BLShared.ColorFromStored(value);
                 value = string.Empty;
             }
 
@@ -585,7 +586,7 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.TempValueAxisLineColor);
             if (value != string.Empty)
             {
-                ucpOverTempValueColor.Value = ColorFromStoredName(value);
+                ucpOverTempValueColor.Value = BLShared.ColorFromStored(value);
                 value = string.Empty;
             }
 
@@ -636,7 +637,7 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.RPMValueAxisLineColor);
             if (value != string.Empty)
             {
-                ucpOverRPMColor.Value = ColorFromStoredName(value);
+                ucpOverRPMColor.Value = BLShared.ColorFromStored(value);
                 value = string.Empty;
             }
 
@@ -688,7 +689,7 @@ namespace UltraWave_Suite.SystemConfig
             value = _ConfigManager.RetrieveGraphOverlaySetting(OverlaySettings, SysConfigBusinessLogic.StaticTrendingOverlaySettings.MFLValueAxisLineColor);
             if (value != string.Empty)
             {
-                ucpOverMFLColor.Value = ColorFromStoredName(value);
+                ucpOverMFLColor.Value = BLShared.ColorFromStored(value);
                 value = string.Empty;
             }
 

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.UltraChart.Shared.Styles;
 using UltraWave_Suite.SystemConfig;
+using UltraWave_Suite.Base_Classes;
 
 namespace UltraWave_Suite.SystemConfig
 {
@@ -54,7 +55,7 @@ namespace UltraWave_Suite.SystemConfig
                 // such as "ff336699". ColorFromStoredName does not throw on a name it does not
                 // know. It returns a colour carrying that name with an ARGB value of 0. So text such as "#FF0000" or "255, 0, 0" loads
                 // silently as a fully transparent black rather than failing.
-                ucpOverUSRMSColor.Value = ColorFromStoredName(s_Retreived);
+                ucpOverUSRMSColor.Value = BLShared.ColorFromStored(s_Retreived);
                 s_Retreived = string.Empty;
             }
 
@@ -135,7 +136,7 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                ucpOverUSMaxRMSColor.Value = ColorFromStoredName(s_Retreived);
+                ucpOverUSMaxRMSColor.Value = BLShared.ColorFromStored(s_Retreived);
                 s_Retreived = string.Empty;
             }
 
@@ -204,7 +205,7 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                ucpOverUSPeakColor.Value = ColorFromStoredName(s_Retreived);
+                ucpOverUSPeakColor.Value = BLShared.ColorFromStored(s_Retreived);
                 s_Retreived = string.Empty;
             }
 
@@ -274,7 +275,7 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                ucpOverUSCrestColor.Value = ColorFromStoredName(s_Retreived);
+                ucpOverUSCrestColor.Value = BLShared.ColorFromStored(s_Retreived);
                 s_Retreived = string.Empty;
             }
 
@@ -346,7 +347,7 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                ucpOverVibAccRMSColor.Value = ColorFromStoredName(s_Retreived);
+                ucpOverVibAccRMSColor.Value = BLShared.ColorFromStored(s_Retreived);
                 s_Retreived = string.Empty;
             }
 
@@ -420,7 +421,7 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                ucpOverVibAccPeakColor.Value = ColorFromStoredName(s_Retreived);
+                ucpOverVibAccPeakColor.Value = BLShared.ColorFromStored(s_Retreived);
                 s_Retreived = string.Empty;
             }
 
@@ -488,7 +489,7 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                ucpOverVibAccCrestColor.Value = ColorFromStoredName(s_Retreived);
+                ucpOverVibAccCrestColor.Value = BLShared.ColorFromStored(s_Retreived);
                 s_Retreived = string.Empty;
             }
 
@@ -559,7 +560,7 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                ucpOverVibVeloRMSColor.Value = ColorFromStoredName(s_Retreived);
+                ucpOverVibVeloRMSColor.Value = BLShared.ColorFromStored(s_Retreived);
                 s_Retreived = string.Empty;
             }
 
@@ -628,7 +629,7 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                ucpOverHumRelHumColor.Value = ColorFromStoredName(s_Retreived);
+                ucpOverHumRelHumColor.Value = BLShared.ColorFromStored(s_Retreived);
                 s_Retreived = string.Empty;
             }
 
@@ -698,7 +699,7 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                ucpOverHumDryTempColor.Value = ColorFromStoredName(s_Retreived);
+                ucpOverHumDryTempColor.Value = BLShared.ColorFromStored(s_Retreived);
                 s_Retreived = string.Empty;
             }
 
@@ -767,7 +768,7 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                ucpOverTempValueColor.Value = ColorFromStoredName(s_Retreived);
+                ucpOverTempValueColor.Value = BLShared.ColorFromStored(s_Retreived);
                 s_Retreived = string.Empty;
             }
 
@@ -837,7 +838,7 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                ucpOverRPMColor.Value = ColorFromStoredName(s_Retreived);
+                ucpOverRPMColor.Value = BLShared.ColorFromStored(s_Retreived);
                 s_Retreived = string.Empty;
             }
 
@@ -906,7 +907,7 @@ namespace UltraWave_Suite.SystemConfig
 
             if (s_Retreived != string.Empty)
             {
-                ucpOverMFLColor.Value = ColorFromStoredName(s_Retreived);
+                ucpOverMFLColor.Value = BLShared.ColorFromStored(s_Retreived);
                 s_Retreived = string.Empty;
             }
 

@@ -3,6 +3,7 @@
 using System;
 using static UltraWave_Suite.SystemConfig.SysConfigBusinessLogic;
 using System.Windows.Forms;
+using UltraWave_Suite.Base_Classes;
 
 
 
@@ -14,19 +15,6 @@ namespace UltraWave_Suite.SystemConfig
     {
 
         #region Methods
-
-        /// <summary>
-        /// A colour stored by Color.Name: a known name such as "Red", or for an unnamed colour the
-        /// ARGB hex text such as "ff336699", which Color.FromName alone does not turn back.
-        /// </summary>
-        private static System.Drawing.Color ColorFromStoredName(string name)
-        {
-            System.Drawing.Color c = System.Drawing.Color.FromName(name);
-            int argb;
-            if (!c.IsKnownColor && int.TryParse(name, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out argb))
-                c = System.Drawing.Color.FromArgb(argb);
-            return c;
-        }
 
         /// <summary>
         /// Copies the saved trending defaults and graph settings into the form controls. Each
@@ -46,7 +34,7 @@ namespace UltraWave_Suite.SystemConfig
                 // Colours are stored by name, for example "Red", or as ARGB hex for an unnamed
                 // colour. An unknown name does not throw. It gives a colour whose ARGB parts are
                 // all zero, so a misspelled name gives a transparent colour instead of an error.
-                ucpBackColor.Value = ColorFromStoredName(svalue);
+                ucpBackColor.Value = BLShared.ColorFromStored(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingDefaultSetting(StaticTrendingDefaults.ShowCrossCursor);
@@ -61,7 +49,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingDefaultSetting(StaticTrendingDefaults.EventColor);
             if (svalue != string.Empty)
             {
-                ucpEventColor.Value = ColorFromStoredName(svalue);
+                ucpEventColor.Value = BLShared.ColorFromStored(svalue);
                 svalue = string.Empty;
             }
             // The date and time on the X axis are read as two separate flags, so each can be shown
@@ -122,7 +110,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.XAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpXLineColor.Value = ColorFromStoredName(svalue);
+                ucpXLineColor.Value = BLShared.ColorFromStored(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.XAxisThikness);
@@ -168,7 +156,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USRMSAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpUSRMSColor.Value = ColorFromStoredName(svalue);
+                ucpUSRMSColor.Value = BLShared.ColorFromStored(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USRMSAxisThikness);
@@ -218,7 +206,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USMaxRMSAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpUSMaxRMSColor.Value = ColorFromStoredName(svalue);
+                ucpUSMaxRMSColor.Value = BLShared.ColorFromStored(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USMaxRMSAxisThikness);
@@ -267,7 +255,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USRealPeakAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpUSPeakColor.Value = ColorFromStoredName(svalue);
+                ucpUSPeakColor.Value = BLShared.ColorFromStored(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USRealPeakAxisThikness);
@@ -315,7 +303,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USCrestFacAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpUSCrestColor.Value = ColorFromStoredName(svalue);
+                ucpUSCrestColor.Value = BLShared.ColorFromStored(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USCrestFacAxisThikness);
@@ -363,7 +351,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibAccRMSAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpVibAccRMSColor.Value = ColorFromStoredName(svalue);
+                ucpVibAccRMSColor.Value = BLShared.ColorFromStored(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibAccRMSAxisThikness);
@@ -411,7 +399,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibPeakAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpVibAccPeakColor.Value = ColorFromStoredName(svalue);
+                ucpVibAccPeakColor.Value = BLShared.ColorFromStored(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibPeakAxisThikness);
@@ -459,7 +447,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibCrestFacAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpVibAccCrestColor.Value = ColorFromStoredName(svalue);
+                ucpVibAccCrestColor.Value = BLShared.ColorFromStored(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibCrestFacAxisThikness);
@@ -507,7 +495,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibVeloRMSAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpVibVeloRMSColor.Value = ColorFromStoredName(svalue);
+                ucpVibVeloRMSColor.Value = BLShared.ColorFromStored(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibVeloRMSAxisThikness);
@@ -554,7 +542,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.HumidityRelValueAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpHumRelHumColor.Value = ColorFromStoredName(svalue);
+                ucpHumRelHumColor.Value = BLShared.ColorFromStored(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.HumidityRelValueAxisThikness);
@@ -601,7 +589,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.HumidityDryTempValueAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpHumDryTempColor.Value = ColorFromStoredName(svalue);
+                ucpHumDryTempColor.Value = BLShared.ColorFromStored(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.HumidityDryTempValueAxisThikness);
@@ -650,7 +638,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.TempValueAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpTempValueColor.Value = ColorFromStoredName(svalue);
+                ucpTempValueColor.Value = BLShared.ColorFromStored(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.TempValueAxisThikness);
@@ -698,7 +686,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.RPMValueAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpRPMValueColor.Value = ColorFromStoredName(svalue);
+                ucpRPMValueColor.Value = BLShared.ColorFromStored(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.RPMValueAxisThikness);
@@ -746,7 +734,7 @@ namespace UltraWave_Suite.SystemConfig
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.MFLValueAxisLineColor);
             if (svalue != string.Empty)
             {
-                ucpMFLValueColor.Value = ColorFromStoredName(svalue);
+                ucpMFLValueColor.Value = BLShared.ColorFromStored(svalue);
                 svalue = string.Empty;
             }
             svalue = _ConfigManager.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.MFLValueAxisThikness);

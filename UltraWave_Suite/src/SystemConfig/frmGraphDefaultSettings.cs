@@ -6,6 +6,7 @@ using System.Resources;
 using System.Text;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
+using UltraWave_Suite.Base_Classes;
 
 namespace UltraWave_Suite.SystemConfig
 {
@@ -121,11 +122,7 @@ namespace UltraWave_Suite.SystemConfig
             {
                 // The round trip relies on the name written by GetGeneralSettings through
                 // Color.Name.
-                Color tmpColor = Color.FromName(SetValue);
-                int tmpArgb;
-                if (!tmpColor.IsKnownColor && int.TryParse(SetValue, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out tmpArgb))
-                    tmpColor = Color.FromArgb(tmpArgb);
-                this.ucpBackColor.Value = tmpColor;
+                this.ucpBackColor.Value = BLShared.ColorFromStored(SetValue);
                 SetValue = string.Empty;
             }
             SetValue = sb.RetrieveStaticTrendingDefaultSetting(SysConfigBusinessLogic.StaticTrendingDefaults.ShowCrossCursor);

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Globalization;
+using UltraWave_Suite.Base_Classes;
 using System.Data;
 using System.Windows.Forms;
 using static UltraWave_Suite.SystemConfig.SysConfigBusinessLogic;
@@ -68,17 +68,6 @@ namespace UltraWave_Suite.SystemConfig
             }
         }
 
-        private static Color ColorFromSetting(string strVal)
-        {
-            Color clr = Color.FromName(strVal);
-            int argb;
-            if (!clr.IsKnownColor && int.TryParse(strVal, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out argb))
-            {
-                return Color.FromArgb(argb);
-            }
-            return clr;
-        }
-
         private void LoadMainSettings()
         {
             SysConfigBusinessLogic objSharedLibConfigBusinessLogic = new SysConfigBusinessLogic();
@@ -93,7 +82,7 @@ namespace UltraWave_Suite.SystemConfig
             strVal = objSharedLibConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibAccRMSAxisLineColor);
             if(strVal != string.Empty)
             {
-                this.ucpVibAccRMSColor.Value = ColorFromSetting(strVal);
+                this.ucpVibAccRMSColor.Value = BLShared.ColorFromStored(strVal);
                 strVal = string.Empty;
             }
             strVal = objSharedLibConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibAccRMSAxisShowMajorGridLines);
@@ -125,7 +114,7 @@ namespace UltraWave_Suite.SystemConfig
             strVal = objSharedLibConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibPeakAxisLineColor);
             if (strVal != string.Empty)
             {
-                this.ucpVibAccPeakColor.Value = ColorFromSetting(strVal);
+                this.ucpVibAccPeakColor.Value = BLShared.ColorFromStored(strVal);
                 strVal = string.Empty;
             }
             strVal = objSharedLibConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibPeakAxisShowMajorGridLines);
@@ -157,7 +146,7 @@ namespace UltraWave_Suite.SystemConfig
             strVal = objSharedLibConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibCrestFacAxisLineColor);
             if (strVal != string.Empty)
             {
-                this.ucpVibAccCrestColor.Value = ColorFromSetting(strVal);
+                this.ucpVibAccCrestColor.Value = BLShared.ColorFromStored(strVal);
                 strVal = string.Empty;
             }
             strVal = objSharedLibConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibCrestFacAxisShowMajorGridLines);
@@ -189,7 +178,7 @@ namespace UltraWave_Suite.SystemConfig
             strVal = objSharedLibConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibVeloRMSAxisLineColor);
             if (strVal != string.Empty)
             {
-                this.ucpVibVeloRMSColor.Value = ColorFromSetting(strVal);
+                this.ucpVibVeloRMSColor.Value = BLShared.ColorFromStored(strVal);
                 strVal = string.Empty;
             }
             strVal = objSharedLibConfigBusinessLogic.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.VibVeloRMSAxisShowMajorGridLines);
@@ -227,7 +216,7 @@ namespace UltraWave_Suite.SystemConfig
             strVal = objSharedLibConfigBusinessLogic.RetrieveGraphOverlaySetting(this._CurrentConfigType, StaticTrendingOverlaySettings.VibAccRMSAxisLineColor);
             if (strVal != string.Empty)
             {
-                this.ucpVibAccRMSColor.Value = ColorFromSetting(strVal);
+                this.ucpVibAccRMSColor.Value = BLShared.ColorFromStored(strVal);
                 strVal = string.Empty;
             }
             strVal = objSharedLibConfigBusinessLogic.RetrieveGraphOverlaySetting(this._CurrentConfigType, StaticTrendingOverlaySettings.VibAccRMSAxisShowMajorGridLines);
@@ -259,7 +248,7 @@ namespace UltraWave_Suite.SystemConfig
             strVal = objSharedLibConfigBusinessLogic.RetrieveGraphOverlaySetting(this._CurrentConfigType, StaticTrendingOverlaySettings.VibPeakAxisLineColor);
             if (strVal != string.Empty)
             {
-                this.ucpVibAccPeakColor.Value = ColorFromSetting(strVal);
+                this.ucpVibAccPeakColor.Value = BLShared.ColorFromStored(strVal);
                 strVal = string.Empty;
             }
             strVal = objSharedLibConfigBusinessLogic.RetrieveGraphOverlaySetting(this._CurrentConfigType, StaticTrendingOverlaySettings.VibPeakAxisShowMajorGridLines);
@@ -291,7 +280,7 @@ namespace UltraWave_Suite.SystemConfig
             strVal = objSharedLibConfigBusinessLogic.RetrieveGraphOverlaySetting(this._CurrentConfigType, StaticTrendingOverlaySettings.VibCrestFacAxisLineColor);
             if (strVal != string.Empty)
             {
-                this.ucpVibAccCrestColor.Value = ColorFromSetting(strVal);
+                this.ucpVibAccCrestColor.Value = BLShared.ColorFromStored(strVal);
                 strVal = string.Empty;
             }
             strVal = objSharedLibConfigBusinessLogic.RetrieveGraphOverlaySetting(this._CurrentConfigType, StaticTrendingOverlaySettings.VibCrestFacAxisShowMajorGridLines);
@@ -323,7 +312,7 @@ namespace UltraWave_Suite.SystemConfig
             strVal = objSharedLibConfigBusinessLogic.RetrieveGraphOverlaySetting(this._CurrentConfigType, StaticTrendingOverlaySettings.VibVeloRMSAxisLineColor);
             if (strVal != string.Empty)
             {
-                this.ucpVibVeloRMSColor.Value = ColorFromSetting(strVal);
+                this.ucpVibVeloRMSColor.Value = BLShared.ColorFromStored(strVal);
                 strVal = string.Empty;
             }
             strVal = objSharedLibConfigBusinessLogic.RetrieveGraphOverlaySetting(this._CurrentConfigType, StaticTrendingOverlaySettings.VibVeloRMSAxisShowMajorGridLines);

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using System.Drawing.Printing;
-using System.Globalization;
+using UltraWave_Suite.Base_Classes;
 
 
 namespace UltraWave_Suite.SystemConfig
@@ -56,7 +56,7 @@ namespace UltraWave_Suite.SystemConfig
             {
                 // Colours round-trip by Color.Name, so this must stay paired with
                 // ucpRPMValueColor.Color.Name when saving.
-                ucpRPMValueColor.Value = ColorFromStoredName(_ConfigValue);
+                ucpRPMValueColor.Value = BLShared.ColorFromStored(_ConfigValue);
                 _ConfigValue = String.Empty;
             }
 
@@ -104,7 +104,7 @@ namespace UltraWave_Suite.SystemConfig
             _ConfigValue = SCSector.RetrieveGraphOverlaySetting(_CurrentConfigType, SysConfigBusinessLogic.StaticTrendingOverlaySettings.RPMValueAxisLineColor);
             if (_ConfigValue != String.Empty)
             {
-                ucpRPMValueColor.Value = ColorFromStoredName(_ConfigValue);
+                ucpRPMValueColor.Value = BLShared.ColorFromStored(_ConfigValue);
                 _ConfigValue = String.Empty;
             }
 
@@ -198,13 +198,5 @@ namespace UltraWave_Suite.SystemConfig
             return GetOverlaySettings();
         }
 
-        private static Color ColorFromStoredName(string name)
-        {
-            Color c = Color.FromName(name);
-            int argb;
-            if (!c.IsKnownColor && int.TryParse(name, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out argb))
-                c = Color.FromArgb(argb);
-            return c;
-        }
     }
 }

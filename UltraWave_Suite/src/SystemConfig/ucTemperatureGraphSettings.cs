@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Globalization;
+using UltraWave_Suite.Base_Classes;
 using System.Windows.Forms;
 using static UltraWave_Suite.SystemConfig.SysConfigBusinessLogic;
 
@@ -68,7 +68,7 @@ namespace UltraWave_Suite.SystemConfig
             {
                 // The stored text is the Color.Name written by GetMainSettings and is turned back
                 // into a colour by name, or from its ARGB hex form for an unnamed colour.
-                ucpTempValueColor.Value = ParseStoredColor(_settingValue);
+                ucpTempValueColor.Value = BLShared.ColorFromStored(_settingValue);
                 _settingValue = string.Empty;
             }
 
@@ -116,7 +116,7 @@ namespace UltraWave_Suite.SystemConfig
             _settingValue = sysConfigBusinessLogic.RetrieveGraphOverlaySetting(_CurrentConfigType, StaticTrendingOverlaySettings.TempValueAxisLineColor);
             if (_settingValue != string.Empty)
             {
-                ucpTempValueColor.Value = ParseStoredColor(_settingValue);
+                ucpTempValueColor.Value = BLShared.ColorFromStored(_settingValue);
                 _settingValue = string.Empty;
             }
 
@@ -143,17 +143,6 @@ namespace UltraWave_Suite.SystemConfig
                 unMainTempValueY.Value = Convert.ToDouble(_settingValue);
                 _settingValue = string.Empty;
             }
-        }
-
-        private static Color ParseStoredColor(string value)
-        {
-            Color color = Color.FromName(value);
-            int argb;
-            if (!color.IsKnownColor && int.TryParse(value, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out argb))
-            {
-                color = Color.FromArgb(argb);
-            }
-            return color;
         }
 
         /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using System.Globalization;
+using UltraWave_Suite.Base_Classes;
 
 namespace UltraWave_Suite.SystemConfig
 {
@@ -29,15 +29,6 @@ namespace UltraWave_Suite.SystemConfig
             {
                 return _CurrentConfigType;
             }
-        }
-
-        private static Color ColorFromStored(string value)
-        {
-            Color c = Color.FromName(value);
-            int argb;
-            if (!c.IsKnownColor && int.TryParse(value, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out argb))
-                c = Color.FromArgb(argb);
-            return c;
         }
 
         /// <summary>
@@ -78,7 +69,7 @@ namespace UltraWave_Suite.SystemConfig
                 // Colours are stored by Color.Name. On load a known name such as "Red" is rebuilt
                 // with Color.FromName, and any other name is read as the ARGB hex text that
                 // Color.Name gives for an unnamed colour.
-                ucpUSRMSColor.Value = ColorFromStored(_temp);
+                ucpUSRMSColor.Value = BLShared.ColorFromStored(_temp);
                 _temp = String.Empty;
             }
             _temp = bl.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USRMSAxisShowMajorGridLines);
@@ -112,7 +103,7 @@ namespace UltraWave_Suite.SystemConfig
             _temp = bl.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USMaxRMSAxisLineColor);
             if (_temp != String.Empty)
             {
-                ucpUSMaxRMSColor.Value = ColorFromStored(_temp);
+                ucpUSMaxRMSColor.Value = BLShared.ColorFromStored(_temp);
                 _temp = String.Empty;
             }
             _temp = bl.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USMaxRMSAxisShowMajorGridLines);
@@ -143,7 +134,7 @@ namespace UltraWave_Suite.SystemConfig
             _temp = bl.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USRealPeakAxisLineColor);
             if (_temp != String.Empty)
             {
-                ucpUSPeakColor.Value = ColorFromStored(_temp);
+                ucpUSPeakColor.Value = BLShared.ColorFromStored(_temp);
                 _temp = String.Empty;
             }
             _temp = bl.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USRealPeakAxisShowMajorGridLines);
@@ -174,7 +165,7 @@ namespace UltraWave_Suite.SystemConfig
             _temp = bl.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USCrestFacAxisLineColor);
             if (_temp != String.Empty)
             {
-                ucpUSCrestColor.Value = ColorFromStored(_temp);
+                ucpUSCrestColor.Value = BLShared.ColorFromStored(_temp);
                 _temp = String.Empty;
             }
             _temp = bl.RetrieveStaticTrendingGraphSetting(StaticTrendingGraphSettings.USCrestFacAxisShowMajorGridLines);
@@ -218,7 +209,7 @@ namespace UltraWave_Suite.SystemConfig
             _temp = bl.RetrieveGraphOverlaySetting(_CurrentConfigType, StaticTrendingOverlaySettings.USRMSAxisLineColor);
             if (_temp != String.Empty)
             {
-                ucpUSRMSColor.Value = ColorFromStored(_temp);
+                ucpUSRMSColor.Value = BLShared.ColorFromStored(_temp);
                 _temp = String.Empty;
             }
             _temp = bl.RetrieveGraphOverlaySetting(_CurrentConfigType, StaticTrendingOverlaySettings.USRMSAxisShowMajorGridLines);
@@ -249,7 +240,7 @@ namespace UltraWave_Suite.SystemConfig
             _temp = bl.RetrieveGraphOverlaySetting(_CurrentConfigType, StaticTrendingOverlaySettings.USMaxRMSAxisLineColor);
             if (_temp != String.Empty)
             {
-                ucpUSMaxRMSColor.Value = ColorFromStored(_temp);
+                ucpUSMaxRMSColor.Value = BLShared.ColorFromStored(_temp);
                 _temp = String.Empty;
             }
             _temp = bl.RetrieveGraphOverlaySetting(_CurrentConfigType, StaticTrendingOverlaySettings.USMaxRMSAxisShowMajorGridLines);
@@ -280,7 +271,7 @@ namespace UltraWave_Suite.SystemConfig
             _temp = bl.RetrieveGraphOverlaySetting(_CurrentConfigType, StaticTrendingOverlaySettings.USRealPeakAxisLineColor);
             if (_temp != String.Empty)
             {
-                ucpUSPeakColor.Value = ColorFromStored(_temp);
+                ucpUSPeakColor.Value = BLShared.ColorFromStored(_temp);
                 _temp = String.Empty;
             }
             _temp = bl.RetrieveGraphOverlaySetting(_CurrentConfigType, StaticTrendingOverlaySettings.USRealPeakAxisShowMajorGridLines);
@@ -311,7 +302,7 @@ namespace UltraWave_Suite.SystemConfig
             _temp = bl.RetrieveGraphOverlaySetting(_CurrentConfigType, StaticTrendingOverlaySettings.USCrestFacAxisLineColor);
             if (_temp != String.Empty)
             {
-                ucpUSCrestColor.Value = ColorFromStored(_temp);
+                ucpUSCrestColor.Value = BLShared.ColorFromStored(_temp);
                 _temp = String.Empty;
             }
             _temp = bl.RetrieveGraphOverlaySetting(_CurrentConfigType, StaticTrendingOverlaySettings.USCrestFacAxisShowMajorGridLines);

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using System.Globalization;
+using UltraWave_Suite.Base_Classes;
 
 namespace UltraWave_Suite.SystemConfig
 {
@@ -26,13 +26,7 @@ namespace UltraWave_Suite.SystemConfig
             sSettingValue = oSysConfig.RetrieveStaticTrendingGraphSetting(SysConfigBusinessLogic.StaticTrendingGraphSettings.XAxisLineColor);
             if (sSettingValue != string.Empty)
             {
-                // Color.FromName does not throw on an unknown name. It returns a colour that is
-                // not a known colour and has an ARGB value of zero, so a hex ARGB name is parsed instead.
-                Color oLineColor = Color.FromName(sSettingValue);
-                int iArgb;
-                if (!oLineColor.IsKnownColor && int.TryParse(sSettingValue, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out iArgb))
-                    oLineColor = Color.FromArgb(iArgb);
-                ucpXLineColor.Value = oLineColor;
+                ucpXLineColor.Value = BLShared.ColorFromStored(sSettingValue);
                 sSettingValue = string.Empty;
             }
 
