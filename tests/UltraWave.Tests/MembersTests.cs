@@ -158,6 +158,19 @@ namespace UltraWave.Tests
         }
 
         [Fact]
+        public void HumidityAlarm_OnDryOrRelativeHumidity_IsShownUnderThatField()
+        {
+            Alarm alarm = new Alarm();
+            alarm.AlarmName = "Store room";
+            alarm.AlarmSensor = new Sensor { SensorName = "HT1", SensorGroupType = SensorBusinessLogic.SensorGroups.Humidity_Temperature };
+
+            alarm.TriggerField = AlarmBusinessLogic.FieldsOnTrigger.Dry;
+            Assert.Equal("Store room\\HT1\\Dry Temperature", alarm.AlarmDisplayName);
+            alarm.TriggerField = AlarmBusinessLogic.FieldsOnTrigger.RelativeHumidity;
+            Assert.Equal("Store room\\HT1\\Relative Humidity", alarm.AlarmDisplayName);
+        }
+
+        [Fact]
         public void SurveyList_SavedWithPoints_IsReadBackWithEachPointOnce()
         {
             MeasurementNode first = NewPoint("Inlet");

@@ -70,11 +70,11 @@ namespace UltraWave_Suite.Alarm
                 {
                     if(_TriggerField == AlarmBusinessLogic.FieldsOnTrigger.Dry)
                     {
-                        TriggerOn = "Relative Humidity";
+                        TriggerOn = "Dry Temperature";
                     }
                     else if (_TriggerField == AlarmBusinessLogic.FieldsOnTrigger.RelativeHumidity)
                     {
-                        TriggerOn = "Dry Temperature";
+                        TriggerOn = "Relative Humidity";
                     }
                 }
                 else if (_AlarmSensor.SensorGroupType == SensorBusinessLogic.SensorGroups.Accelerometer_Basic)
