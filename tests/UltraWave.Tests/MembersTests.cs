@@ -171,6 +171,19 @@ namespace UltraWave.Tests
         }
 
         [Fact]
+        public void MeasurementPoint_AsConstructed_IsAStaticOrDynamicPointOfMeasureBySensor()
+        {
+            MeasurementNode basic = new MeasurementNode { CategoryDetail = new CategoryDetail { CategorySensor = m_Thermometer } };
+            MeasurementNode extended = new MeasurementNode(new MeasurementNode
+            {
+                CategoryDetail = new CategoryDetail { CategorySensor = m_Db.FactorySensor(SensorBusinessLogic.SensorGroups.Ultrasound_Extended) }
+            });
+
+            Assert.Equal(NodeBusinessLogic.TreeNodeTypes340.PointOfMeasureStatic, basic.GetTreeNodeType340());
+            Assert.Equal(NodeBusinessLogic.TreeNodeTypes340.PointOfMeasureDynamic, extended.GetTreeNodeType340());
+        }
+
+        [Fact]
         public void SurveyList_SavedWithPoints_IsReadBackWithEachPointOnce()
         {
             MeasurementNode first = NewPoint("Inlet");

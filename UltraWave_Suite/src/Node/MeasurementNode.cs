@@ -105,14 +105,14 @@ namespace UltraWave_Suite.Node
         /// <returns></returns>
         public override NodeBusinessLogic.TreeNodeTypes340 GetTreeNodeType340()
         {
-            // Child type is checked before tree type. A node left as the constructors set it has
-            // ChildNodeType None and returns Asset. It reaches the IsExtended branch only if
-            // ChildNodeType changes and TreeNodeType is still Category.
+            // Child type is checked before tree type. A node left as the constructors set it
+            // (TreeNodeType Category, ChildNodeType None) skips the Asset branch and reaches the
+            // IsExtended branch, which needs CategoryDetail and its sensor.
             if (_ChildNodeType == NodeBusinessLogic.ChildNodeTypes.Category) //that means we are going two level up to the tree of K2 system
             {
                 return NodeBusinessLogic.TreeNodeTypes340.PointOfMeasure;
             }
-            else if (_ChildNodeType == NodeBusinessLogic.ChildNodeTypes.None)
+            else if (_ChildNodeType == NodeBusinessLogic.ChildNodeTypes.None && _TreeNodeType != NodeBusinessLogic.TreeNodeTypes.Category)
             {
                 return NodeBusinessLogic.TreeNodeTypes340.Asset;
             }
