@@ -184,6 +184,18 @@ namespace UltraWave.Tests
         }
 
         [Fact]
+        public void NodeNamesUpdate_ForAnExtendedSensorNeitherHeterodynedNorRaw_NamesItsPointsAfterTheSensor()
+        {
+            // TTR2 (0x0313) is an extended ultrasound sensor outside the heterodyned and raw lists.
+            Sensor ttr2 = new SensorBusinessLogic().RetrieveSensor("0x0313");
+            MeasurementNode point = new NodeBusinessLogic().SaveAndRetrieveCategory("Steam trap", m_Db.NewArea("Steam trap machine", m_DatabaseID), ttr2.SoftID, null, null, null, null, null, null, null, null);
+
+            Assert.True(new SensorDataAccess().UpdateMeasurementNodeNamesExtension_2012November16(ttr2, ttr2));
+
+            Assert.Equal(ttr2.SensorName, new NodeBusinessLogic().RetrieveCategory(point.NodeID.Value).NodeName);
+        }
+
+        [Fact]
         public void SurveyList_SavedWithPoints_IsReadBackWithEachPointOnce()
         {
             MeasurementNode first = NewPoint("Inlet");

@@ -612,7 +612,9 @@ namespace UltraWave_Suite.Sensor
         /// Rewrites the node names of one sensor. Nodes are found through tbl_mast_categorydetail
         /// by soft_id, not by their current name, so this works whatever the nodes are called now.
         /// Suffixes are "(DY-Ht)" and "(DY-Rw)" for extended sensors and "(ST-Ht)" and "(ST-Rw)"
-        /// for basic ones. Example: static raw sensor "A1" gives "A1(ST-Rw)".
+        /// for basic ones; an extended sensor that is neither heterodyned nor raw, and a basic one
+        /// outside those groups, gives the plain sensor name. Example: static raw sensor "A1" gives
+        /// "A1(ST-Rw)".
         /// </summary>
         public bool UpdateMeasurementNodeNamesExtension_2012November16(Sensor CurrentSensor, Sensor NewSensor)
         {
@@ -634,6 +636,8 @@ namespace UltraWave_Suite.Sensor
                                 sOldNameExtension = CurrentSensor.SensorName + "(DY-Ht)";
                             else if (CurrentSensor.IsDynamicRaw)
                                 sOldNameExtension = CurrentSensor.SensorName + "(DY-Rw)";
+                            else
+                                sOldNameExtension = NewSensor.SensorName;
                         }
                         else
                         {
