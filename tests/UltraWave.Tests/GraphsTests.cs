@@ -264,6 +264,75 @@ namespace UltraWave.Tests
             Assert.Equal(System.Drawing.Color.FromArgb(0x33, 0x66, 0x99).ToArgb(), curve.LineColor.ToArgb());
         }
 
+        /// <summary>
+        /// The legend of a LubeSense point showing its five axes (RMS, max RMS, peak, crest factor, grease
+        /// quantity), each in a colour of its own: every row's line is in the picture and nothing runs off its bottom.
+        /// </summary>
+        [Fact]
+        public void Legend_OfAPointShowingFiveAxes_DrawsEveryRowInThePicture()
+        {
+            BLShared.CurrentUICulture = new CultureInfo("en-US");
+            NodeBusinessLogic nodes = new NodeBusinessLogic();
+            int area = m_Db.NewArea("Legend", m_Db.Database("Graphs"));
+            MeasurementNode point = nodes.SaveAndRetrieveCategory("Bearing", area, LubeSenseSensor().SoftID, null, null, null, null, null, null, null, null);
+            var main = UltraWave_Suite.SystemConfig.SysConfigBusinessLogic.SysConfigTypes.StaticTrending_MainGraph;
+            var settings = new System.Collections.Generic.List<UltraWave_Suite.SystemConfig.SysConfig>();
+            var axes = new System.Collections.Generic.Dictionary<string, System.Drawing.Color> {
+                { "LubeSenseRMS", System.Drawing.Color.Red }, { "LubeSenseMaxRMS", System.Drawing.Color.Lime },
+                { "LubeSenseRealPeak", System.Drawing.Color.Blue }, { "LubeSenseCrestFac", System.Drawing.Color.Magenta },
+                { "LubeSenseGreaseQty", System.Drawing.Color.Cyan } };
+            foreach (var axis in axes)
+            {
+                settings.Add(new UltraWave_Suite.SystemConfig.SysConfig(main, Setting("Show" + axis.Key + "Axis"), "1"));
+                settings.Add(new UltraWave_Suite.SystemConfig.SysConfig(main, Setting(axis.Key + "AxisLineColor"), axis.Value.Name));
+                settings.Add(new UltraWave_Suite.SystemConfig.SysConfig(main, Setting(axis.Key + "AxisStyle"), "0"));
+            }
+            var legend = new UltraWave_Suite.Basic_Trending.frmLegends(point, new System.Collections.Generic.List<MeasurementNode>(), settings, null, null, null);
+            BindingFlags member = BindingFlags.NonPublic | BindingFlags.Instance;
+
+            WithTheMainTree(() => typeof(UltraWave_Suite.Basic_Trending.frmLegends).GetMethod("frmLegends_Load", member).Invoke(legend, new object[] { legend, EventArgs.Empty }));
+
+            System.Drawing.Bitmap picture = (System.Drawing.Bitmap)typeof(UltraWave_Suite.Basic_Trending.frmLegends).GetField("bmp", member).GetValue(legend);
+            var drawn = new System.Collections.Generic.HashSet<int>();
+            for (int y = 0; y < picture.Height; y++)
+                for (int x = 0; x < picture.Width; x++)
+                    drawn.Add(picture.GetPixel(x, y).ToArgb());
+            foreach (var axis in axes)
+                Assert.True(drawn.Contains(axis.Value.ToArgb()), axis.Key);
+            for (int x = 0; x < picture.Width; x++)
+                Assert.Equal(System.Drawing.Color.White.ToArgb(), picture.GetPixel(x, picture.Height - 1).ToArgb());
+        }
+
+        /// <summary>
+        /// Runs action with a main window's tree in place, as the program has one whenever a trend is open; the tree
+        /// that was there before is put back.
+        /// </summary>
+        private static void WithTheMainTree(Action action)
+        {
+            Infragistics.Win.UltraWinTree.UltraTree before = BLShared.GetRefutMaintTree();
+            Infragistics.Win.UltraWinTree.UltraTree tree = before ?? new Infragistics.Win.UltraWinTree.UltraTree();
+            BLShared.SetRefutMainTree(ref tree);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                BLShared.SetRefutMainTree(ref before);
+            }
+        }
+
+        private Sensor LubeSenseSensor()
+        {
+            SensorBusinessLogic sensors = new SensorBusinessLogic();
+            return sensors.RetrieveAllSensorsInSensorGroup(sensors.RetrieveSensorGroup(SensorBusinessLogic.SensorGroups.Ultrasound_Basic).SensorGroupID.Value).First(sensor => sensor.IsLubeSense);
+        }
+
+        private static UltraWave_Suite.SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings Setting(string name)
+        {
+            return (UltraWave_Suite.SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings)Enum.Parse(typeof(UltraWave_Suite.SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings), name);
+        }
+
         private static RPMMeasurement Reading(MeasurementNode point, Sensor sensor, DateTime measured, double rpm)
         {
             RPMMeasurement reading = new RPMMeasurement();

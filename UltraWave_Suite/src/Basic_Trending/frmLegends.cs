@@ -122,13 +122,12 @@ namespace UltraWave_Suite.Basic_Trending
             RetrievePaths();
             // Width is (longest path length + 30) * 9 pixels. The +30 leaves room for the line
             // swatch and the axis name that follows the path, and 9 is an approximate pixel width
-            // per character. For example, a 40-character path gives (40 + 30) * 9 = 630 px. Height
-            // allows 105 px for each point, so a main point with two overlays gives 3 * 105 = 315
-            // px. Each legend row takes 25 px and the first row starts at y = 20. A point that
-            // shows five axes therefore needs 125 px, which is more than its 105 px share, so rows
-            // can run past the bottom of the picture when many axes are shown.
+            // per character. For example, a 40-character path gives (40 + 30) * 9 = 630 px. Each
+            // legend row takes 25 px, the first row starts at y = 20, and a point shows at most five
+            // axes (a LubeSense point), so height allows 125 px for each point plus those 20 px. A
+            // main point with two overlays gives 3 * 125 + 20 = 395 px, and the last row fits.
             bmp = new Bitmap(((_MaxPathLength + 30)
-                              * 9), (_OverlayCount * 105), PixelFormat.Format32bppPArgb);
+                              * 9), ((_OverlayCount * 125) + 20), PixelFormat.Format32bppPArgb);
             Graphics _bitmapGraphics = Graphics.FromImage(bmp);
             // The picture is cleared to white so that it matches the white panel behind it. A
             // copied image also needs an opaque background, because transparent pixels could look
@@ -174,7 +173,7 @@ namespace UltraWave_Suite.Basic_Trending
 
             g.DrawLine(p, 20, yPos, 130, yPos);
             g.DrawString(LegentItemTitle, font1, brush1, 150, yPos);
-            // 25 px per row is the step that the 105 px per-point height in frmLegends_Load is
+            // 25 px per row is the step that the 125 px per-point height in frmLegends_Load is
             // based on. If this step is changed, that height has to be checked as well.
             yPos += 25;
         }
