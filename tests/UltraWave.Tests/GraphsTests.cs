@@ -304,6 +304,57 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
+        /// The CSV export of a LubeSense point shown alone, with one reading that has all five measures (RMS, max RMS,
+        /// peak, crest factor, grease quantity): the reading's line holds each of them.
+        /// </summary>
+        [Fact]
+        public void StaticTrendExport_LubeSensePointAlone_KeepsEveryMeasure()
+        {
+            Sensor sensor = LubeSenseSensor();
+            MeasurementNode point = new NodeBusinessLogic().SaveAndRetrieveCategory("Bearing", m_Db.NewArea("LubeExport", m_Db.Database("Graphs")), sensor.SoftID, null, null, null, null, null, null, null, null);
+            int? gun = new UltraWave_Suite.GreaseGun.GreaseGunBusinessLogic().SaveGreaseGun(new UltraWave_Suite.GreaseGun.GreaseGun(null, "G2", 9, 2));
+            UltraWave_Suite.GreaseGun.GreaseGunBusinessLogic.RefreshGreaseGunListCache();
+            m_Db.Scalar("INSERT INTO {schema}.tbl_tran_measur_ultrabasic (node_id, mes_flag, mes_softid, mes_rms, mes_peak, mes_realpeak, mes_datetime, mes_op_id, mes_nb_grease_shot, mes_greasegun_id) " +
+                        "VALUES (@p0, 0, @p1, 20, 25, 30, '2024-03-01 10:00', @p2, 7, @p3);",
+                        point.NodeID.Value, sensor.SoftID, new OperatorBusinessLogic().RetrieveDefaultOperator().OperatorID.Value, gun.Value);
+
+            AssertStaticTrendExportKeepsEveryMeasure(point, SensorBusinessLogic.SensorGroups.Ultrasound_Basic, 5);
+        }
+
+        /// <summary>
+        /// Builds the static trend window of the point as the program opens it, draws its graph and writes its CSV
+        /// export: the first line holds every measure of the point's single reading.
+        /// </summary>
+        private void AssertStaticTrendExportKeepsEveryMeasure(MeasurementNode point, SensorBusinessLogic.SensorGroups group, int measures)
+        {
+            BLShared.CurrentCulture = new CultureInfo("en-US");
+            BLShared.PCCulture = new CultureInfo("en-US");
+            BLShared.CurrentUICulture = new CultureInfo("en-US");
+            DataRow reading = new UltraWave_Suite.Basic_Trending.StatTrendDataAccess().GetGraphLayerData(group,
+                point.NodeID.Value, UltraWave_Suite.MeasurementParameter.MesParaBusinessLogic.MeasurementLimits.All, "").Rows.Cast<DataRow>().Single();
+            // Every axis of the main graph ticked in the trend's settings.
+            var manager = new UltraWave_Suite.Basic_Trending.StatTrendBusinessLogic(point.NodeID.Value);
+            foreach (UltraWave_Suite.SystemConfig.SysConfig setting in manager.GraphSettings)
+                if (((UltraWave_Suite.SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings)setting.SysConfigSettingID.Value).ToString().EndsWith("Axis"))
+                    setting.ConfigValue = "1";
+            var form = new UltraWave_Suite.Basic_Trending.frmStaticTrending(manager);
+            BindingFlags member = BindingFlags.NonPublic | BindingFlags.Instance;
+            WithTheMainTree(() => Assert.True((bool)typeof(UltraWave_Suite.Basic_Trending.frmStaticTrending).GetMethod("CreateGraph", member).Invoke(form, new object[] { false })));
+            System.IO.MemoryStream file = new System.IO.MemoryStream();
+            System.IO.StreamWriter writer = new System.IO.StreamWriter(file);
+            typeof(UltraWave_Suite.Basic_Trending.frmStaticTrending).GetField("m_CSVWriter", member).SetValue(form, writer);
+
+            typeof(UltraWave_Suite.Basic_Trending.frmStaticTrending).GetMethod("WriteToCSV_CurveCombined", member).Invoke(form, null);
+
+            writer.Flush();
+            string[] fields = new System.IO.StreamReader(new System.IO.MemoryStream(file.ToArray())).ReadLine().Split(new[] { CultureInfo.CurrentCulture.TextInfo.ListSeparator }, StringSplitOptions.None);
+            var values = reading.Table.Columns.Cast<DataColumn>().Where(column => column.ColumnName != UltraWave_Suite.Basic_Trending.StatTrendBusinessLogic.LayerDataColumns.MeasureDate.ToString()).ToList();
+            Assert.Equal(measures, values.Select(column => reading[column]).Distinct().Count());
+            foreach (DataColumn column in values)
+                Assert.True(fields.Contains(Convert.ToString(reading[column], CultureInfo.CurrentCulture)), column.ColumnName + " " + reading[column] + " not in " + string.Join("|", fields));
+        }
+
+        /// <summary>
         /// Runs action with a main window's tree in place, as the program has one whenever a trend is open; the tree
         /// that was there before is put back.
         /// </summary>

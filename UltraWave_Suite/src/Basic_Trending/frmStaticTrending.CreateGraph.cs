@@ -98,11 +98,13 @@ namespace UltraWave_Suite.Basic_Trending
 				if (LayerDataTable != null)
 				{
 					// The export buffer is sized from the main table only when there are no
-					// overlays: one row per data row and four columns. With overlays present, the
-					// existing buffer and _XlDateAdded are left as they are.
+					// overlays: one row per data row and six columns, the date and one column for
+					// each layer a point can show at once (RMS, max RMS or velocity, crest factor,
+					// peak, grease quantity). With overlays present, the existing buffer and
+					// _XlDateAdded are left as they are.
 					if (_GraphManager.OverlayCategoryList.Count == 0)
 					{
-						myExcelData = new Object[LayerDataTable.Rows.Count, 4];
+						myExcelData = new Object[LayerDataTable.Rows.Count, 6];
 						_XlDateAdded = false;
 					}
 

@@ -18,8 +18,8 @@ namespace UltraWave_Suite.Basic_Trending
         }
 
         /// <summary>
-        /// Main point only: one line a measurement, the date and the values of the four columns the graph was
-        /// built from (myExcelData).
+        /// Main point only: one line a measurement, the date and the values of the layers the graph was built from,
+        /// each layer in a column of its own (myExcelData).
         /// </summary>
         private void WriteToCSV_CurveCombined()
         {

@@ -24,7 +24,7 @@ namespace UltraWave_Suite.Basic_Trending
 
         /// <summary>
         /// Adds the grease-quantity curve for the main measurement point to the pane PaneKey and,
-        /// when only the main point is shown, fills column 3 of the export table. Unlike the
+        /// when only the main point is shown, fills column 5 of the export table. Unlike the
         /// vibration layers, rows with an empty grease value are skipped entirely, so they produce
         /// no point and no table entry.
         /// </summary>
@@ -79,7 +79,7 @@ namespace UltraWave_Suite.Basic_Trending
                             }
                             if (MainAccRMS != double.MaxValue)
                             {
-                                myExcelData[i, 3] = MainAccRMS;
+                                myExcelData[i, 5] = MainAccRMS;
                             }
                         }
                     }

@@ -77,7 +77,7 @@ namespace UltraWave_Suite.Basic_Trending
 
                             if (value != System.Double.MaxValue)
                             {
-                                // Column 1 holds RMS. Columns 2 and 3 are written by the other
+                                // Column 1 holds RMS. Columns 2 to 5 are written by the other
                                 // layer methods, and column 0 holds the date.
                                 myExcelData[dtIndx, 1] = value;
                             }
@@ -338,8 +338,8 @@ namespace UltraWave_Suite.Basic_Trending
 
                             if (value != System.Double.MaxValue)
                             {
-                                // Peak values are written to column 2.
-                                myExcelData[dtIndx, 2] = value;
+                                // Peak values are written to column 4.
+                                myExcelData[dtIndx, 4] = value;
                             }
                         }
                         #endregion
