@@ -78,9 +78,8 @@ namespace UltraWave_Suite.Basic_Trending
                         }
                         if (ScaleFactor != Double.MaxValue)
                         {
-                            // Crest factor goes to export column 3. Dry temperature, relative
-                            // humidity and temperature all write column 1, so they are meant to be
-                            // exclusive for a single chart.
+                            // Crest factor goes to export column 3. Dry temperature and
+                            // temperature write column 1 and relative humidity column 2.
                             myExcelData[MeasureIndex, 3] = ScaleFactor;
                         }
                     }
@@ -192,7 +191,7 @@ namespace UltraWave_Suite.Basic_Trending
                         if (_Temperature != Double.MaxValue)
                         {
                             // Dry temperature shares export column 1 with the other single-value
-                            // layers.
+                            // layers; relative humidity, shown beside it, has column 2.
                             myExcelData[MeasureIndex, 1] = _Temperature;
                         }
                     }
@@ -293,9 +292,9 @@ namespace UltraWave_Suite.Basic_Trending
                         }
                         if (_Temperature != Double.MaxValue)
                         {
-                            // Relative humidity goes to export column 1, the same column as the
-                            // temperature layers.
-                            myExcelData[MeasureIndex, 1] = _Temperature;
+                            // Relative humidity goes to export column 2, beside the dry
+                            // temperature in column 1.
+                            myExcelData[MeasureIndex, 2] = _Temperature;
                         }
                     }
                 }

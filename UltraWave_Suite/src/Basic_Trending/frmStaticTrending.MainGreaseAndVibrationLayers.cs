@@ -430,7 +430,7 @@ namespace UltraWave_Suite.Basic_Trending
                         }
                         if (MainPeakAcceleration != double.MaxValue)
                         {
-                            myExcelData[i, 2] = MainPeakAcceleration;
+                            myExcelData[i, 4] = MainPeakAcceleration;
                         }
                     }
                 }
