@@ -338,6 +338,22 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
+        /// The CSV export of an ultrasound point shown alone, with one reading that has all four measures (RMS, max RMS,
+        /// peak, crest factor): the reading's line holds each of them.
+        /// </summary>
+        [Fact]
+        public void StaticTrendExport_UltrasoundPointAlone_KeepsEveryMeasure()
+        {
+            Sensor sensor = m_Db.FactorySensor(SensorBusinessLogic.SensorGroups.Ultrasound_Basic);
+            MeasurementNode point = new NodeBusinessLogic().SaveAndRetrieveCategory("Bearing", m_Db.NewArea("USExport", m_Db.Database("Graphs")), sensor.SoftID, null, null, null, null, null, null, null, null);
+            m_Db.Scalar("INSERT INTO {schema}.tbl_tran_measur_ultrabasic (node_id, mes_flag, mes_softid, mes_rms, mes_peak, mes_realpeak, mes_datetime, mes_op_id) " +
+                        "VALUES (@p0, 0, @p1, 20, 25, 30, '2024-03-01 10:00', @p2);",
+                        point.NodeID.Value, sensor.SoftID, new OperatorBusinessLogic().RetrieveDefaultOperator().OperatorID.Value);
+
+            AssertStaticTrendExportKeepsEveryMeasure(point, SensorBusinessLogic.SensorGroups.Ultrasound_Basic, 4);
+        }
+
+        /// <summary>
         /// Builds the static trend window of the point as the program opens it, draws its graph and writes its CSV
         /// export: the first line holds every measure of the point's single reading.
         /// </summary>

@@ -360,7 +360,7 @@ namespace UltraWave_Suite.Basic_Trending
 
                             if (USPeakValue != double.MaxValue)
                             {
-                                myExcelData[i, 2] = USPeakValue;
+                                myExcelData[i, 4] = USPeakValue;
                             }
                         }
                     }
