@@ -264,6 +264,158 @@ namespace UltraWave.Tests
             Assert.Equal(System.Drawing.Color.FromArgb(0x33, 0x66, 0x99).ToArgb(), curve.LineColor.ToArgb());
         }
 
+        /// <summary>
+        /// The legend of a LubeSense point showing its five axes (RMS, max RMS, peak, crest factor, grease
+        /// quantity), each in a colour of its own: every row's line is in the picture and nothing runs off its bottom.
+        /// </summary>
+        [Fact]
+        public void Legend_OfAPointShowingFiveAxes_DrawsEveryRowInThePicture()
+        {
+            BLShared.CurrentUICulture = new CultureInfo("en-US");
+            NodeBusinessLogic nodes = new NodeBusinessLogic();
+            int area = m_Db.NewArea("Legend", m_Db.Database("Graphs"));
+            MeasurementNode point = nodes.SaveAndRetrieveCategory("Bearing", area, LubeSenseSensor().SoftID, null, null, null, null, null, null, null, null);
+            var main = UltraWave_Suite.SystemConfig.SysConfigBusinessLogic.SysConfigTypes.StaticTrending_MainGraph;
+            var settings = new System.Collections.Generic.List<UltraWave_Suite.SystemConfig.SysConfig>();
+            var axes = new System.Collections.Generic.Dictionary<string, System.Drawing.Color> {
+                { "LubeSenseRMS", System.Drawing.Color.Red }, { "LubeSenseMaxRMS", System.Drawing.Color.Lime },
+                { "LubeSenseRealPeak", System.Drawing.Color.Blue }, { "LubeSenseCrestFac", System.Drawing.Color.Magenta },
+                { "LubeSenseGreaseQty", System.Drawing.Color.Cyan } };
+            foreach (var axis in axes)
+            {
+                settings.Add(new UltraWave_Suite.SystemConfig.SysConfig(main, Setting("Show" + axis.Key + "Axis"), "1"));
+                settings.Add(new UltraWave_Suite.SystemConfig.SysConfig(main, Setting(axis.Key + "AxisLineColor"), axis.Value.Name));
+                settings.Add(new UltraWave_Suite.SystemConfig.SysConfig(main, Setting(axis.Key + "AxisStyle"), "0"));
+            }
+            var legend = new UltraWave_Suite.Basic_Trending.frmLegends(point, new System.Collections.Generic.List<MeasurementNode>(), settings, null, null, null);
+            BindingFlags member = BindingFlags.NonPublic | BindingFlags.Instance;
+
+            WithTheMainTree(() => typeof(UltraWave_Suite.Basic_Trending.frmLegends).GetMethod("frmLegends_Load", member).Invoke(legend, new object[] { legend, EventArgs.Empty }));
+
+            System.Drawing.Bitmap picture = (System.Drawing.Bitmap)typeof(UltraWave_Suite.Basic_Trending.frmLegends).GetField("bmp", member).GetValue(legend);
+            var drawn = new System.Collections.Generic.HashSet<int>();
+            for (int y = 0; y < picture.Height; y++)
+                for (int x = 0; x < picture.Width; x++)
+                    drawn.Add(picture.GetPixel(x, y).ToArgb());
+            foreach (var axis in axes)
+                Assert.True(drawn.Contains(axis.Value.ToArgb()), axis.Key);
+            for (int x = 0; x < picture.Width; x++)
+                Assert.Equal(System.Drawing.Color.White.ToArgb(), picture.GetPixel(x, picture.Height - 1).ToArgb());
+        }
+
+        /// <summary>
+        /// The CSV export of a LubeSense point shown alone, with one reading that has all five measures (RMS, max RMS,
+        /// peak, crest factor, grease quantity): the reading's line holds each of them.
+        /// </summary>
+        [Fact]
+        public void StaticTrendExport_LubeSensePointAlone_KeepsEveryMeasure()
+        {
+            Sensor sensor = LubeSenseSensor();
+            MeasurementNode point = new NodeBusinessLogic().SaveAndRetrieveCategory("Bearing", m_Db.NewArea("LubeExport", m_Db.Database("Graphs")), sensor.SoftID, null, null, null, null, null, null, null, null);
+            int? gun = new UltraWave_Suite.GreaseGun.GreaseGunBusinessLogic().SaveGreaseGun(new UltraWave_Suite.GreaseGun.GreaseGun(null, "G2", 9, 2));
+            UltraWave_Suite.GreaseGun.GreaseGunBusinessLogic.RefreshGreaseGunListCache();
+            m_Db.Scalar("INSERT INTO {schema}.tbl_tran_measur_ultrabasic (node_id, mes_flag, mes_softid, mes_rms, mes_peak, mes_realpeak, mes_datetime, mes_op_id, mes_nb_grease_shot, mes_greasegun_id) " +
+                        "VALUES (@p0, 0, @p1, 20, 25, 30, '2024-03-01 10:00', @p2, 7, @p3);",
+                        point.NodeID.Value, sensor.SoftID, new OperatorBusinessLogic().RetrieveDefaultOperator().OperatorID.Value, gun.Value);
+
+            AssertStaticTrendExportKeepsEveryMeasure(point, SensorBusinessLogic.SensorGroups.Ultrasound_Basic, 5);
+        }
+
+        /// <summary>
+        /// The CSV export of an accelerometer point shown alone, with one reading that has all four measures
+        /// (acceleration RMS, peak acceleration, crest factor, velocity RMS): the reading's line holds each of them.
+        /// </summary>
+        [Fact]
+        public void StaticTrendExport_VibrationPointAlone_KeepsEveryMeasure()
+        {
+            Sensor sensor = m_Db.FactorySensor(SensorBusinessLogic.SensorGroups.Accelerometer_Basic);
+            MeasurementNode point = new NodeBusinessLogic().SaveAndRetrieveCategory("Bearing", m_Db.NewArea("VibExport", m_Db.Database("Graphs")), sensor.SoftID, null, null, null, null, null, null, null, null);
+            m_Db.Scalar("INSERT INTO {schema}.tbl_tran_measur_accelerobasic (node_id, mes_flag, mes_softid, mes_rms, mes_realpeak, mes_speed, mes_datetime, mes_op_id) " +
+                        "VALUES (@p0, 0, @p1, 4, 12, 5, '2024-03-01 10:00', @p2);",
+                        point.NodeID.Value, sensor.SoftID, new OperatorBusinessLogic().RetrieveDefaultOperator().OperatorID.Value);
+
+            AssertStaticTrendExportKeepsEveryMeasure(point, SensorBusinessLogic.SensorGroups.Accelerometer_Basic, 4);
+        }
+
+        /// <summary>
+        /// The CSV export of an ultrasound point shown alone, with one reading that has all four measures (RMS, max RMS,
+        /// peak, crest factor): the reading's line holds each of them.
+        /// </summary>
+        [Fact]
+        public void StaticTrendExport_UltrasoundPointAlone_KeepsEveryMeasure()
+        {
+            Sensor sensor = m_Db.FactorySensor(SensorBusinessLogic.SensorGroups.Ultrasound_Basic);
+            MeasurementNode point = new NodeBusinessLogic().SaveAndRetrieveCategory("Bearing", m_Db.NewArea("USExport", m_Db.Database("Graphs")), sensor.SoftID, null, null, null, null, null, null, null, null);
+            m_Db.Scalar("INSERT INTO {schema}.tbl_tran_measur_ultrabasic (node_id, mes_flag, mes_softid, mes_rms, mes_peak, mes_realpeak, mes_datetime, mes_op_id) " +
+                        "VALUES (@p0, 0, @p1, 20, 25, 30, '2024-03-01 10:00', @p2);",
+                        point.NodeID.Value, sensor.SoftID, new OperatorBusinessLogic().RetrieveDefaultOperator().OperatorID.Value);
+
+            AssertStaticTrendExportKeepsEveryMeasure(point, SensorBusinessLogic.SensorGroups.Ultrasound_Basic, 4);
+        }
+
+        /// <summary>
+        /// Builds the static trend window of the point as the program opens it, draws its graph and writes its CSV
+        /// export: the first line holds every measure of the point's single reading.
+        /// </summary>
+        private void AssertStaticTrendExportKeepsEveryMeasure(MeasurementNode point, SensorBusinessLogic.SensorGroups group, int measures)
+        {
+            BLShared.CurrentCulture = new CultureInfo("en-US");
+            BLShared.PCCulture = new CultureInfo("en-US");
+            BLShared.CurrentUICulture = new CultureInfo("en-US");
+            DataRow reading = new UltraWave_Suite.Basic_Trending.StatTrendDataAccess().GetGraphLayerData(group,
+                point.NodeID.Value, UltraWave_Suite.MeasurementParameter.MesParaBusinessLogic.MeasurementLimits.All, "").Rows.Cast<DataRow>().Single();
+            // Every axis of the main graph ticked in the trend's settings.
+            var manager = new UltraWave_Suite.Basic_Trending.StatTrendBusinessLogic(point.NodeID.Value);
+            foreach (UltraWave_Suite.SystemConfig.SysConfig setting in manager.GraphSettings)
+                if (((UltraWave_Suite.SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings)setting.SysConfigSettingID.Value).ToString().EndsWith("Axis"))
+                    setting.ConfigValue = "1";
+            var form = new UltraWave_Suite.Basic_Trending.frmStaticTrending(manager);
+            BindingFlags member = BindingFlags.NonPublic | BindingFlags.Instance;
+            WithTheMainTree(() => Assert.True((bool)typeof(UltraWave_Suite.Basic_Trending.frmStaticTrending).GetMethod("CreateGraph", member).Invoke(form, new object[] { false })));
+            System.IO.MemoryStream file = new System.IO.MemoryStream();
+            System.IO.StreamWriter writer = new System.IO.StreamWriter(file);
+            typeof(UltraWave_Suite.Basic_Trending.frmStaticTrending).GetField("m_CSVWriter", member).SetValue(form, writer);
+
+            typeof(UltraWave_Suite.Basic_Trending.frmStaticTrending).GetMethod("WriteToCSV_CurveCombined", member).Invoke(form, null);
+
+            writer.Flush();
+            string[] fields = new System.IO.StreamReader(new System.IO.MemoryStream(file.ToArray())).ReadLine().Split(new[] { CultureInfo.CurrentCulture.TextInfo.ListSeparator }, StringSplitOptions.None);
+            var values = reading.Table.Columns.Cast<DataColumn>().Where(column => column.ColumnName != UltraWave_Suite.Basic_Trending.StatTrendBusinessLogic.LayerDataColumns.MeasureDate.ToString()).ToList();
+            Assert.Equal(measures, values.Select(column => reading[column]).Distinct().Count());
+            foreach (DataColumn column in values)
+                Assert.True(fields.Contains(Convert.ToString(reading[column], CultureInfo.CurrentCulture)), column.ColumnName + " " + reading[column] + " not in " + string.Join("|", fields));
+        }
+
+        /// <summary>
+        /// Runs action with a main window's tree in place, as the program has one whenever a trend is open; the tree
+        /// that was there before is put back.
+        /// </summary>
+        private static void WithTheMainTree(Action action)
+        {
+            Infragistics.Win.UltraWinTree.UltraTree before = BLShared.GetRefutMaintTree();
+            Infragistics.Win.UltraWinTree.UltraTree tree = before ?? new Infragistics.Win.UltraWinTree.UltraTree();
+            BLShared.SetRefutMainTree(ref tree);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                BLShared.SetRefutMainTree(ref before);
+            }
+        }
+
+        private Sensor LubeSenseSensor()
+        {
+            SensorBusinessLogic sensors = new SensorBusinessLogic();
+            return sensors.RetrieveAllSensorsInSensorGroup(sensors.RetrieveSensorGroup(SensorBusinessLogic.SensorGroups.Ultrasound_Basic).SensorGroupID.Value).First(sensor => sensor.IsLubeSense);
+        }
+
+        private static UltraWave_Suite.SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings Setting(string name)
+        {
+            return (UltraWave_Suite.SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings)Enum.Parse(typeof(UltraWave_Suite.SystemConfig.SysConfigBusinessLogic.StaticTrendingGraphSettings), name);
+        }
+
         private static RPMMeasurement Reading(MeasurementNode point, Sensor sensor, DateTime measured, double rpm)
         {
             RPMMeasurement reading = new RPMMeasurement();
