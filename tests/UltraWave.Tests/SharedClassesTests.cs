@@ -63,6 +63,15 @@ namespace UltraWave.Tests
         }
 
         [Fact]
+        public void AppVersionNumbersTakeVersionsWithoutBuildOrRevisionAndMajorsFrom22On()
+        {
+            Assert.Equal(302123405L, General.GetAppVersion(new Version(3, 2, 1234, 5)));
+            Assert.Equal("3.2.0.0", General.VersionToString(General.GetAppVersion(new Version(3, 2))));
+            Assert.Equal("3.2.7.0", General.VersionToString(General.GetAppVersion(new Version(3, 2, 7))));
+            Assert.Equal("22.1.1234.5", General.VersionToString(General.GetAppVersion(new Version(22, 1, 1234, 5))));
+        }
+
+        [Fact]
         public void TextBoxLoggerShowsTheLineAndWritesItToTheLogFile()
         {
             string publicDir = Path.Combine(Path.GetTempPath(), "uw-public-" + Guid.NewGuid().ToString("N"));

@@ -117,7 +117,7 @@ namespace GARRALIA.SharedClasses.Helpers
         /// <summary>
         /// Method to retrieve the application version as an integer
         /// </summary>
-        public static int GetAppVersion(System.Version version = null)
+        public static long GetAppVersion(System.Version version = null)
         {
             StringBuilder versionToInt32 = new StringBuilder();
             // With no argument, this uses the version of the assembly containing this class, not
@@ -125,18 +125,17 @@ namespace GARRALIA.SharedClasses.Helpers
             System.Version ClientVersion = (version != default(System.Version)) ? version : System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
             versionToInt32.Append(ClientVersion.Major.ToString());
             versionToInt32.Append(ClientVersion.Minor.ToString().PadLeft(2, '0'));
-            versionToInt32.Append(ClientVersion.Build.ToString().PadLeft(4, '0'));
-            versionToInt32.Append(ClientVersion.Revision.ToString().PadLeft(2, '0'));
+            // A version given with two or three parts has -1 for the missing ones; they count as 0.
+            versionToInt32.Append(Math.Max(0, ClientVersion.Build).ToString().PadLeft(4, '0'));
+            versionToInt32.Append(Math.Max(0, ClientVersion.Revision).ToString().PadLeft(2, '0'));
 
-            // Convert.ToInt32 throws an OverflowException once the digit string exceeds
-            // int.MaxValue (2147483647), which happens when the major is 22 or more. It also
-            // throws when any part is wider than its padding or is -1, because the minus sign does
-            // not parse.
-            return Convert.ToInt32(versionToInt32.ToString());
+            // A long holds the digit string also for a major of 22 or more, which exceeds
+            // int.MaxValue (2147483647).
+            return Convert.ToInt64(versionToInt32.ToString());
         }
 
 
-        public static string VersionToString(int Version)
+        public static string VersionToString(long Version)
         {
             string res = string.Empty;
 
