@@ -122,7 +122,7 @@ namespace UltraWave_Suite.Base_Classes.XML
                 {
                     if (child.NodeType == XmlNodeType.Element && child.LocalName.Equals(name))
                     {
-                        value = child.InnerXml;
+                        value = child.InnerText;
                     }
                 }
             }
@@ -446,7 +446,7 @@ namespace UltraWave_Suite.Base_Classes.XML
                 {
                     if (child.NodeType == XmlNodeType.Element && child.LocalName.Equals(name))
                     {
-                        child.InnerXml = value;
+                        child.InnerText = value;
                         exists = true;
                     }
                 }
@@ -454,7 +454,7 @@ namespace UltraWave_Suite.Base_Classes.XML
                 if (!exists)
                 { 
                     XmlElement e = m_xmlDoc.CreateElement(name);
-                    e.InnerXml = value;
+                    e.InnerText = value;
                     xmlNode.InsertAfter(e, xmlNode.LastChild);
                 }
 

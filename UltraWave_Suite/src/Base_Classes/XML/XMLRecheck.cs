@@ -70,7 +70,7 @@ namespace UltraWave_Suite.Base_Classes.XML
         }
 
         /// <summary>
-        /// Returns the inner markup of the last direct child element called name, or null if there
+        /// Returns the text of the last direct child element called name, or null if there
         /// is none. Text and comment children are skipped.
         /// </summary>
         private string ReadInElement(XmlNode xmlNode, string name)
@@ -82,7 +82,7 @@ namespace UltraWave_Suite.Base_Classes.XML
                 {
                     if (child.NodeType == XmlNodeType.Element && child.LocalName.Equals(name))
                     {
-                        value = child.InnerXml;
+                        value = child.InnerText;
                     }
                 }
             }
@@ -153,8 +153,7 @@ namespace UltraWave_Suite.Base_Classes.XML
         }
 
         /// <summary>
-        /// value is parsed as markup, so "&lt;" or "&amp;" must already be escaped. For example,
-        /// "a&amp;b" throws an XmlException.
+        /// value is stored as text, so "&lt;" and "&amp;" are escaped in the file.
         /// </summary>
         private void WriteInElement(XmlNode xmlNode, string name, string value)
         {
@@ -165,7 +164,7 @@ namespace UltraWave_Suite.Base_Classes.XML
                 {
                     if (child.NodeType == XmlNodeType.Element && child.LocalName.Equals(name))
                     {
-                        child.InnerXml = value;
+                        child.InnerText = value;
                         exists = true;
                     }
                 }
@@ -173,7 +172,7 @@ namespace UltraWave_Suite.Base_Classes.XML
                 if (!exists)
                 {
                     XmlElement e = m_xmlDoc.CreateElement(name);
-                    e.InnerXml = value;
+                    e.InnerText = value;
                     xmlNode.InsertAfter(e, xmlNode.LastChild);
                 }
                 m_xmlDoc.Save(m_configFileName);
