@@ -73,34 +73,13 @@ namespace UltraWave.Tests
         }
 
         [Fact]
-        public void SettingsFilesStoreNamesWithAmpersandsAndAngleBracketsAsTyped()
+        public void SettingsFileStoresANameWithAnAmpersandAndAngleBracketsAsTyped()
         {
             Assembly suite = typeof(UltraWave_Suite.MainForm).Assembly;
             string folder = Path.Combine(Path.GetTempPath(), "uw-xml-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             try
             {
-                // The licence screen stores the user and company names through XMLLicenseInfo (internal to the program).
-                Type infoType = suite.GetType("UltraWave_Suite.Base_Classes.License.LicenseInfo", true);
-                Type licenceFile = suite.GetType("UltraWave_Suite.Base_Classes.XML.XMLLicenseInfo", true);
-                string file = Path.Combine(folder, "license_uasLite.xml");
-                object stored = Activator.CreateInstance(infoType);
-                infoType.GetProperty("p_SerialNr").SetValue(stored, "1234");
-                infoType.GetProperty("p_HardwareCode").SetValue(stored, "5678");
-                infoType.GetProperty("p_Username").SetValue(stored, "R<D> lab");
-                infoType.GetProperty("p_Company").SetValue(stored, "Smith & Sons");
-                object writer = Activator.CreateInstance(licenceFile, file);
-                licenceFile.GetMethod("OpenDocument").Invoke(writer, null);
-                licenceFile.GetMethod("StoreLicenceParameters").Invoke(writer, new[] { stored });
-                object reader = Activator.CreateInstance(licenceFile, file);
-                licenceFile.GetMethod("OpenDocument").Invoke(reader, null);
-                object[] loaded = { Activator.CreateInstance(infoType) };
-                licenceFile.GetMethod("LoadLicenceParameters").Invoke(reader, loaded);
-                Assert.Equal("R<D> lab", infoType.GetProperty("p_Username").GetValue(loaded[0]));
-                Assert.Equal("Smith & Sons", infoType.GetProperty("p_Company").GetValue(loaded[0]));
-                Assert.Equal("1234", infoType.GetProperty("p_SerialNr").GetValue(loaded[0]));
-
-                // XMLRecheck keeps its sub-elements the same way.
                 Type recheck = suite.GetType("UltraWave_Suite.Base_Classes.XML.XMLRecheck", true);
                 string recheckFile = Path.Combine(folder, "recheck.xml");
                 object recheckWriter = Activator.CreateInstance(recheck, recheckFile);

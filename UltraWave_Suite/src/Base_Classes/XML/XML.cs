@@ -122,7 +122,7 @@ namespace UltraWave_Suite.Base_Classes.XML
                 {
                     if (child.NodeType == XmlNodeType.Element && child.LocalName.Equals(name))
                     {
-                        value = child.InnerText;
+                        value = child.InnerXml;
                     }
                 }
             }
@@ -446,7 +446,7 @@ namespace UltraWave_Suite.Base_Classes.XML
                 {
                     if (child.NodeType == XmlNodeType.Element && child.LocalName.Equals(name))
                     {
-                        child.InnerText = value;
+                        child.InnerXml = value;
                         exists = true;
                     }
                 }
@@ -454,7 +454,7 @@ namespace UltraWave_Suite.Base_Classes.XML
                 if (!exists)
                 { 
                     XmlElement e = m_xmlDoc.CreateElement(name);
-                    e.InnerText = value;
+                    e.InnerXml = value;
                     xmlNode.InsertAfter(e, xmlNode.LastChild);
                 }
 
