@@ -1214,8 +1214,7 @@ namespace UltraWave_Suite.Device
                 p_progressValue += 10;
                 OperatorBLO = new UltraWave_Suite.Operator.OperatorBusinessLogic();
                 // Only operators attached to this tree are exported. When there are none, the
-                // default operator is loaded and added, unless this instance has already loaded
-                // it.
+                // default operator is added; this instance loads it only once.
                 Operators = OperatorBLO.RetrieveAttachedOperators(Convert.ToInt32(BLShared.CurrentDatabaseID), true);
                 if (Operators.Count == 0)
                 {
@@ -1225,9 +1224,9 @@ namespace UltraWave_Suite.Device
                     {
                         Log.Instance.LogMsg(_ResManager.GetString("String13",BLShared.CurrentUICulture), Log.Level.Verbose);
                         _DefaultOperator = OperatorBLO.RetrieveDefaultOperator();
-                        Operators.Add(_DefaultOperator);
-                        Log.Instance.LogMsg("default operator is added to the operator list.",Log.Level.Warning);
                     }
+                    Operators.Add(_DefaultOperator);
+                    Log.Instance.LogMsg("default operator is added to the operator list.",Log.Level.Warning);
                 }
                 #endregion Get All Operators
 
