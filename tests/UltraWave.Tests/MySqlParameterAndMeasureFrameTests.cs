@@ -65,5 +65,17 @@ namespace UltraWave.Tests
             // Sensor 0x18: hundredths, 0x08 marks a negative value.
             Assert.Equal(-1.0f, DownloadedMeasure(0x18, 0x08, 100));
         }
+
+        [Fact]
+        public void GARRALIA170MeasureFrameBuiltWithADateKeepsThatDate()
+        {
+            DateTime measured = new DateTime(2024, 5, 1, 10, 30, 15);
+            Type type = typeof(IDatabase).Assembly.GetType("UltraWave_Suite.GARRALIA170.DLFrames.MeasureFrame", true);
+            // Route 1, memory 1, a raw value of 100 from sensor 0x18, as the program builds a frame from values.
+            object frame = Activator.CreateInstance(type, new object[] { (byte)1, (ushort)1, (byte)0, 100UL, (byte)0, measured, (byte)0x18, (byte)0, 0L });
+
+            Assert.Equal((uint)(measured - new DateTime(1970, 1, 1)).TotalSeconds, (uint)type.GetMethod("NbSecs").Invoke(frame, null));
+            Assert.Equal(measured, (DateTime)type.GetMethod("Date").Invoke(frame, null));
+        }
     }
 }

@@ -152,9 +152,6 @@ namespace UltraWave_Suite.GARRALIA170.DLFrames
             }
             catch
             {
-            }
-            finally
-            {
                 nbSec = 0;
             }
             // Big-endian 32-bit time field, read back by NbSecs.
