@@ -437,8 +437,8 @@ namespace UltraWave_Suite.GARRALIA170
         }
 
         /// <summary>
-        /// The device is erased before the file is read. A file that can't be opened therefore
-        /// still leaves the device erased.
+        /// The file is read before the device is erased, so a file that can't be opened leaves the
+        /// device as it was.
         /// </summary>
         private void UploadFile(String fileName)
         {
@@ -447,8 +447,8 @@ namespace UltraWave_Suite.GARRALIA170
                 m_garralia170.Unlock();
             }
 
-            m_garralia170.Erase();
             Byte[] buffer = StreamFile(fileName);
+            m_garralia170.Erase();
 
             m_garralia170.Upload(buffer, fileName);
         }
