@@ -172,6 +172,31 @@ namespace UltraWave.Tests
                 " join {schema}.tbl_mast_nodes p on p.node_id=m.node_id where p.node_name='Shaft speed' and p.node_parentid=@p0", area));
         }
 
+        /// <summary>
+        /// The setup of the GARRALIA170 upload tables run again where they are: they are made anew. In a schema of its
+        /// own, so the tables of the other tests stay.
+        /// </summary>
+        [Fact]
+        public void InitializeGARRALIA170Log_TablesAlreadyThere_MakesThemAnew()
+        {
+            string schema = "uwtest_" + Guid.NewGuid().ToString("N");
+            m_Db.Scalar("CREATE SCHEMA " + schema + ";");
+            try
+            {
+                DAShared.SetSessionSchema(schema);
+                Assert.True(new UltraWave_Suite.SurveyList.GARRALIA170Log.GARRALIA170LogBusinessLogic().InitializeGARRALIA170Log());
+
+                Assert.True(new UltraWave_Suite.SurveyList.GARRALIA170Log.GARRALIA170LogBusinessLogic().InitializeGARRALIA170Log());
+
+                Assert.Equal(2L, m_Db.Scalar("select count(*) from information_schema.tables where table_schema=@p0 and table_name in ('tbl_mast_upload_survey170','tbl_mast_upload_survey170items');", schema));
+            }
+            finally
+            {
+                DAShared.SetSessionSchema(m_Db.Schema);
+                m_Db.Scalar("DROP SCHEMA " + schema + " CASCADE;");
+            }
+        }
+
         [Fact]
         public void Crc16CITT_CheckString_GivesCcittValue()
         {

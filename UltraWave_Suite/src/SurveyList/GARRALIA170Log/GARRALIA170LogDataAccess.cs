@@ -56,10 +56,10 @@ namespace UltraWave_Suite.SurveyList.GARRALIA170Log
         private string CreateUploadSurvey()
         {
             // All table drops come before the sequence drops, because each column default depends
-            // on its sequence.
+            // on its sequence. The items table goes before the upload table that it refers to.
             StringBuilder sb = new StringBuilder();
-            sb.Append("DROP TABLE IF EXISTS tbl_mast_upload_survey170; ");
             sb.Append("DROP TABLE IF EXISTS tbl_mast_upload_survey170items; ");
+            sb.Append("DROP TABLE IF EXISTS tbl_mast_upload_survey170; ");
             sb.Append("DROP SEQUENCE IF EXISTS seq_upload170survey; ");
             sb.Append("DROP SEQUENCE IF EXISTS seq_upload170item;");
             string sDelete = sb.ToString();
