@@ -173,6 +173,62 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
+        /// A GARRALIA170 download of one reading taken on route 1, point 1 with the sensor type given, the point being an
+        /// area of the tree. The device file is made as the program makes it for the upload (PrepareFile) and the
+        /// upload is recorded for the device (SaveLogRecords); the reading the device took is appended. Then the file
+        /// is read and saved as frmGARRALIA170Download does; the classes are internal. Gives SaveDownloadedData's text.
+        /// </summary>
+        private string DownloadFromGARRALIA170(int serial, byte sensor)
+        {
+            int point = m_Db.NewArea("GARRALIA170 point " + serial);
+            UltraWave_Suite.SurveyList.SurveyList route = new UltraWave_Suite.SurveyList.SurveyList { SurverListID = 1, SurverListName = "ROUTE " + serial };
+            route.SurveyListItems.Add(new UltraWave_Suite.SurveyList.SurveyListItem { TreeNodeName = "POINT " + serial, TreeNodeID = point });
+            List<UltraWave_Suite.SurveyList.SurveyList> lists = new List<UltraWave_Suite.SurveyList.SurveyList> { route };
+            string file = BLShared.GetAllUsersPublicFolder() + "\\Documents\\GARRALIA\\UASlite\\~GARRALIA170.bin";
+            Directory.CreateDirectory(Path.GetDirectoryName(file.Replace('\\', Path.DirectorySeparatorChar)));
+            Assembly program = typeof(BLShared).Assembly;
+            Type sync = program.GetType("UltraWave_Suite.GARRALIA170.GARRALIA170Sync", true);
+            Type frame = program.GetType("UltraWave_Suite.GARRALIA170.DLFrames.MeasureFrame", true);
+            try
+            {
+                object upload = Activator.CreateInstance(sync, Enum.Parse(sync.GetNestedType("TransferDirection"), "Upload"));
+                Assert.True((bool)sync.GetMethod("PrepareFile").Invoke(upload, new object[] { lists }));
+                Assert.True(new UltraWave_Suite.SurveyList.GARRALIA170Log.GARRALIA170LogBusinessLogic().SaveLogRecords(lists, serial));
+                object reading = Activator.CreateInstance(frame, new object[] { (byte)1, (ushort)1, (byte)0, 100UL, (byte)0, new DateTime(2024, 5, 1, 8, 0, 0), sensor, (byte)0, 0L });
+                using (FileStream stream = new FileStream(file, FileMode.Append))
+                    frame.GetMethod("Write").Invoke(reading, new object[] { stream });
+
+                object download = Activator.CreateInstance(sync, Enum.Parse(sync.GetNestedType("TransferDirection"), "Download"));
+                sync.GetMethod("ScanFile").Invoke(download, new object[] { file });
+                return (string)sync.GetMethod("SaveDownloadedData").Invoke(download, new object[] { serial });
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>
+        /// A reading whose sensor type (0x18) gets no category at its uploaded point goes the rescue way, and its route
+        /// is reported. The rescue database is there, as after an earlier rescue, and goes again afterwards.
+        /// </summary>
+        [Fact]
+        public void DownloadFromGARRALIA170_ReadingWithoutACategoryAtItsPoint_ReportsItsRoute()
+        {
+            int? rescue = new NodeBusinessLogic().RetrieveRescueNodeID();
+            Assert.True(rescue.HasValue);
+            try
+            {
+                Assert.Contains("ROUTE 170017", DownloadFromGARRALIA170(170017, 0x18));
+            }
+            finally
+            {
+                new NodeBusinessLogic().DeleteNode(rescue.Value);
+                BLShared.RescueDatabaseID = null;
+            }
+        }
+
+        /// <summary>
         /// The setup of the GARRALIA170 upload tables run again where they are: they are made anew. In a schema of its
         /// own, so the tables of the other tests stay.
         /// </summary>

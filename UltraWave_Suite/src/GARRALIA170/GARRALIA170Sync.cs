@@ -227,9 +227,9 @@ namespace UltraWave_Suite.GARRALIA170
 
         /// <summary>
         /// Saves every scanned measurement in a single transaction. A measurement whose route and
-        /// point have no upload node, or whose node already holds measurements, is placed under
-        /// rescue nodes instead. Returns a message listing those routes, or an empty string when
-        /// there are none.
+        /// point have no upload node, whose node already holds measurements, or for which no
+        /// category is made there, is placed under rescue nodes instead. Returns a message listing
+        /// those routes, or an empty string when there are none.
         /// </summary>
         public string SaveDownloadedData(int serialNumber)
         {
@@ -257,8 +257,8 @@ namespace UltraWave_Suite.GARRALIA170
 
                     GARRALIA170LogBusinessLogic garralia170LBL = new GARRALIA170LogBusinessLogic();
 
-                    // Rescue stays true unless the upload node is found exactly once and its
-                    // children are not measurements.
+                    // Rescue stays true unless the upload node is found exactly once, its
+                    // children are not measurements and a category is made there.
                     bool Rescue = true;
                     int? uploadNodeID = garralia170LBL.RetrieveUploadNodeID(SN.Value, route, point);
                     if (uploadNodeID.HasValue)
@@ -273,16 +273,17 @@ namespace UltraWave_Suite.GARRALIA170
 
                             if (bl.RetrieveTreeNode(treeNode.NodeID.Value).ChildNodeType != ChildType.Measurement)
                             {
-                                // Rescue is cleared even when CreateCategory returns null. In that
-                                // case the measurement is dropped and is not rescued.
+                                // Rescue is cleared only when CreateCategory gives a category. When
+                                // it returns null, the measurement takes the rescue path below and
+                                // its route is reported.
                                 MeasurementNode mn = dmBL.CreateCategory(mF.p_sensorType, mF.p_contactType.ToString(), mF.p_MFLType.ToString(), uploadNodeID.Value, Trans);
                                 if (mn != null)
                                 {
                                     dmBL.CreateMeasurement(mF.p_measure, mF.p_dateMeas, mn, SN);
                                     NewCategoryAdded(Convert.ToInt32(mn.NodeID)); // Go Add category. 
-                                }
 
-                                Rescue = false;
+                                    Rescue = false;
+                                }
                             }
                         }
                     }
