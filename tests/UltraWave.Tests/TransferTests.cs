@@ -229,6 +229,18 @@ namespace UltraWave.Tests
         }
 
         /// <summary>
+        /// A reading that cannot be saved (sensor type 0 maps to sensor 0x020A, which the factory sensors do not
+        /// hold): the download fails instead of reporting success, and the program's database takes the next save.
+        /// </summary>
+        [Fact]
+        public void DownloadFromGARRALIA170_ReadingThatCannotBeSaved_FailsAndLeavesTheDatabaseUsable()
+        {
+            Assert.Throws<TargetInvocationException>(() => DownloadFromGARRALIA170(170018, 0));
+
+            Assert.True(m_Db.NewArea("Area after a failed download") > 0);
+        }
+
+        /// <summary>
         /// The setup of the GARRALIA170 upload tables run again where they are: they are made anew. In a schema of its
         /// own, so the tables of the other tests stay.
         /// </summary>

@@ -358,9 +358,10 @@ namespace UltraWave_Suite.GARRALIA170
             }
             catch
             {
-                // Any exception rolls back every measurement saved so far. The message about
-                // rescued routes is still built and returned afterwards.
-                Trans.Rollback();
+                // Any exception rolls back every measurement saved so far, through the shared
+                // database so that its transaction ends too, and reaches the caller.
+                DAShared.GetDatabase().RollBackTransaction();
+                throw;
             }
             finally
             {
