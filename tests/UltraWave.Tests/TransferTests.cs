@@ -172,6 +172,99 @@ namespace UltraWave.Tests
                 " join {schema}.tbl_mast_nodes p on p.node_id=m.node_id where p.node_name='Shaft speed' and p.node_parentid=@p0", area));
         }
 
+        /// <summary>
+        /// A GARRALIA170 download of one reading taken on route 1, point 1 with the sensor type given, the point being an
+        /// area of the tree. The device file is made as the program makes it for the upload (PrepareFile) and the
+        /// upload is recorded for the device (SaveLogRecords); the reading the device took is appended. Then the file
+        /// is read and saved as frmGARRALIA170Download does; the classes are internal. Gives SaveDownloadedData's text.
+        /// </summary>
+        private string DownloadFromGARRALIA170(int serial, byte sensor)
+        {
+            int point = m_Db.NewArea("GARRALIA170 point " + serial);
+            UltraWave_Suite.SurveyList.SurveyList route = new UltraWave_Suite.SurveyList.SurveyList { SurverListID = 1, SurverListName = "ROUTE " + serial };
+            route.SurveyListItems.Add(new UltraWave_Suite.SurveyList.SurveyListItem { TreeNodeName = "POINT " + serial, TreeNodeID = point });
+            List<UltraWave_Suite.SurveyList.SurveyList> lists = new List<UltraWave_Suite.SurveyList.SurveyList> { route };
+            string file = BLShared.GetAllUsersPublicFolder() + "\\Documents\\GARRALIA\\UASlite\\~GARRALIA170.bin";
+            Directory.CreateDirectory(Path.GetDirectoryName(file.Replace('\\', Path.DirectorySeparatorChar)));
+            Assembly program = typeof(BLShared).Assembly;
+            Type sync = program.GetType("UltraWave_Suite.GARRALIA170.GARRALIA170Sync", true);
+            Type frame = program.GetType("UltraWave_Suite.GARRALIA170.DLFrames.MeasureFrame", true);
+            try
+            {
+                object upload = Activator.CreateInstance(sync, Enum.Parse(sync.GetNestedType("TransferDirection"), "Upload"));
+                Assert.True((bool)sync.GetMethod("PrepareFile").Invoke(upload, new object[] { lists }));
+                Assert.True(new UltraWave_Suite.SurveyList.GARRALIA170Log.GARRALIA170LogBusinessLogic().SaveLogRecords(lists, serial));
+                object reading = Activator.CreateInstance(frame, new object[] { (byte)1, (ushort)1, (byte)0, 100UL, (byte)0, new DateTime(2024, 5, 1, 8, 0, 0), sensor, (byte)0, 0L });
+                using (FileStream stream = new FileStream(file, FileMode.Append))
+                    frame.GetMethod("Write").Invoke(reading, new object[] { stream });
+
+                object download = Activator.CreateInstance(sync, Enum.Parse(sync.GetNestedType("TransferDirection"), "Download"));
+                sync.GetMethod("ScanFile").Invoke(download, new object[] { file });
+                return (string)sync.GetMethod("SaveDownloadedData").Invoke(download, new object[] { serial });
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        /// <summary>
+        /// A reading whose sensor type (0x18) gets no category at its uploaded point goes the rescue way, and its route
+        /// is reported. The rescue database is there, as after an earlier rescue, and goes again afterwards.
+        /// </summary>
+        [Fact]
+        public void DownloadFromGARRALIA170_ReadingWithoutACategoryAtItsPoint_ReportsItsRoute()
+        {
+            int? rescue = new NodeBusinessLogic().RetrieveRescueNodeID();
+            Assert.True(rescue.HasValue);
+            try
+            {
+                Assert.Contains("ROUTE 170017", DownloadFromGARRALIA170(170017, 0x18));
+            }
+            finally
+            {
+                new NodeBusinessLogic().DeleteNode(rescue.Value);
+                BLShared.RescueDatabaseID = null;
+            }
+        }
+
+        /// <summary>
+        /// A reading that cannot be saved (sensor type 0 maps to sensor 0x020A, which the factory sensors do not
+        /// hold): the download fails instead of reporting success, and the program's database takes the next save.
+        /// </summary>
+        [Fact]
+        public void DownloadFromGARRALIA170_ReadingThatCannotBeSaved_FailsAndLeavesTheDatabaseUsable()
+        {
+            Assert.Throws<TargetInvocationException>(() => DownloadFromGARRALIA170(170018, 0));
+
+            Assert.True(m_Db.NewArea("Area after a failed download") > 0);
+        }
+
+        /// <summary>
+        /// The setup of the GARRALIA170 upload tables run again where they are: they are made anew. In a schema of its
+        /// own, so the tables of the other tests stay.
+        /// </summary>
+        [Fact]
+        public void InitializeGARRALIA170Log_TablesAlreadyThere_MakesThemAnew()
+        {
+            string schema = "uwtest_" + Guid.NewGuid().ToString("N");
+            m_Db.Scalar("CREATE SCHEMA " + schema + ";");
+            try
+            {
+                DAShared.SetSessionSchema(schema);
+                Assert.True(new UltraWave_Suite.SurveyList.GARRALIA170Log.GARRALIA170LogBusinessLogic().InitializeGARRALIA170Log());
+
+                Assert.True(new UltraWave_Suite.SurveyList.GARRALIA170Log.GARRALIA170LogBusinessLogic().InitializeGARRALIA170Log());
+
+                Assert.Equal(2L, m_Db.Scalar("select count(*) from information_schema.tables where table_schema=@p0 and table_name in ('tbl_mast_upload_survey170','tbl_mast_upload_survey170items');", schema));
+            }
+            finally
+            {
+                DAShared.SetSessionSchema(m_Db.Schema);
+                m_Db.Scalar("DROP SCHEMA " + schema + " CASCADE;");
+            }
+        }
+
         [Fact]
         public void Crc16CITT_CheckString_GivesCcittValue()
         {
